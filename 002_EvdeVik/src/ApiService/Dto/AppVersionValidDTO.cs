@@ -1,0 +1,7 @@
+namespace EvdeVik.ApiService.Dto
+{
+    public class AppVersionValidDTO
+    {
+        public bool IsValid { get; set; }
+    }
+}

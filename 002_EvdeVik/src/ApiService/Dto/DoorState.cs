@@ -1,0 +1,9 @@
+namespace EvdeVik.ApiService.Dto
+{
+    public enum DoorState
+    {
+        Closed,
+        Open,
+        Locked,
+    }
+}

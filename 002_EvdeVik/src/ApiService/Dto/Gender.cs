@@ -1,0 +1,10 @@
+namespace EvdeVik.ApiService.Dto
+{
+    public enum Gender
+    {
+        Male,
+        Female,
+        Unspecified,
+        Unknown,
+    }
+}

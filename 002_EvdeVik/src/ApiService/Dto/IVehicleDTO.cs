@@ -1,0 +1,7 @@
+namespace EvdeVik.ApiService.Dto
+{
+    public interface IVehicleDTO
+    {
+        decimal Odometer { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvdeVik.ApiService.Dto
+{
+    public enum SensorStatus
+    {
+        OK, Info, Warning, Error,
+    }
+}

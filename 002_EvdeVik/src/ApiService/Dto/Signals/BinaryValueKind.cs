@@ -1,0 +1,9 @@
+namespace EvdeVik.ApiService.Dto.Signals
+{
+    public enum BinaryValueKind
+    {
+        OnOff,
+        OpenClosed,
+        HighLow
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvdeVik.ApiService.Dto
+{
+    public enum SystemOfMeasurement
+    {
+        Metric, Imperial
+    }
+}

@@ -1,0 +1,5 @@
+namespace EvdeVik.Helpers.CustomControls;
+
+public partial class SwitchEntryBoxViewForVehicleInspection : StackLayout
+{
+}

@@ -1,0 +1,19 @@
+using EvdeVik.Models.VehicleInspection;
+
+using System.Text.Json;
+
+namespace EvdeVik.Helpers.CustomControls;
+
+public partial class SwitchEntryBoxViewForVehicleInspection : StackLayout
+{
+    #region Properties
+    public object ParentContext { get; set; }
+    public static readonly BindableProperty ParentContextProperty = BindableProperty.Create(
+    nameof(ParentContext),
+    typeof(object),
+    typeof(SwitchEntryBoxViewForVehicleInspection),
+    null,// default value
+    defaultBindingMode: BindingMode.TwoWay,
+    propertyChanged: ParentContextPropertyChanged);
+    #endregion
+}

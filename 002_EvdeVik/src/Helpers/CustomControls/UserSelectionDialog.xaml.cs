@@ -1,0 +1,9 @@
+namespace EvdeVik.Helpers.CustomControls;
+
+public partial class UserSelectionDialog : ContentView
+{
+    public UserSelectionDialog()
+    {
+        InitializeComponent();
+    }
+}

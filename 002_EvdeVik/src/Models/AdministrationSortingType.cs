@@ -1,0 +1,9 @@
+namespace EvdeVik.Models
+{
+    public enum AdministrationSortingType
+    {
+        Speed,
+        LicensePlate,
+        LastUpdated
+    }
+}

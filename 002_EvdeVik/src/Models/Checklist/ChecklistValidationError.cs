@@ -1,0 +1,10 @@
+namespace EvdeVik.Models.Checklist
+{
+    public enum ChecklistValidationError
+    {
+        None,
+        PhotoRequired,
+        CommentRequired,
+        QuestionSpecificError
+    }
+}

@@ -1,0 +1,11 @@
+using MetroLog;
+using MetroLog.Layouts;
+
+namespace EvdeVik.Models
+{
+    public class LogLayout : Layout
+    {
+        public override string GetFormattedString(LogWriteContext context, LogEventInfo info) =>
+            $"{info.TimeStamp:G} - {info.Level}: {info.Message}";
+    }
+}

@@ -1,0 +1,14 @@
+namespace EvdeVik.Models
+{
+    public enum MarkerLabels
+    {
+        LicensePlate,
+        Driver,
+        VehicleNumber,
+        Details,
+        Group,
+        Description,
+        InitialsOnMarker,
+        SignalOnMarker
+    }
+}

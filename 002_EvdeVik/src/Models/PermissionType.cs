@@ -1,0 +1,11 @@
+namespace EvdeVik.Models
+{
+    public enum PermissionType
+    {
+        Camera,
+        LocationWhenInUse,
+        Photos,
+        StorageRead,
+        StorageWrite,
+    }
+}

@@ -1,0 +1,56 @@
+using System.Net;
+using Android.Content;
+using Android.Webkit;
+
+namespace EvdeVik.Services;
+public class PlatformSpecificsService : IPlatformSpecificsService
+{
+    private int? _statusBarHeight;
+    private int? _navigationBarHeight;
+    public PlatformSpecificsService()
+    {
+
+    }
+
+    public void AddCookie(Cookie cookie)
+    {
+        string cookieValue = cookie.Name + "=" + cookie.Value + "; " + "Domain=" + cookie.Domain;
+        CookieManager.Instance.SetCookie(cookie.Domain, cookieValue);
+    }
+
+    public void DeleteAllCookiesForSite(string url)
+    {
+        CookieManager.Instance.RemoveAllCookie();
+        CookieManager.Instance.RemoveSessionCookies(null);
+    }
+
+    public int GetStatusBarHeight()
+    {
+        if (!_statusBarHeight.HasValue)
+        {
+            var activity = Platform.CurrentActivity;
+            int resourceId = Platform.CurrentActivity.Resources.GetIdentifier("status_bar_height", "dimen", "android");
+            if (resourceId > 0)
+            {
+                _statusBarHeight = (int)(activity.Resources.GetDimensionPixelSize(resourceId) / activity.Resources.DisplayMetrics.Density);
+            }
+        }
+
+        return _statusBarHeight.GetValueOrDefault();
+    }
+
+    public int GetNavigationBarHeight()
+    {
+        if (!_navigationBarHeight.HasValue)
+        {
+            var activity = Platform.CurrentActivity;
+            int resourceId = Platform.CurrentActivity.Resources.GetIdentifier("navigation_bar_height", "dimen", "android");
+            if (resourceId > 0)
+            {
+                _navigationBarHeight = (int)(activity.Resources.GetDimensionPixelSize(resourceId) / activity.Resources.DisplayMetrics.Density);
+            }
+        }
+
+        return _navigationBarHeight.GetValueOrDefault();
+    }
+}

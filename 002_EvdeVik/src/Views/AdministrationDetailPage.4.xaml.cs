@@ -1,0 +1,10 @@
+using EvdeVik.ViewModel;
+using EvdeVik.ViewModels;
+
+namespace EvdeVik.Views;
+
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class AdministrationDetailPage : BaseContentPage
+{
+	
+}

@@ -1,0 +1,169 @@
+using EvdeVik.Models;
+using EvdeVik.Services;
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Devices;
+using Microsoft.Maui.Graphics;
+using EvdeVik.ApiService.Dto;
+using EvdeVik.ComponentsUI;
+using Maui.GoogleMaps;
+using Map = Maui.GoogleMaps.Map;
+using MapStyle = Maui.GoogleMaps.MapStyle;
+
+namespace EvdeVik.Views;
+
+public partial class AdministrationDetailPage : BaseContentPage
+{
+    private AdministrationDetailViewModel _viewModel;
+    private OnPlatform<string> _fontIconFamilySolid;
+    private Color _grayColor;
+    private Color _LightPrimaryColor;
+    private Maui.GoogleMaps.Pin _administrationPin;
+
+    public AdministrationDetailPage()
+    {
+        InitializeComponent();
+    }
+
+    protected override void OnBindingContextChanged()
+    {
+        if (BindingContext == null)
+        {
+            AdministrationMap.CameraIdled -= AdministrationMap_CameraIdled;
+            if (_viewModel != null)
+            {
+                _viewModel.PositionUpdated -= _administrationDetailViewModel_PositionUpdated;
+                _viewModel = null;
+            }
+        }
+        else if (BindingContext is AdministrationDetailViewModel administrationDetailViewModel)
+        {
+            _viewModel = administrationDetailViewModel;
+            AdministrationMap.CameraIdled += AdministrationMap_CameraIdled;
+            _viewModel.PositionUpdated += _administrationDetailViewModel_PositionUpdated;
+        }
+
+        base.OnBindingContextChanged();
+    }
+
+    private void _administrationDetailViewModel_PositionUpdated(object? sender,
+        BaseAdministrationDTO administration)
+    {
+        MainThread.BeginInvokeOnMainThread(async () =>
+        {
+            bool engineRunning = false;
+            int angle = 0;
+            if (administration is VehicleDTO vehicle)
+            {
+                engineRunning = vehicle.EngineRunning && vehicle.Latency <= 600;
+                angle = vehicle.Angle;
+            }
+
+            var icon = FaGlyph.GetVehicleIcon(administration.EquipmentType);
+
+            if (_administrationPin != null)
+            {
+                _administrationPin.HasAngle = engineRunning;
+                _administrationPin.Angle = angle;
+                _administrationPin.Position =
+                    new Position(_viewModel.CurrentEquipment.Location.LatitudeDouble,
+                        _viewModel.CurrentEquipment.Location.LongitudeDouble);
+                await AdministrationMap.MoveCamera(
+                    CameraUpdateFactory.NewCameraPosition(
+                        new CameraPosition(_administrationPin.Position, AdministrationMap.CameraPosition.Zoom)));
+            }
+            else
+            {
+                _administrationPin = new Maui.GoogleMaps.Pin
+                {
+                    Label = _viewModel.CurrentEquipment.Title,
+                    Tag = _viewModel.CurrentEquipment.Id
+                };
+                _administrationPin.Anchor = new Point(0.5, 0.5);
+                _administrationPin.HasAngle = engineRunning;
+                _administrationPin.Angle = angle;
+                _administrationPin.PinColor = engineRunning ? _LightPrimaryColor : _grayColor;
+
+                _administrationPin.FontIcon = new FontImageSource
+                {
+                    Glyph = icon.Item1,
+                    Color = Colors.White,
+                    FontFamily = _fontIconFamilySolid
+                };
+                _administrationPin.Position =
+                    new Position(administration.Location.LatitudeDouble, administration.Location.LongitudeDouble);
+                AdministrationMap.Pins.Add(_administrationPin);
+                await AdministrationMap.MoveCamera(
+                    CameraUpdateFactory.NewCameraPosition(new CameraPosition(_administrationPin.Position, 15)));
+                AdministrationMap.SelectedPin = _administrationPin;
+            }
+        });
+    }
+
+    protected override void OnSizeAllocated(double width, double height)
+    {
+        base.OnSizeAllocated(width, height);
+
+        if (DeviceInfo.Current.Platform == DevicePlatform.Android)
+        {
+            int statusBarHeight = ServiceLocator.Resolve<IPlatformSpecificsService>().GetStatusBarHeight();
+
+            RootLayout.Margin =
+                new Thickness(RootLayout.Margin.Left, RootLayout.Margin.Top, RootLayout.Margin.Right,
+                    statusBarHeight);
+        }
+    }
+
+    private void AdministrationMap_CameraIdled(object? sender, CameraIdledEventArgs e)
+    {
+        _viewModel.ZoomLevel = AdministrationMap.CameraPosition.Zoom;
+    }
+
+    protected override void OnAppearing()
+    {
+        base.OnAppearing();
+
+        Application.Current.Resources.TryGetValue("FaSolid", out var fa1);
+        _fontIconFamilySolid = fa1 as OnPlatform<string>;
+
+        Application.Current.Resources.TryGetValue("LightPrimaryColor", out var c1);
+        _LightPrimaryColor = (Color) c1;
+
+        Application.Current.Resources.TryGetValue("Gray", out var bg);
+        _grayColor = (Color) bg;
+
+
+        // Добавляем стандартные жесты
+        AdministrationMap.UiSettings.CompassEnabled = true;
+        AdministrationMap.UiSettings.TiltGesturesEnabled = true;
+        AdministrationMap.UiSettings.ScrollGesturesEnabled = true;
+        AdministrationMap.UiSettings.ZoomGesturesEnabled = true;
+        AdministrationMap.UiSettings.ZoomControlsEnabled = false;
+        AdministrationMap.UiSettings.MyLocationButtonEnabled = false;
+        AdministrationMap.UiSettings.MapToolbarEnabled = false;
+
+        Application.Current.RequestedThemeChanged += (sender, args) =>
+        {
+            if (Application.Current.RequestedTheme == AppTheme.Dark)
+            {
+                _ = ConfigMapForDark();
+            }
+            else
+            {
+                AdministrationMap.MapStyle = null;
+            }
+        };
+
+        if (Application.Current.RequestedTheme == AppTheme.Dark)
+        {
+            _ = ConfigMapForDark();
+        }
+    }
+
+    private void ExpandButton_Pressed(object sender, EventArgs e)
+    {
+        Task.Run(async () =>
+        {
+        });
+    }
+}

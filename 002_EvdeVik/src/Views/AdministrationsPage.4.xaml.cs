@@ -1,0 +1,14 @@
+using EvdeVik.ViewModels;
+using System.Collections.ObjectModel;
+
+namespace EvdeVik.Views
+{
+    public partial class AdministrationsPage : BaseContentPage
+    {
+        public AdministrationsPage()
+        {
+            InitializeComponent();
+            ItemsListView.ItemsSource = new ObservableCollection<ObservableViewModel>();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvdeVik.Views;
+
+public partial class ColorResourcesEvdeVik : ResourceDictionary
+{
+	public ColorResourcesEvdeVik()
+	{
+		InitializeComponent();
+	}
+}

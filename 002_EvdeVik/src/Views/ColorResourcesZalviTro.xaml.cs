@@ -1,0 +1,9 @@
+namespace EvdeVik.Views;
+
+public partial class ColorResourcesZalviTro : ResourceDictionary
+{
+	public ColorResourcesZalviTro()
+	{
+		InitializeComponent();
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using EvdeVik;
+using EvdeVik.Helpers.Converters;
+using EvdeVik.Views;
+using Microsoft.Maui.Controls;
+
+
+namespace EvdeVik.Views;
+
+public partial class VehicleInspectionHistoryPage : BaseContentPage
+{
+    public VehicleInspectionHistoryPage()
+    {
+        InitializeComponent();
+        FromDatePicker.MaximumDate=DateTime.Now;
+        InspectionHistoryList.ItemSizingStrategy = ItemSizingStrategy.MeasureFirstItem; 
+        InspectionHistoryList.ItemTemplate= new AlternateColorDataTemplateSelector
+        {
+            EvenTemplate = Resources["evenTemplate"] as DataTemplate,
+            UnevenTemplate = Resources["unevenTemplate"] as DataTemplate
+        };
+    }
+}

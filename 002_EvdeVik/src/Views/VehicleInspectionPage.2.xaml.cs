@@ -1,0 +1,5 @@
+namespace EvdeVik.Views;
+
+public partial class VehicleInspectionPage : BaseContentPage
+{
+}
