@@ -4,18 +4,6 @@ using Microsoft.Maui.Graphics;
 
 namespace EvdeVik.Models
 {
-    /// <summary>
-    /// A basic interface for list items
-    /// </summary>
-    public interface IListItem
-    {
-        long Id { get; set; }
-        string Title { get; set; }
-        string Glyph { get; set; }
-        Color Color { get; set; }
-        bool IsSelected { get; set; }
-    }
-
     public partial class ListItem : ObservableObject, IListItem
     {
         public ListItem(IListItem listItem)

@@ -2443,5 +2443,2228 @@ namespace EvdeVik.Resx {
                 return ResourceManager.GetString("GetEmail", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Active.
+        /// </summary>
+        internal static string Active {
+            get {
+                return ResourceManager.GetString("Active", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Add.
+        /// </summary>
+        internal static string Add {
+            get {
+                return ResourceManager.GetString("Add", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Add comment or picture.
+        /// </summary>
+        internal static string AddCommentOrPicture {
+            get {
+                return ResourceManager.GetString("AddCommentOrPicture", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Add correction for trip.
+        /// </summary>
+        internal static string AddCorrectionTrip {
+            get {
+                return ResourceManager.GetString("AddCorrectionTrip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Add new administration.
+        /// </summary>
+        internal static string AddNewAdministration {
+            get {
+                return ResourceManager.GetString("AddNewAdministration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Address.
+        /// </summary>
+        internal static string Address {
+            get {
+                return ResourceManager.GetString("Address", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Administration.
+        /// </summary>
+        internal static string Administration {
+            get {
+                return ResourceManager.GetString("Administration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Administration checklist.
+        /// </summary>
+        internal static string AdministrationChecklist {
+            get {
+                return ResourceManager.GetString("AdministrationChecklist", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select the checklist type you want to send.
+        /// </summary>
+        internal static string AdministrationChecklistHint {
+            get {
+                return ResourceManager.GetString("AdministrationChecklistHint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Filtering.
+        /// </summary>
+        internal static string AdministrationFiltering {
+            get {
+                return ResourceManager.GetString("AdministrationFiltering", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Filter on administrations you are not following in the administration list or map.
+        /// </summary>
+        internal static string AdministrationFilteringText {
+            get {
+                return ResourceManager.GetString("AdministrationFilteringText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Administrations.
+        /// </summary>
+        internal static string Administrations {
+            get {
+                return ResourceManager.GetString("Administrations", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Administration type.
+        /// </summary>
+        internal static string AdministrationType {
+            get {
+                return ResourceManager.GetString("AdministrationType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Annual overview per col.
+        /// </summary>
+        internal static string AnnualOverview {
+            get {
+                return ResourceManager.GetString("AnnualOverview", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Answer.
+        /// </summary>
+        internal static string Answer {
+            get {
+                return ResourceManager.GetString("Answer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Apply.
+        /// </summary>
+        internal static string Apply {
+            get {
+                return ResourceManager.GetString("Apply", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to remove %1?.
+        /// </summary>
+        internal static string AreYouSure {
+            get {
+                return ResourceManager.GetString("AreYouSure", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Assets.
+        /// </summary>
+        internal static string Assets {
+            get {
+                return ResourceManager.GetString("Assets", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Attachment upload failed.
+        /// </summary>
+        internal static string AttachmentUploadFailed {
+            get {
+                return ResourceManager.GetString("AttachmentUploadFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Availability.
+        /// </summary>
+        internal static string Availability {
+            get {
+                return ResourceManager.GetString("Availability", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Available.
+        /// </summary>
+        internal static string Available {
+            get {
+                return ResourceManager.GetString("Available", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Back.
+        /// </summary>
+        internal static string Back {
+            get {
+                return ResourceManager.GetString("Back", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Break or rest.
+        /// </summary>
+        internal static string BreakOrRest {
+            get {
+                return ResourceManager.GetString("BreakOrRest", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Business.
+        /// </summary>
+        internal static string Business {
+            get {
+                return ResourceManager.GetString("Business", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Calendar.
+        /// </summary>
+        internal static string Calendar {
+            get {
+                return ResourceManager.GetString("Calendar", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Camera Permission.
+        /// </summary>
+        internal static string CameraPermission {
+            get {
+                return ResourceManager.GetString("CameraPermission", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Camera Permission Required.
+        /// </summary>
+        internal static string CameraPermissionRequired {
+            get {
+                return ResourceManager.GetString("CameraPermissionRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cancel.
+        /// </summary>
+        internal static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Checklist has been sent successfully.
+        /// </summary>
+        internal static string ChecklistSentSuccessfully {
+            get {
+                return ResourceManager.GetString("ChecklistSentSuccessfully", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to City.
+        /// </summary>
+        internal static string City {
+            get {
+                return ResourceManager.GetString("City", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clear.
+        /// </summary>
+        internal static string Clear {
+            get {
+                return ResourceManager.GetString("Clear", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Closed.
+        /// </summary>
+        internal static string Closed {
+            get {
+                return ResourceManager.GetString("Closed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Color.
+        /// </summary>
+        internal static string Color {
+            get {
+                return ResourceManager.GetString("Color", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Comment.
+        /// </summary>
+        internal static string Comment {
+            get {
+                return ResourceManager.GetString("Comment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Comment is required.
+        /// </summary>
+        internal static string CommentRequired {
+            get {
+                return ResourceManager.GetString("CommentRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Commute.
+        /// </summary>
+        internal static string Commute {
+            get {
+                return ResourceManager.GetString("Commute", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Company card present.
+        /// </summary>
+        internal static string CompanyCardPresent {
+            get {
+                return ResourceManager.GetString("CompanyCardPresent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Compensation.
+        /// </summary>
+        internal static string Compensation {
+            get {
+                return ResourceManager.GetString("Compensation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Control card present.
+        /// </summary>
+        internal static string ControlCardPresent {
+            get {
+                return ResourceManager.GetString("ControlCardPresent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Correction trip.
+        /// </summary>
+        internal static string CorrectionTrip {
+            get {
+                return ResourceManager.GetString("CorrectionTrip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Create new.
+        /// </summary>
+        internal static string CreateNew {
+            get {
+                return ResourceManager.GetString("CreateNew", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Currency.
+        /// </summary>
+        internal static string Currency {
+            get {
+                return ResourceManager.GetString("Currency", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Current Location.
+        /// </summary>
+        internal static string CurrentLocation {
+            get {
+                return ResourceManager.GetString("CurrentLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Current Week.
+        /// </summary>
+        internal static string CurrentWeek {
+            get {
+                return ResourceManager.GetString("CurrentWeek", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Dark.
+        /// </summary>
+        internal static string Dark {
+            get {
+                return ResourceManager.GetString("Dark", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Date.
+        /// </summary>
+        internal static string Date {
+            get {
+                return ResourceManager.GetString("Date", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Month/Date/Year (MM/DD/YYYY).
+        /// </summary>
+        internal static string DateNotation {
+            get {
+                return ResourceManager.GetString("DateNotation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Default administration.
+        /// </summary>
+        internal static string DefaultAdministration {
+            get {
+                return ResourceManager.GetString("DefaultAdministration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Description.
+        /// </summary>
+        internal static string Description {
+            get {
+                return ResourceManager.GetString("Description", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Details.
+        /// </summary>
+        internal static string Details {
+            get {
+                return ResourceManager.GetString("Details", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Device information.
+        /// </summary>
+        internal static string DeviceInfo {
+            get {
+                return ResourceManager.GetString("DeviceInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Discard changes.
+        /// </summary>
+        internal static string DiscardChanges {
+            get {
+                return ResourceManager.GetString("DiscardChanges", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure to discard changes you made?.
+        /// </summary>
+        internal static string DiscardChangesMessage {
+            get {
+                return ResourceManager.GetString("DiscardChangesMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Distance driven.
+        /// </summary>
+        internal static string DistanceDriven {
+            get {
+                return ResourceManager.GetString("DistanceDriven", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Drive.
+        /// </summary>
+        internal static string Drive {
+            get {
+                return ResourceManager.GetString("Drive", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Driver.
+        /// </summary>
+        internal static string Driver {
+            get {
+                return ResourceManager.GetString("Driver", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Driver card present.
+        /// </summary>
+        internal static string DriverCardPresent {
+            get {
+                return ResourceManager.GetString("DriverCardPresent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Driving.
+        /// </summary>
+        internal static string Driving {
+            get {
+                return ResourceManager.GetString("Driving", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enable always show pin labels.
+        /// </summary>
+        internal static string EnableAlwaysShowPinLabels {
+            get {
+                return ResourceManager.GetString("EnableAlwaysShowPinLabels", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enable clustering administrations.
+        /// </summary>
+        internal static string EnableClustering {
+            get {
+                return ResourceManager.GetString("EnableClustering", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enable show pin group color.
+        /// </summary>
+        internal static string EnableShowPinGroupColor {
+            get {
+                return ResourceManager.GetString("EnableShowPinGroupColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enable show vehicle number.
+        /// </summary>
+        internal static string EnableShowVehicleNumber {
+            get {
+                return ResourceManager.GetString("EnableShowVehicleNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to End location.
+        /// </summary>
+        internal static string EndLocation {
+            get {
+                return ResourceManager.GetString("EndLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to End mileage before correction.
+        /// </summary>
+        internal static string EndMileageBeforeCorrection {
+            get {
+                return ResourceManager.GetString("EndMileageBeforeCorrection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Engine running hours.
+        /// </summary>
+        internal static string EngineRunningHours {
+            get {
+                return ResourceManager.GetString("EngineRunningHours", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error.
+        /// </summary>
+        internal static string Error {
+            get {
+                return ResourceManager.GetString("Error", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Estimated mileage %1 km.
+        /// </summary>
+        internal static string EstimatedMileage {
+            get {
+                return ResourceManager.GetString("EstimatedMileage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Facebook.
+        /// </summary>
+        internal static string Facebook {
+            get {
+                return ResourceManager.GetString("Facebook", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Feedback.
+        /// </summary>
+        internal static string Feedback {
+            get {
+                return ResourceManager.GetString("Feedback", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Do you have feedback for us?.
+        /// </summary>
+        internal static string FeedbackTitle {
+            get {
+                return ResourceManager.GetString("FeedbackTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to %1 is required.
+        /// </summary>
+        internal static string FieldIsRequired {
+            get {
+                return ResourceManager.GetString("FieldIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Filter.
+        /// </summary>
+        internal static string Filter {
+            get {
+                return ResourceManager.GetString("Filter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up the localized website address of the app.
+        /// </summary>
+        internal static string EvdeVikWebsiteUrl {
+            get {
+                return ResourceManager.GetString("EvdeVikWebsiteUrl", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Forgot password?.
+        /// </summary>
+        internal static string ForgotPassword {
+            get {
+                return ResourceManager.GetString("ForgotPassword", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to From/To work.
+        /// </summary>
+        internal static string FromToWork {
+            get {
+                return ResourceManager.GetString("FromToWork", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fuel consumption.
+        /// </summary>
+        internal static string FuelConsumption {
+            get {
+                return ResourceManager.GetString("FuelConsumption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to gallon.
+        /// </summary>
+        internal static string gallon {
+            get {
+                return ResourceManager.GetString("gallon", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to General.
+        /// </summary>
+        internal static string General {
+            get {
+                return ResourceManager.GetString("General", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Graphs.
+        /// </summary>
+        internal static string Graphs {
+            get {
+                return ResourceManager.GetString("Graphs", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Group.
+        /// </summary>
+        internal static string Group {
+            get {
+                return ResourceManager.GetString("Group", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Harsh acceleration.
+        /// </summary>
+        internal static string HarshAcceleration {
+            get {
+                return ResourceManager.GetString("HarshAcceleration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Harsh braking.
+        /// </summary>
+        internal static string HarshBraking {
+            get {
+                return ResourceManager.GetString("HarshBraking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Harsh turning.
+        /// </summary>
+        internal static string HarshTurning {
+            get {
+                return ResourceManager.GetString("HarshTurning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Help center.
+        /// </summary>
+        internal static string HelpCenter {
+            get {
+                return ResourceManager.GetString("HelpCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to High engine speed.
+        /// </summary>
+        internal static string HighEngineSpeed {
+            get {
+                return ResourceManager.GetString("HighEngineSpeed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to h.
+        /// </summary>
+        internal static string Hour {
+            get {
+                return ResourceManager.GetString("Hour", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Imperial (America).
+        /// </summary>
+        internal static string Imperial {
+            get {
+                return ResourceManager.GetString("Imperial", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inactive.
+        /// </summary>
+        internal static string Inactive {
+            get {
+                return ResourceManager.GetString("Inactive", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Your email address or password is incorrect!.
+        /// </summary>
+        internal static string IncorrectInput {
+            get {
+                return ResourceManager.GetString("IncorrectInput", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Information &amp; Feedback.
+        /// </summary>
+        internal static string InformationAndFeedback {
+            get {
+                return ResourceManager.GetString("InformationAndFeedback", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inspection.
+        /// </summary>
+        internal static string Inspection {
+            get {
+                return ResourceManager.GetString("Inspection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select criteria of interest to obtain a specific overview of submitted checklist in these administration.
+        /// </summary>
+        internal static string InspectionHistoryHint {
+            get {
+                return ResourceManager.GetString("InspectionHistoryHint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to History.
+        /// </summary>
+        internal static string InspectionHistoryTitle {
+            get {
+                return ResourceManager.GetString("InspectionHistoryTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inspection has been sent successfully.
+        /// </summary>
+        internal static string InspectionSentSuccessfully {
+            get {
+                return ResourceManager.GetString("InspectionSentSuccessfully", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inspection sheet.
+        /// </summary>
+        internal static string InspectionSheet {
+            get {
+                return ResourceManager.GetString("InspectionSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inspection sheet has no inspection items.
+        /// </summary>
+        internal static string InspectionSheetNoItems {
+            get {
+                return ResourceManager.GetString("InspectionSheetNoItems", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid number.
+        /// </summary>
+        internal static string InvalidNumber {
+            get {
+                return ResourceManager.GetString("InvalidNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to km.
+        /// </summary>
+        internal static string km {
+            get {
+                return ResourceManager.GetString("km", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to km/h.
+        /// </summary>
+        internal static string kmh {
+            get {
+                return ResourceManager.GetString("kmh", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last results.
+        /// </summary>
+        internal static string LastResults {
+            get {
+                return ResourceManager.GetString("LastResults", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last two weeks.
+        /// </summary>
+        internal static string LastTwoWeeks {
+            get {
+                return ResourceManager.GetString("LastTwoWeeks", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last update.
+        /// </summary>
+        internal static string LastUpdate {
+            get {
+                return ResourceManager.GetString("LastUpdate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last updated.
+        /// </summary>
+        internal static string LastUpdated {
+            get {
+                return ResourceManager.GetString("LastUpdated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Light.
+        /// </summary>
+        internal static string Light {
+            get {
+                return ResourceManager.GetString("Light", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to LinkedIn.
+        /// </summary>
+        internal static string LinkedIn {
+            get {
+                return ResourceManager.GetString("LinkedIn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to l.
+        /// </summary>
+        internal static string liter {
+            get {
+                return ResourceManager.GetString("liter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Localization.
+        /// </summary>
+        internal static string Localization {
+            get {
+                return ResourceManager.GetString("Localization", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location.
+        /// </summary>
+        internal static string Location {
+            get {
+                return ResourceManager.GetString("Location", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to App must have permission to get location.
+        /// </summary>
+        internal static string LocationPermissionRequired {
+            get {
+                return ResourceManager.GetString("LocationPermissionRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location services disabled.
+        /// </summary>
+        internal static string LocationServiceDisabled {
+            get {
+                return ResourceManager.GetString("LocationServiceDisabled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Locked.
+        /// </summary>
+        internal static string Locked {
+            get {
+                return ResourceManager.GetString("Locked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Login.
+        /// </summary>
+        internal static string Login {
+            get {
+                return ResourceManager.GetString("Login", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Login failed.
+        /// </summary>
+        internal static string LoginFailed {
+            get {
+                return ResourceManager.GetString("LoginFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Login with Microsoft.
+        /// </summary>
+        internal static string LoginWithMicrosoft {
+            get {
+                return ResourceManager.GetString("LoginWithMicrosoft", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Logs.
+        /// </summary>
+        internal static string Logs {
+            get {
+                return ResourceManager.GetString("Logs", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Map.
+        /// </summary>
+        internal static string Map {
+            get {
+                return ResourceManager.GetString("Map", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Map label display.
+        /// </summary>
+        internal static string MapLabelDisplay {
+            get {
+                return ResourceManager.GetString("MapLabelDisplay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Measurements.
+        /// </summary>
+        internal static string Measurements {
+            get {
+                return ResourceManager.GetString("Measurements", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Metric.
+        /// </summary>
+        internal static string Metric {
+            get {
+                return ResourceManager.GetString("Metric", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The administration you are using requires 2 types of authentication before you can make inspections. You can configure this in the ZalviTro website..
+        /// </summary>
+        internal static string MFAMustBeConfigured {
+            get {
+                return ResourceManager.GetString("MFAMustBeConfigured", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to To proceed, verify your identity. Insert the code you received by email or from your chosen authenticator app and choose &apos;Send&apos;..
+        /// </summary>
+        internal static string MFAVerificationMessage {
+            get {
+                return ResourceManager.GetString("MFAVerificationMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Authenticator code.
+        /// </summary>
+        internal static string MFAVerificationTitle {
+            get {
+                return ResourceManager.GetString("MFAVerificationTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mi.
+        /// </summary>
+        internal static string Mi {
+            get {
+                return ResourceManager.GetString("Mi", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Your email address is not registered as a Microsoft admin in ZalviTro, or no organization integration configured..
+        /// </summary>
+        internal static string MicrosoftLoginFailed {
+            get {
+                return ResourceManager.GetString("MicrosoftLoginFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Microsoft sign in.
+        /// </summary>
+        internal static string MicrosoftSignIn {
+            get {
+                return ResourceManager.GetString("MicrosoftSignIn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to mile.
+        /// </summary>
+        internal static string mile {
+            get {
+                return ResourceManager.GetString("mile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mileage.
+        /// </summary>
+        internal static string Mileage {
+            get {
+                return ResourceManager.GetString("Mileage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mileage allowance.
+        /// </summary>
+        internal static string MileageAllowance {
+            get {
+                return ResourceManager.GetString("MileageAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mileage correction.
+        /// </summary>
+        internal static string MileageCorrection {
+            get {
+                return ResourceManager.GetString("MileageCorrection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mileage correction must not exceed 10,000 km..
+        /// </summary>
+        internal static string MileageCorrectionTooBig {
+            get {
+                return ResourceManager.GetString("MileageCorrectionTooBig", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mileage in km.
+        /// </summary>
+        internal static string MileagePlaceholder {
+            get {
+                return ResourceManager.GetString("MileagePlaceholder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mileage registered via CAN.
+        /// </summary>
+        internal static string MileageRegisteredViaCan {
+            get {
+                return ResourceManager.GetString("MileageRegisteredViaCan", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to min.
+        /// </summary>
+        internal static string Minutes {
+            get {
+                return ResourceManager.GetString("Minutes", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Model.
+        /// </summary>
+        internal static string Model {
+            get {
+                return ResourceManager.GetString("Model", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to mph.
+        /// </summary>
+        internal static string mph {
+            get {
+                return ResourceManager.GetString("mph", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Your password has expired. Enter a new password..
+        /// </summary>
+        internal static string NewPasswordRequired {
+            get {
+                return ResourceManager.GetString("NewPasswordRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No administrations available.
+        /// </summary>
+        internal static string NoAdministrationAvailable {
+            get {
+                return ResourceManager.GetString("NoAdministrationAvailable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No card present.
+        /// </summary>
+        internal static string NoCardPresent {
+            get {
+                return ResourceManager.GetString("NoCardPresent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No checklists available.
+        /// </summary>
+        internal static string NoChecklistsAvailable {
+            get {
+                return ResourceManager.GetString("NoChecklistsAvailable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No info available.
+        /// </summary>
+        internal static string NoInfoAvailable {
+            get {
+                return ResourceManager.GetString("NoInfoAvailable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No inspection sheet found for vehicle. Please try again after syncing..
+        /// </summary>
+        internal static string NoInspectionSheetFound {
+            get {
+                return ResourceManager.GetString("NoInspectionSheetFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to You are offline. Please try again after your device is connected to internet..
+        /// </summary>
+        internal static string NoInternetMessage {
+            get {
+                return ResourceManager.GetString("NoInternetMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No location.
+        /// </summary>
+        internal static string NoLocation {
+            get {
+                return ResourceManager.GetString("NoLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string None {
+            get {
+                return ResourceManager.GetString("None", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No results.
+        /// </summary>
+        internal static string NoResults {
+            get {
+                return ResourceManager.GetString("NoResults", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No signals available.
+        /// </summary>
+        internal static string NoSignalsAvailable {
+            get {
+                return ResourceManager.GetString("NoSignalsAvailable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not available.
+        /// </summary>
+        internal static string NotAvailable {
+            get {
+                return ResourceManager.GetString("NotAvailable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Filtering.
+        /// </summary>
+        internal static string NotificationFiltering {
+            get {
+                return ResourceManager.GetString("NotificationFiltering", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Filter on types of notifications accessible on the dashboard.
+        /// </summary>
+        internal static string NotificationFilteringText {
+            get {
+                return ResourceManager.GetString("NotificationFilteringText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to All notifications are marked as read.
+        /// </summary>
+        internal static string NotificationsMarkedAsRead {
+            get {
+                return ResourceManager.GetString("NotificationsMarkedAsRead", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number.
+        /// </summary>
+        internal static string Number {
+            get {
+                return ResourceManager.GetString("Number", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number comma point (1.000,25).
+        /// </summary>
+        internal static string NumberNotation {
+            get {
+                return ResourceManager.GetString("NumberNotation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to OK.
+        /// </summary>
+        internal static string OK {
+            get {
+                return ResourceManager.GetString("OK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Open.
+        /// </summary>
+        internal static string Open {
+            get {
+                return ResourceManager.GetString("Open", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Excessive speeding.
+        /// </summary>
+        internal static string Overspeeding {
+            get {
+                return ResourceManager.GetString("Overspeeding", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Parent group.
+        /// </summary>
+        internal static string ParentGroup {
+            get {
+                return ResourceManager.GetString("ParentGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Permission.
+        /// </summary>
+        internal static string Permission {
+            get {
+                return ResourceManager.GetString("Permission", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to disabled.
+        /// </summary>
+        internal static string PermissionDisabled {
+            get {
+                return ResourceManager.GetString("PermissionDisabled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Photo is required.
+        /// </summary>
+        internal static string PhotoIsRequired {
+            get {
+                return ResourceManager.GetString("PhotoIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Postal code.
+        /// </summary>
+        internal static string PostalCode {
+            get {
+                return ResourceManager.GetString("PostalCode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Press back to close.
+        /// </summary>
+        internal static string PressBackToClose {
+            get {
+                return ResourceManager.GetString("PressBackToClose", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Private.
+        /// </summary>
+        internal static string Private {
+            get {
+                return ResourceManager.GetString("Private", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Private detour.
+        /// </summary>
+        internal static string PrivateDetour {
+            get {
+                return ResourceManager.GetString("PrivateDetour", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up the localized website address of the ZalviTro app.
+        /// </summary>
+        internal static string ZalviTroWebsiteUrl {
+            get {
+                return ResourceManager.GetString("ZalviTroWebsiteUrl", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Properties.
+        /// </summary>
+        internal static string Properties {
+            get {
+                return ResourceManager.GetString("Properties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rate.
+        /// </summary>
+        internal static string Rate {
+            get {
+                return ResourceManager.GetString("Rate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Do you like %1. Please let us know by giving a rate?.
+        /// </summary>
+        internal static string RateTitle {
+            get {
+                return ResourceManager.GetString("RateTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Read all.
+        /// </summary>
+        internal static string ReadAll {
+            get {
+                return ResourceManager.GetString("ReadAll", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reason.
+        /// </summary>
+        internal static string Reason {
+            get {
+                return ResourceManager.GetString("Reason", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Remaining driving time.
+        /// </summary>
+        internal static string RemainingDrivingTime {
+            get {
+                return ResourceManager.GetString("RemainingDrivingTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reserved1.
+        /// </summary>
+        internal static string Reserved1 {
+            get {
+                return ResourceManager.GetString("Reserved1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reserved2.
+        /// </summary>
+        internal static string Reserved2 {
+            get {
+                return ResourceManager.GetString("Reserved2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reset.
+        /// </summary>
+        internal static string Reset {
+            get {
+                return ResourceManager.GetString("Reset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reset page.
+        /// </summary>
+        internal static string ResetPage {
+            get {
+                return ResourceManager.GetString("ResetPage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Restart to enable.
+        /// </summary>
+        internal static string RestartToEnable {
+            get {
+                return ResourceManager.GetString("RestartToEnable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Route.
+        /// </summary>
+        internal static string Route {
+            get {
+                return ResourceManager.GetString("Route", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Save.
+        /// </summary>
+        internal static string Save {
+            get {
+                return ResourceManager.GetString("Save", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Search.
+        /// </summary>
+        internal static string Search {
+            get {
+                return ResourceManager.GetString("Search", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Search by administration.
+        /// </summary>
+        internal static string SearchByAdministration {
+            get {
+                return ResourceManager.GetString("SearchByAdministration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Search by user.
+        /// </summary>
+        internal static string SearchByUser {
+            get {
+                return ResourceManager.GetString("SearchByUser", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Search code / email.
+        /// </summary>
+        internal static string SearchCode {
+            get {
+                return ResourceManager.GetString("SearchCode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Search or add administration.
+        /// </summary>
+        internal static string SearchOrAddAdministration {
+            get {
+                return ResourceManager.GetString("SearchOrAddAdministration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select administration.
+        /// </summary>
+        internal static string SelectAdministration {
+            get {
+                return ResourceManager.GetString("SelectAdministration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select administration checklist.
+        /// </summary>
+        internal static string SelectAdministrationChecklist {
+            get {
+                return ResourceManager.GetString("SelectAdministrationChecklist", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to administration.
+        /// </summary>
+        internal static string SelectAdministrationChecklistHint {
+            get {
+                return ResourceManager.GetString("SelectAdministrationChecklistHint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Appearance.
+        /// </summary>
+        internal static string SelectAppearance {
+            get {
+                return ResourceManager.GetString("SelectAppearance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select driver.
+        /// </summary>
+        internal static string SelectDriver {
+            get {
+                return ResourceManager.GetString("SelectDriver", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select a driver to open totals.
+        /// </summary>
+        internal static string SelectDriverToOpenTotals {
+            get {
+                return ResourceManager.GetString("SelectDriverToOpenTotals", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select group.
+        /// </summary>
+        internal static string SelectGroup {
+            get {
+                return ResourceManager.GetString("SelectGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select inspection sheet.
+        /// </summary>
+        internal static string SelectInspectionSheet {
+            get {
+                return ResourceManager.GetString("SelectInspectionSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select a signal to open sensors.
+        /// </summary>
+        internal static string SelectSignal {
+            get {
+                return ResourceManager.GetString("SelectSignal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select trailer.
+        /// </summary>
+        internal static string SelectTrailer {
+            get {
+                return ResourceManager.GetString("SelectTrailer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select start location.
+        /// </summary>
+        internal static string SelectTripType {
+            get {
+                return ResourceManager.GetString("SelectTripType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select vehicletype.
+        /// </summary>
+        internal static string SelectVehicleType {
+            get {
+                return ResourceManager.GetString("SelectVehicleType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to year.
+        /// </summary>
+        internal static string SelectYear {
+            get {
+                return ResourceManager.GetString("SelectYear", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sending checklist failed.
+        /// </summary>
+        internal static string SendingChecklistFailed {
+            get {
+                return ResourceManager.GetString("SendingChecklistFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sensors.
+        /// </summary>
+        internal static string Sensors {
+            get {
+                return ResourceManager.GetString("Sensors", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show administration as first screen.
+        /// </summary>
+        internal static string ShowAdministrationAsFirstScreen {
+            get {
+                return ResourceManager.GetString("ShowAdministrationAsFirstScreen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show always labels marker.
+        /// </summary>
+        internal static string ShowAlwaysLabelsMarker {
+            get {
+                return ResourceManager.GetString("ShowAlwaysLabelsMarker", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show description label.
+        /// </summary>
+        internal static string ShowDescriptionLabel {
+            get {
+                return ResourceManager.GetString("ShowDescriptionLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show details label.
+        /// </summary>
+        internal static string ShowDetailsLabel {
+            get {
+                return ResourceManager.GetString("ShowDetailsLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show driver label.
+        /// </summary>
+        internal static string ShowDriverLabel {
+            get {
+                return ResourceManager.GetString("ShowDriverLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show duration.
+        /// </summary>
+        internal static string ShowDuration {
+            get {
+                return ResourceManager.GetString("ShowDuration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show group label.
+        /// </summary>
+        internal static string ShowGroupLabel {
+            get {
+                return ResourceManager.GetString("ShowGroupLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show initials marker.
+        /// </summary>
+        internal static string ShowInitialsMarker {
+            get {
+                return ResourceManager.GetString("ShowInitialsMarker", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show last update label.
+        /// </summary>
+        internal static string ShowLastUpdateLabel {
+            get {
+                return ResourceManager.GetString("ShowLastUpdateLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show license plate label.
+        /// </summary>
+        internal static string ShowLicensePlateLabel {
+            get {
+                return ResourceManager.GetString("ShowLicensePlateLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show mileage.
+        /// </summary>
+        internal static string ShowMileage {
+            get {
+                return ResourceManager.GetString("ShowMileage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show signal label.
+        /// </summary>
+        internal static string ShowSignalLabel {
+            get {
+                return ResourceManager.GetString("ShowSignalLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show vehicle number label.
+        /// </summary>
+        internal static string ShowVehicleNumberLabel {
+            get {
+                return ResourceManager.GetString("ShowVehicleNumberLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Signals.
+        /// </summary>
+        internal static string Signals {
+            get {
+                return ResourceManager.GetString("Signals", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sign and send results.
+        /// </summary>
+        internal static string SignAndSendResults {
+            get {
+                return ResourceManager.GetString("SignAndSendResults", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A summary of the inspection will then be sent to the administration.
+        /// </summary>
+        internal static string SignAndSendResultsHint {
+            get {
+                return ResourceManager.GetString("SignAndSendResultsHint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Driver&apos;s signature.
+        /// </summary>
+        internal static string SignatureCaption {
+            get {
+                return ResourceManager.GetString("SignatureCaption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sort.
+        /// </summary>
+        internal static string Sort {
+            get {
+                return ResourceManager.GetString("Sort", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Standing still.
+        /// </summary>
+        internal static string StandingStill {
+            get {
+                return ResourceManager.GetString("StandingStill", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start.
+        /// </summary>
+        internal static string Start {
+            get {
+                return ResourceManager.GetString("Start", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start location.
+        /// </summary>
+        internal static string StartLocation {
+            get {
+                return ResourceManager.GetString("StartLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to App must have permission to use storage.
+        /// </summary>
+        internal static string StoragePermission {
+            get {
+                return ResourceManager.GetString("StoragePermission", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to System default.
+        /// </summary>
+        internal static string SystemDefault {
+            get {
+                return ResourceManager.GetString("SystemDefault", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Template.
+        /// </summary>
+        internal static string Template {
+            get {
+                return ResourceManager.GetString("Template", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Time.
+        /// </summary>
+        internal static string Time {
+            get {
+                return ResourceManager.GetString("Time", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Today.
+        /// </summary>
+        internal static string Today {
+            get {
+                return ResourceManager.GetString("Today", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Total distance.
+        /// </summary>
+        internal static string TotalDistance {
+            get {
+                return ResourceManager.GetString("TotalDistance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The code you entered is not valid or the session has expired. Please request a new code and try again..
+        /// </summary>
+        internal static string TotpCodeInvalid {
+            get {
+                return ResourceManager.GetString("TotpCodeInvalid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trailer.
+        /// </summary>
+        internal static string Trailer {
+            get {
+                return ResourceManager.GetString("Trailer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trip.
+        /// </summary>
+        internal static string Trip {
+            get {
+                return ResourceManager.GetString("Trip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trips.
+        /// </summary>
+        internal static string Trips {
+            get {
+                return ResourceManager.GetString("Trips", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trips display.
+        /// </summary>
+        internal static string TripsDisplay {
+            get {
+                return ResourceManager.GetString("TripsDisplay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trip start/end.
+        /// </summary>
+        internal static string TripStartEnd {
+            get {
+                return ResourceManager.GetString("TripStartEnd", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trip type.
+        /// </summary>
+        internal static string TripType {
+            get {
+                return ResourceManager.GetString("TripType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Imperial (all other countries).
+        /// </summary>
+        internal static string US {
+            get {
+                return ResourceManager.GetString("US", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Email or code.
+        /// </summary>
+        internal static string Username {
+            get {
+                return ResourceManager.GetString("Username", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid input.
+        /// </summary>
+        internal static string ValidationError {
+            get {
+                return ResourceManager.GetString("ValidationError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Vehicle checklist.
+        /// </summary>
+        internal static string VehicleChecklist {
+            get {
+                return ResourceManager.GetString("VehicleChecklist", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Vehicle inspection.
+        /// </summary>
+        internal static string VehicleInspection {
+            get {
+                return ResourceManager.GetString("VehicleInspection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select vehicle and submit an inspection..
+        /// </summary>
+        internal static string VehicleInspectionHint {
+            get {
+                return ResourceManager.GetString("VehicleInspectionHint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Visit website.
+        /// </summary>
+        internal static string VisitWebsite {
+            get {
+                return ResourceManager.GetString("VisitWebsite", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Welcome to the EvdeVik app.
+        /// </summary>
+        internal static string WelcomeEvdeVik {
+            get {
+                return ResourceManager.GetString("WelcomeEvdeVik", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Welcome to the ZalviTro app.
+        /// </summary>
+        internal static string WelcomeZalviTro {
+            get {
+                return ResourceManager.GetString("WelcomeZalviTro", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Welcome to the Vehicle Inspection app.
+        /// </summary>
+        internal static string WelcomeVehicleInspection {
+            get {
+                return ResourceManager.GetString("WelcomeVehicleInspection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to WhatsApp.
+        /// </summary>
+        internal static string WhatsApp {
+            get {
+                return ResourceManager.GetString("WhatsApp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Work.
+        /// </summary>
+        internal static string Work {
+            get {
+                return ResourceManager.GetString("Work", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Workshop card present.
+        /// </summary>
+        internal static string WorkshopCardPresent {
+            get {
+                return ResourceManager.GetString("WorkshopCardPresent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Yesterday.
+        /// </summary>
+        internal static string Yesterday {
+            get {
+                return ResourceManager.GetString("Yesterday", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Over speed limit.
+        /// </summary>
+        public static string OverSpeedLimit {
+            get {
+                return ResourceManager.GetString("OverSpeedLimit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Area of inspection: {0}.
+        /// </summary>
+        public static string AreaOfInspectionFormat {
+            get {
+                return ResourceManager.GetString("AreaOfInspectionFormat", resourceCulture);
+            }
+        }
     }
 }

@@ -98,7 +98,7 @@ public static class ConvertExtensions
     /// differential is set it keeps a running sum, so delta-coded data comes back as absolute
     /// values, unscaled; null or empty data gives an empty list.
     /// </summary>
-    public static List<int> DecodeLine(string data, bool signed, bool differential)
+    public static List<int> DecodeLine(string data, bool signed, bool differential = false)
     {
         var decoded = new List<int>();
         if (string.IsNullOrEmpty(data))
