@@ -1,0 +1,7 @@
+// Stand-in for CommunityToolkit.Maui on net10.0: the app imports this namespace but uses nothing from it; this type only
+// makes the namespace exist. Not the package's code.
+namespace CommunityToolkit.Maui.Storage;
+
+internal static class NamespaceMarker
+{
+}
