@@ -1029,6 +1029,168 @@ namespace Android.Gms.Maps.Utils.Clustering
             void OnClusterItemInfoWindowLongClick(global::Java.Lang.Object? item);
         }
 
+        global::System.WeakReference? weak_implementor_SetOnClusterClickListener;
+
+        public event global::System.EventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.ClusterClickEventArgs>? ClusterClick
+        {
+            add
+            {
+                global::Java.Interop.EventHelper.AddEventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterClickListener, global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterClickListenerImplementor>(
+                        ref weak_implementor_SetOnClusterClickListener,
+                        __CreateIOnClusterClickListenerImplementor,
+                        SetOnClusterClickListener,
+                        __h => __h.Handler += value);
+            }
+            remove
+            {
+                global::Java.Interop.EventHelper.RemoveEventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterClickListener, global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterClickListenerImplementor>(
+                        ref weak_implementor_SetOnClusterClickListener,
+                        global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterClickListenerImplementor.__IsEmpty,
+                        __v => SetOnClusterClickListener(default),
+                        __h => __h.Handler -= value);
+            }
+        }
+
+        private global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterClickListenerImplementor __CreateIOnClusterClickListenerImplementor()
+        {
+            return new global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterClickListenerImplementor(this);
+        }
+
+        global::System.WeakReference? weak_implementor_SetOnClusterInfoWindowClickListener;
+
+        public event global::System.EventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.ClusterInfoWindowClickEventArgs>? ClusterInfoWindowClick
+        {
+            add
+            {
+                global::Java.Interop.EventHelper.AddEventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowClickListener, global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowClickListenerImplementor>(
+                        ref weak_implementor_SetOnClusterInfoWindowClickListener,
+                        __CreateIOnClusterInfoWindowClickListenerImplementor,
+                        SetOnClusterInfoWindowClickListener,
+                        __h => __h.Handler += value);
+            }
+            remove
+            {
+                global::Java.Interop.EventHelper.RemoveEventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowClickListener, global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowClickListenerImplementor>(
+                        ref weak_implementor_SetOnClusterInfoWindowClickListener,
+                        global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowClickListenerImplementor.__IsEmpty,
+                        __v => SetOnClusterInfoWindowClickListener(default),
+                        __h => __h.Handler -= value);
+            }
+        }
+
+        private global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowClickListenerImplementor __CreateIOnClusterInfoWindowClickListenerImplementor()
+        {
+            return new global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowClickListenerImplementor(this);
+        }
+
+        global::System.WeakReference? weak_implementor_SetOnClusterInfoWindowLongClickListener;
+
+        public event global::System.EventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.ClusterInfoWindowLongClickEventArgs>? ClusterInfoWindowLongClick
+        {
+            add
+            {
+                global::Java.Interop.EventHelper.AddEventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowLongClickListener, global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowLongClickListenerImplementor>(
+                        ref weak_implementor_SetOnClusterInfoWindowLongClickListener,
+                        __CreateIOnClusterInfoWindowLongClickListenerImplementor,
+                        SetOnClusterInfoWindowLongClickListener,
+                        __h => __h.Handler += value);
+            }
+            remove
+            {
+                global::Java.Interop.EventHelper.RemoveEventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowLongClickListener, global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowLongClickListenerImplementor>(
+                        ref weak_implementor_SetOnClusterInfoWindowLongClickListener,
+                        global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowLongClickListenerImplementor.__IsEmpty,
+                        __v => SetOnClusterInfoWindowLongClickListener(default),
+                        __h => __h.Handler -= value);
+            }
+        }
+
+        private global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowLongClickListenerImplementor __CreateIOnClusterInfoWindowLongClickListenerImplementor()
+        {
+            return new global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterInfoWindowLongClickListenerImplementor(this);
+        }
+
+        global::System.WeakReference? weak_implementor_SetOnClusterItemClickListener;
+
+        public event global::System.EventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.ClusterItemClickEventArgs>? ClusterItemClick
+        {
+            add
+            {
+                global::Java.Interop.EventHelper.AddEventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemClickListener, global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemClickListenerImplementor>(
+                        ref weak_implementor_SetOnClusterItemClickListener,
+                        __CreateIOnClusterItemClickListenerImplementor,
+                        SetOnClusterItemClickListener,
+                        __h => __h.Handler += value);
+            }
+            remove
+            {
+                global::Java.Interop.EventHelper.RemoveEventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemClickListener, global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemClickListenerImplementor>(
+                        ref weak_implementor_SetOnClusterItemClickListener,
+                        global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemClickListenerImplementor.__IsEmpty,
+                        __v => SetOnClusterItemClickListener(default),
+                        __h => __h.Handler -= value);
+            }
+        }
+
+        private global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemClickListenerImplementor __CreateIOnClusterItemClickListenerImplementor()
+        {
+            return new global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemClickListenerImplementor(this);
+        }
+
+        global::System.WeakReference? weak_implementor_SetOnClusterItemInfoWindowClickListener;
+
+        public event global::System.EventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.ClusterItemInfoWindowClickEventArgs>? ClusterItemInfoWindowClick
+        {
+            add
+            {
+                global::Java.Interop.EventHelper.AddEventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowClickListener, global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowClickListenerImplementor>(
+                        ref weak_implementor_SetOnClusterItemInfoWindowClickListener,
+                        __CreateIOnClusterItemInfoWindowClickListenerImplementor,
+                        SetOnClusterItemInfoWindowClickListener,
+                        __h => __h.Handler += value);
+            }
+            remove
+            {
+                global::Java.Interop.EventHelper.RemoveEventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowClickListener, global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowClickListenerImplementor>(
+                        ref weak_implementor_SetOnClusterItemInfoWindowClickListener,
+                        global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowClickListenerImplementor.__IsEmpty,
+                        __v => SetOnClusterItemInfoWindowClickListener(default),
+                        __h => __h.Handler -= value);
+            }
+        }
+
+        private global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowClickListenerImplementor __CreateIOnClusterItemInfoWindowClickListenerImplementor()
+        {
+            return new global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowClickListenerImplementor(this);
+        }
+
+        global::System.WeakReference? weak_implementor_SetOnClusterItemInfoWindowLongClickListener;
+
+        public event global::System.EventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.ClusterItemInfoWindowLongClickEventArgs>? ClusterItemInfoWindowLongClick
+        {
+            add
+            {
+                global::Java.Interop.EventHelper.AddEventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowLongClickListener, global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowLongClickListenerImplementor>(
+                        ref weak_implementor_SetOnClusterItemInfoWindowLongClickListener,
+                        __CreateIOnClusterItemInfoWindowLongClickListenerImplementor,
+                        SetOnClusterItemInfoWindowLongClickListener,
+                        __h => __h.Handler += value);
+            }
+            remove
+            {
+                global::Java.Interop.EventHelper.RemoveEventHandler<global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowLongClickListener, global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowLongClickListenerImplementor>(
+                        ref weak_implementor_SetOnClusterItemInfoWindowLongClickListener,
+                        global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowLongClickListenerImplementor.__IsEmpty,
+                        __v => SetOnClusterItemInfoWindowLongClickListener(default),
+                        __h => __h.Handler -= value);
+            }
+        }
+
+        private global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowLongClickListenerImplementor __CreateIOnClusterItemInfoWindowLongClickListenerImplementor()
+        {
+            return new global::Android.Gms.Maps.Utils.Clustering.ClusterManager.IOnClusterItemInfoWindowLongClickListenerImplementor(this);
+        }
+
         // Metadata.xml XPath interface reference: path="/api/package[@name='com.google.maps.android.clustering']/class[@name='ClusterManager']/interface[@name='ClusterManager.OnClusterClickListener']"
         [global::Android.Runtime.Register("com/google/maps/android/clustering/ClusterManager$OnClusterClickListener", DoNotGenerateAcw = true)]
         internal class IOnClusterClickListenerInvoker : global::Java.Lang.Object, IOnClusterClickListener

@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
-using Android.Widget;
 using Java.Lang;
 using Java.Util;
 
