@@ -8,7 +8,6 @@
  */
 using EvdeVik.ApiService;
 using EvdeVik.ApiService.Dto;
-using EvdeVik.Helpers.Exceptions;
 using EvdeVik.Services;
 using FreshMvvm.Maui;
 using Polly;

@@ -16,6 +16,7 @@ using LiveChartsCore.SkiaSharpView;
 using EvdeVik.Services;
 using Microsoft.Identity.Client;
 using Plugin.Firebase.CloudMessaging;
+#if ANDROID
 using Plugin.Firebase.Core.Platforms.Android;
 using Android.Views;
 using Android.App;
@@ -25,12 +26,15 @@ using Android.Content;
 using Android.OS;
 using Android.Provider;
 using Android.Runtime;
+#endif
 
 using EvdeVik.Helpers.Effects;
 using EvdeVik.Helpers.CustomControls;
+#if ANDROID
 using EvdeVik.Platforms.Android;
 using Android.Content.Res;
 using TouchEffect = EvdeVik.Helpers.Effects.TouchEffect.TouchEffect;
+#endif
 using TouchRoutingEffect = EvdeVik.Helpers.Effects.TouchEffect.TouchRoutingEffect;
 using AiForms.Settings;
 using MetroLog;
@@ -51,11 +55,13 @@ public static class MauiProgram
 	{
 		try
 		{
+#if ANDROID
 			builder.ConfigureLifecycleEvents(events =>
 			{
 				events.AddAndroid(android => android.OnCreate(async (activity, _) =>
 						CrossFirebase.Initialize(activity)));
 			});
+#endif
 		}
 		catch (Exception ex)
 		{
@@ -72,9 +78,10 @@ public static class MauiProgram
 
 		// Add this to receive authentication callback to the module
 		// https://github.com/AzureAD/microsoft-authentication-library-for-dotnet/wiki/Apple-Android-and-Windows-broker-support-with-MSAL.NET
-	
+#if ANDROID
 		    builder.ConfigureLifecycleEvents(platform => platform.AddAndroid(android => android.OnActivityResult(
 				    (activity, rc, result, data) => AuthenticationContinuationHelper.SetAuthenticationContinuationEventArgs(rc, result, data)))); 
+#endif
 
 
 		builder
@@ -85,11 +92,15 @@ public static class MauiProgram
 			{
 	            // Maps the clustered map control to its Android handler and pairs TabbedPage with
 	            // the custom TabbedPageRenderer in place of the default.
+#if ANDROID
 	            handlers.AddHandler<Maui.GoogleMaps.Clustering.ClusteredMap, Maui.GoogleMaps.Android.ClusteredMapHandler>();
+#endif
 			    handlers.AddSettingsViewHandler();
 
+#if ANDROID
 				handlers.AddHandler<DetectBackPressEntry, DetectBackPressEntryHandler>();
 				handlers.AddHandler(typeof(TabbedPage), typeof(TabbedPageRenderer));
+#endif
 			})
 			.ConfigureFonts(fonts =>
 			{
@@ -104,9 +115,11 @@ public static class MauiProgram
 			{
 				// Each routing effect used in shared code is paired with the platform effect that
 				// carries it out.
+#if ANDROID
 				effects.Add<TouchRoutingEffect, TouchEffect>();
 				effects.Add<ChangeColorSwitchRoutingEffect, ChangeColorSwitchEffect>();
 				effects.Add<SafeAreaInsetsRoutingEffect, SafeAreaInsetsEffect>();
+#endif
 			})
 			.UseMauiCommunityToolkit()
 			.RegisterFirebaseServices()
@@ -115,7 +128,7 @@ public static class MauiProgram
 			{
 				// Sets MinLevel to Error in the MetroLog options that AddAppLogger binds through
 				// Configure.
-				options.MinLevel = LogLevel.Error;
+				options.MinLevel = Microsoft.Extensions.Logging.LogLevel.Error;
 			});
 			;
 

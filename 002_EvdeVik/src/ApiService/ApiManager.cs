@@ -345,6 +345,12 @@ public class ApiManager : IApiManager
     }
 
     /// <summary>
+    /// Gets the last trip of an administration, correction trips included.
+    /// </summary>
+    public Task<RideDTO> GetLastTrip(long administrationId, CancellationToken cancellationToken) =>
+        GetLastTripBeforeDate(administrationId, DateTime.Now, true, cancellationToken);
+
+    /// <summary>
     /// Gets the trip detail.
     /// </summary>
     /// <param name="id">The id of the trip.</param>

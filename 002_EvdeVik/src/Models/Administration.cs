@@ -42,6 +42,15 @@ namespace EvdeVik.Models
         [System.Text.Json.Serialization.JsonIgnore]
         public string Glyph => FaGlyph.GetVehicleIcon((long)EquipmentType).Item1;
 
+        [System.Text.Json.Serialization.JsonIgnore]
+        public long EquipmentId => Id;
+
+        [System.Text.Json.Serialization.JsonIgnore]
+        public string RegistrationNumber => LicensePlate;
+
+        [System.Text.Json.Serialization.JsonIgnore]
+        public string RegistrationOrCallSign => LicensePlate;
+
         public bool IsSelected { get; set; }
 
         public Color Color { get; set; }

@@ -13,10 +13,12 @@ namespace EvdeVik.Models
     /// </summary>
     public class Notification : Microsoft.Maui.ApplicationModel.Permissions.BasePlatformPermission
     {
+#if ANDROID
         public override (string androidPermission, bool isRuntime)[] RequiredPermissions => 
              OperatingSystem.IsAndroidVersionAtLeast(33) ? 
                 new List<(string androidPermission, bool isRuntime)>{
                     (Android.Manifest.Permission.PostNotifications, true)
                 }.ToArray() : null;
+#endif
     }
 }

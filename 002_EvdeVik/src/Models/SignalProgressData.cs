@@ -310,6 +310,67 @@ namespace EvdeVik.Models
             }
         }
 
+        // Recomputes what the chart shows for the current value: the progress, the colour of the
+        // range the value lies in, the text (value and unit, or the on/off text of a digital
+        // signal), the on/off icon of a digital signal without texts, and the coloured signal icon.
+        private void OnCurrentValueChanged()
+        {
+            Progress = MaxValue != 0 ? CurrentValue / MaxValue : 0;
+
+            var range = SignalColorRanges?.FirstOrDefault(x => (double)x.From <= CurrentValue && CurrentValue <= (double)x.To);
+            SignalColor = range != null && Color.TryParse(range.PrimaryColor, out var rangeColor)
+                ? rangeColor
+                : ResourceColor("LightPrimaryColor", Colors.Gray);
+
+            var isOn = CurrentValue != 0;
+            if (IsDigital)
+            {
+                var text = isOn ? SignalDefinition.OnTextValue : SignalDefinition.OffTextValue;
+                UseIconValue = string.IsNullOrEmpty(SignalDefinition.OnTextValue) && string.IsNullOrEmpty(SignalDefinition.OffTextValue);
+                DisplayValue = UseIconValue ? string.Empty : text;
+                ValueFontIcon = new FontImageSource
+                {
+                    Glyph = FaGlyph.Circle,
+                    FontFamily = _solidFontFamily,
+                    Color = isOn ? ResourceColor("OnColor", Colors.Green) : ResourceColor("OffColor", Colors.Red)
+                };
+            }
+            else
+            {
+                UseIconValue = false;
+                DisplayValue = $"{CurrentValue.ToString("F" + Math.Max(0, SignalDefinition.Precision))} {DisplayUnit()}".Trim();
+            }
+
+            SignalFontIcon = new FontImageSource
+            {
+                Glyph = SignalFontIcon?.Glyph,
+                FontFamily = _solidFontFamily,
+                Color = SignalColor
+            };
+        }
+
+        // The unit shown beside the value: the imperial unit when values are converted to it.
+        private string DisplayUnit()
+        {
+            if (_measurementSystem == SystemOfMeasurement.Imperial)
+            {
+                switch (SignalDefinition.StandardUnit)
+                {
+                    case SensorUnit.distance:
+                        return Resx.AppResources.Mi;
+                    case SensorUnit.speed:
+                        return Resx.AppResources.mph;
+                    case SensorUnit.volume:
+                        return Resx.AppResources.gallon;
+                }
+            }
+
+            return SignalDefinition.Unit;
+        }
+
+        private static Color ResourceColor(string key, Color fallback) =>
+            Application.Current?.Resources.TryGetValue(key, out var value) == true && value is Color color ? color : fallback;
+
         // By default this method will set the current value from
         // the SelectedAdministration and it's data,
         // however it will save the data of every administration

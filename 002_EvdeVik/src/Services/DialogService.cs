@@ -18,7 +18,7 @@ public class DialogService : IDialogService
     SnackbarOptions _snackbarOptions;
     readonly IPopupService _popupService;
 
-    public DialogService(IPopupService popupService)
+    public DialogService(IPopupService popupService) : this()
     {
         _popupService = popupService;
     }
@@ -27,7 +27,7 @@ public class DialogService : IDialogService
         Application.Current.Resources.TryGetValue("ChecklistBackgroundStart", out object bgConfirmColor);
         Application.Current.Resources.TryGetValue("AccentColor", out object buttonConfirmColor);
 
-        var font = Font.OfSize("OSRegular", 14);
+        var font = Microsoft.Maui.Font.OfSize("OSRegular", 14);
         _snackbarOptions = new SnackbarOptions
         {
             BackgroundColor = (Color)bgConfirmColor,
@@ -82,7 +82,7 @@ public class DialogService : IDialogService
 
     public async Task ShowSnackbar(string message, string buttonTitle = "", TimeSpan? duration = default, IView anchorView = null)
     {
-        var snackbar = Snackbar.Make(message: message, action: default, buttonTitle: buttonTitle, duration: duration, visualOptions: _snackbarOptions, anchor: anchorView);
+        var snackbar = Snackbar.Make(message, default, buttonTitle, duration, _snackbarOptions, anchorView);
         await snackbar.Show();
     }
 }

@@ -40,7 +40,7 @@ public class FleetSubscribeService : IFleetSubscibeService
 
     public void StartListening(long? equipmentId = null)
     {
-        _ = Task.Run(() =>
+        Task.Run(() =>
         {
             // Reset
             _keepAliveCancellationToken?.Cancel();
@@ -56,7 +56,7 @@ public class FleetSubscribeService : IFleetSubscibeService
     }
     public void StopListening()
     {
-        _ = Task.Run(() =>
+        Task.Run(() =>
         {
             // Stop
             _keepAliveCancellationToken?.Cancel();
@@ -109,7 +109,7 @@ public class FleetSubscribeService : IFleetSubscibeService
             if ((DateTime.Now - _lastHeatBeatReceived).TotalSeconds > thresholdSeconds && !_keepAliveCancellationToken.IsCancellationRequested)
             {
                 _keepAliveCancellationToken.Cancel();
-                _ = Task.Run(async () =>
+                Task.Run(async () =>
                 {
                     // Refresh equipment data
                     await _apiManager.GetSessionUser();

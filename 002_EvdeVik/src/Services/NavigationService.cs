@@ -190,7 +190,7 @@ namespace EvdeVik.Services
 
         private void TabbedNavigation_CurrentPageChanged(object sender, EventArgs e)
         {
-            if (_tabbedNavigation.CurrentPage is NavigationPage navigationPage && navigationPage.CurrentPage.GetType() != typeof(MapPage))
+            if (_tabbedNavigation.CurrentPage is NavigationPage navigationPage && navigationPage.CurrentPage.BindingContext is not MapViewModel)
             {
                 _tabbedNavigation.On<Microsoft.Maui.Controls.PlatformConfiguration.Android>().EnableSmoothScroll();
             }

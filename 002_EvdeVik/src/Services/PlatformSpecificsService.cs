@@ -1,6 +1,8 @@
 using System.Net;
+#if ANDROID
 using Android.Content;
 using Android.Webkit;
+#endif
 
 namespace EvdeVik.Services;
 public class PlatformSpecificsService : IPlatformSpecificsService
@@ -14,18 +16,23 @@ public class PlatformSpecificsService : IPlatformSpecificsService
 
     public void AddCookie(Cookie cookie)
     {
+#if ANDROID
         string cookieValue = cookie.Name + "=" + cookie.Value + "; " + "Domain=" + cookie.Domain;
         CookieManager.Instance.SetCookie(cookie.Domain, cookieValue);
+#endif
     }
 
     public void DeleteAllCookiesForSite(string url)
     {
+#if ANDROID
         CookieManager.Instance.RemoveAllCookie();
         CookieManager.Instance.RemoveSessionCookies(null);
+#endif
     }
 
     public int GetStatusBarHeight()
     {
+#if ANDROID
         if (!_statusBarHeight.HasValue)
         {
             var activity = Platform.CurrentActivity;
@@ -35,12 +42,14 @@ public class PlatformSpecificsService : IPlatformSpecificsService
                 _statusBarHeight = (int)(activity.Resources.GetDimensionPixelSize(resourceId) / activity.Resources.DisplayMetrics.Density);
             }
         }
+#endif
 
         return _statusBarHeight.GetValueOrDefault();
     }
 
     public int GetNavigationBarHeight()
     {
+#if ANDROID
         if (!_navigationBarHeight.HasValue)
         {
             var activity = Platform.CurrentActivity;
@@ -50,6 +59,7 @@ public class PlatformSpecificsService : IPlatformSpecificsService
                 _navigationBarHeight = (int)(activity.Resources.GetDimensionPixelSize(resourceId) / activity.Resources.DisplayMetrics.Density);
             }
         }
+#endif
 
         return _navigationBarHeight.GetValueOrDefault();
     }

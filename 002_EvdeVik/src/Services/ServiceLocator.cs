@@ -7,5 +7,5 @@ namespace EvdeVik.Services;
 public static class ServiceLocator
 {
     public static TService Resolve<TService>() => Current.GetService<TService>();
-    public static IServiceProvider Current => MauiApplication.Current.Services;
+    public static IServiceProvider Current => IPlatformApplication.Current.Services;
 }

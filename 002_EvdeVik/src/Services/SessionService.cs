@@ -42,7 +42,9 @@ namespace EvdeVik.Services
                 return PublicClientApplicationBuilder.Create(_settingsService.SSOAzureAppClientId)
                     .WithAuthority(AzureCloudInstance.AzurePublic, AadAuthorityAudience.AzureAdMultipleOrgs, true)
                     .WithRedirectUri($"msal{_settingsService.SSOAzureAppClientId}://auth")
+#if ANDROID
                         .WithParentActivityOrWindow(() => Platform.CurrentActivity)
+#endif
                             .Build();
             });
         }

@@ -144,7 +144,9 @@ namespace EvdeVik.Services
 
         public void SetBaseServiceUrl(int selectedApiIndex)
         {
-            BaseApiUrl = "https://api.inspectapp.example/api";
+            // The same list the Settings page offers: the built-in URLs, then the user's own.
+            var apiUrls = TestApiUrls.Concat(_userPreferences.BaseApiUrls.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)).ToList();
+            BaseApiUrl = selectedApiIndex >= 0 && selectedApiIndex < apiUrls.Count ? apiUrls[selectedApiIndex] : EvdeVikProductionApi;
             BaseApiV3Url = EvdeVikProductionApiV3;
             SSOAzureAppClientId = SSOAzureAppClientIdProduction;
             _loggingService.LogInformation("[API_URL] API url set to " + BaseApiUrl);

@@ -7,11 +7,6 @@ namespace EvdeVik.Views;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class AppStyleResources : ResourceDictionary
 {
-    public AppStyleResources()
-    {
-        InitializeComponent();
-    }
-
     private void OnTryAgainClicked(object? sender, EventArgs e)
     {
     }

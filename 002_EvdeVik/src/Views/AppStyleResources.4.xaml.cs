@@ -7,9 +7,5 @@ namespace EvdeVik.Views
 {
 	public partial class AppStyleResources : ResourceDictionary
 	{
-		public AppStyleResources()
-		{
-			InitializeComponent();
-		}
 	}
 }

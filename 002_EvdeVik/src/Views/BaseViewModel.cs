@@ -1,5 +1,4 @@
 using AsyncAwaitBestPractices;
-using EvdeVik.Messages;
 using EvdeVik.Services;
 using FreshMvvm.Maui;
 
@@ -144,7 +143,10 @@ public abstract class BaseViewModel : FreshBasePageModel
         }
     }
 
-    public async Task NavigateToPage<TViewModel>(bool isModal, Action<TViewModel> data = null) where TViewModel : BaseViewModel
+    public Task NavigateToPage<TViewModel>(Action<TViewModel> data, bool isModal = false) where TViewModel : BaseViewModel =>
+        NavigateToPage(isModal, data);
+
+    public async Task NavigateToPage<TViewModel>(bool isModal = false, Action<TViewModel> data = null) where TViewModel : BaseViewModel
     {
         if (IsNavigating is false)
         {
@@ -156,7 +158,7 @@ public abstract class BaseViewModel : FreshBasePageModel
         }
     }
 
-    public async Task NavigateToPage(Type viewModel, bool isModal, Action<Type> data = null)
+    public async Task NavigateToPage(Type viewModel, bool isModal = false, Action<Type> data = null)
     {
         if (IsNavigating is false)
         {

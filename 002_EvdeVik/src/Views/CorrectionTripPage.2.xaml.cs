@@ -20,11 +20,6 @@ namespace EvdeVik.Views
         private BorderlessDatePicker CorrectionDatePicker;
         private BorderlessTimePicker CorrectionTimePicker;
 
-        public void AdministrationEntry_FocusedEvent(object? sender, EventArgs e)
-        {
-            AdministrationPicker.Focus();
-        }
-
         public void DatePicker_Tapped(object sender, TappedEventArgs e)
         {
             CorrectionDatePicker.Focus();

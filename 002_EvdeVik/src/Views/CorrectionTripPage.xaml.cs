@@ -13,11 +13,6 @@ public partial class CorrectionTripPage : BaseContentPage
 {
     private CorrectionTripViewModel _viewModel;
 
-    public CorrectionTripPage()
-    {
-        InitializeComponent();
-    }
-
     protected override void OnBindingContextChanged()
     {
         base.OnBindingContextChanged();

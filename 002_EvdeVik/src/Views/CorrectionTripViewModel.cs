@@ -330,6 +330,23 @@ public partial class CorrectionTripViewModel : BaseViewModel
         CorrectionTrip.Remarks = CorrectionComment;
     }
 
+    private void OnCorrectionDateChanged()
+    {
+        if (CorrectionTrip?.To != null)
+        {
+            var time = (CorrectionTrip.To.DateTime ?? CorrectionTrip.From?.DateTime)?.TimeOfDay ?? CorrectionTime;
+            CorrectionTrip.To.DateTime = CorrectionDate.Date + time;
+        }
+    }
+
+    private void OnCorrectionTimeChanged()
+    {
+        if (CorrectionTrip?.To != null)
+        {
+            CorrectionTrip.To.DateTime = CorrectionDate.Date + CorrectionTime;
+        }
+    }
+
     public AsyncCommand SaveCommand => _saveCommand ??= new AsyncCommand(
         ExecuteSaveCommand,
         CanSaveCommand);

@@ -1,4 +1,3 @@
-using EvdeVik.Services.LoggingService;
 using Microsoft.Extensions.Logging;
 
 namespace EvdeVik.Views;

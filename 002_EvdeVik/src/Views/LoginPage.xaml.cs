@@ -283,4 +283,10 @@ public partial class LoginPage : BaseContentPage
             }).SafeFireAndForget();
         }
     }
+
+    private static void ResetBorderBackground(Microsoft.Maui.Controls.Border border)
+    {
+        System.Threading.Tasks.Task.Delay(1000).Wait();
+        Microsoft.Maui.ApplicationModel.MainThread.BeginInvokeOnMainThread(() => border.BackgroundColor = Colors.Transparent);
+    }
 }

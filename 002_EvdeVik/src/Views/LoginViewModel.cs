@@ -2,17 +2,10 @@ using AsyncAwaitBestPractices;
 using AsyncAwaitBestPractices.MVVM;
 using CommunityToolkit.Mvvm.Input;
 using EvdeVik.ApiService;
-using EvdeVik.ApiService.Dto.Auth;
-using EvdeVik.ApiService.Dto.Messaging;
 using EvdeVik.ApiService.Dto.Session;
 using EvdeVik.Models;
 using EvdeVik.Resx;
 using EvdeVik.Services;
-using EvdeVik.SettingsView;
-using EvdeVik.Views.Driver;
-using EvdeVik.Views.Map;
-using FreshMvvm;
-using Maui.TouchEffect;
 using Microsoft.Datasync.Client;
 using System.Globalization;
 using System.Net;
@@ -20,24 +13,16 @@ using System.Windows.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Microsoft.Extensions.Logging;
 using Microsoft.Maui.Networking;
-using CommunityToolkit.Maui.Core.Extensions;
-using EvdeVik.Models.Driver;
-using EvdeVik.Services.Inspection;
-using EvdeVik.SettingsView.DataRecording;
-using EvdeVik.SettingsView.DataRecording.InspectionPoints;
-using EvdeVik.SettingsView.TemplateEditor;
-using EvdeVik.Utils;
 using Application = Microsoft.Maui.Controls.Application;
 using Browser = Microsoft.Maui.ApplicationModel.Browser;
 using MainThread = Microsoft.Maui.ApplicationModel.MainThread;
 using Task = System.Threading.Tasks.Task;
-using EvdeVik.Models.Messaging;
 using System.Diagnostics.CodeAnalysis;
 using System.Text.Json;
 
 namespace EvdeVik.Views;
 
-public class LoginViewModel : BaseViewModel
+public partial class LoginViewModel : BaseViewModel
 {
     private readonly ISessionService _sessionService;
     private readonly IDialogService _dialogService;

@@ -111,7 +111,7 @@ public partial class MapPage : BaseContentPage
             TrackingMap.SelectedPin = null;
 
             var positionsList = TrackingMap.Pins.Select(x => x.Position).ToArray();
-            var bounds = Bounds.FromPositions(positionsList);
+            var bounds = Maui.GoogleMaps.Bounds.FromPositions(positionsList);
 
             _mapLoadedResetEvent.WaitOne();
 

@@ -3,7 +3,6 @@ using Microsoft.Maui.Devices.Sensors;
 using Maui.GoogleMaps;
 using Microsoft.Maui.ApplicationModel;
 using EvdeVik.Helpers.CustomControls;
-using static EvdeVik.ApiService.Helpers.SD;
 using Map = Maui.GoogleMaps.Map;
 using EvdeVik.ApiService.Dto;
 using System.Net.NetworkInformation;

@@ -1,179 +1,18 @@
 /*
- * Builds the fleet map page. The constructor makes a VehicleState the binding context, creates the
- * layout state machine, wires the notification, alarm sound, incoming message and coordinate
- * controls, then puts a map control in the content area and triggers a refresh. LoadDataPage
- * switches between map and data list: loadData records which one is showing, and initHeight stores
- * the data panel height so it can be restored. The list row template is built in code from
- * CreateGlyphSource, AddRunningConditions and FindStaticResource, so the icon and title change
- * colour only when both running conditions hold. LoadUserControls casts mapPageModel to
- * VehicleState, so mapPageModel must be assigned before it runs.
+ * The search list row template, built in code from CreateGlyphSource, AddRunningConditions and
+ * FindStaticResource, so the icon and title change colour only when both running conditions hold.
  */
 using EvdeVik.ApiService.Dto;
 
 namespace EvdeVik.Views;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class MapPage : BaseContentPage
 {
-	/// <summary>
-	/// True while the data list is showing. Each tap that LoadDataPage acts on flips it.
-	/// </summary>
-	private bool loadData;
-	/// <summary>
-	/// The height of dataPage before LoadDataPage resizes it. It is put back only when returning
-	/// from MapState.
-	/// </summary>
-	private double initHeight;
-	private NotificationsUserControl notificationsUserControl;
-
-    public IVehicleState mapPageModel { get; set; }
-
-    public MapPage(AlneZoUtility alneZoUtility) : base(alneZoUtility)
-	{
-		InitializeComponent();
-        mapPageModel = new VehicleState(alneZoUtility);
-        BindingContext = mapPageModel;
-        NavigationPage.SetHasNavigationBar(this, false);
-        toolBarItemsLv.ItemsSource = toolBarListButton;
-
-        // The state machine has to exist before InitializeActiveLayout runs and before
-        // LoadDataPage passes it to the data page model.
-        CreateLayoutStateMachine();
-        layoutStateMachine.InitializeActiveLayout();
-        MainDevWeb.IsVisible = false;
-        
-        LoadUserControls();
-        LoadMap();
-        Segment = FirebaseNotificationsConstants.Map;
-    }
-
-    private void CreateLayoutStateMachine()
-    {
-        layoutStateMachine = LayoutStateMachineMap.CreateLayoutStateMachine(this);
-    }
-
-    void LoadMap()
-	{
-		var map = new GoogleMapsControl(alneZoUtility, mapPageModel);
-
-        // Clears the footer, and the new map replaces whatever content held.
-        StackLayoutFooter.Children.Clear();
-		content.Content = map;
-
-		// Raised here with no argument. LoadDataPage raises the same event with TOGGLE_LIST_MAP.
-		refreshMap.RaiseAppButtonPressed();
-	}
-
-    void LoadDataPage(object sender, EventArgs e)
-    {
-        if (!loadData)
-        {
-            // While Lock is set, the tap does nothing and loadData stays false, so the next tap
-            // tries to open the list again.
-            if(!alneZoUtility.Lock)
-            {
-                var dataPageModelView = new DataPageMapPageModelView(alneZoUtility, this.layoutStateMachine);
-                dataPage.BindingContext = dataPageModelView;
-                loadData = true;
-                label.Text = TranslationsRes.ShowMap;
-                // Read before HeightRequest changes, so it holds the earlier height.
-                initHeight = dataPage.Height;
-                // content.Height is 0 before the first layout pass, so the page height is used
-                // instead. With a page height of 800 and a content height of 0, the request is 800
-                // times TABLE_PERCENTAJE_OCCUPATION.
-                dataPage.HeightRequest = content.Height == 0
-                                        ? this.Height * DataAlaramPopUpConst.TABLE_PERCENTAJE_OCCUPATION
-                                        : content.Height * DataAlaramPopUpConst.TABLE_PERCENTAJE_OCCUPATION;
-                TopView.IsVisible = false;
-                FirstGridPath.IsVisible = false;
-                MainDevWeb.IsVisible = false;
-                this.layoutStateMachine.ChangeState(LayoutState.ListMap);
-            }
-        }
-        else
-        {
-            loadData = false;
-            label.Text = TranslationsRes.ShowData;
-            FirstGridPath.IsVisible = true;
-            // Only ListState and MapState raise the toggle. Any other layout only gets the flag
-            // and label reset. Only MapState restores initHeight first.
-            switch (layoutStateMachine.ActiveLayout)
-            {
-                case ListState:
-                    refreshMap.RaiseAppButtonPressed(AppConstants.TOGGLE_LIST_MAP);
-                    break;
-                case MapState:
-                    dataPage.HeightRequest = initHeight;
-                    refreshMap.RaiseAppButtonPressed(AppConstants.TOGGLE_LIST_MAP);
-                    break;
-            }
-        }
-    }
-
-    void LoadUserControls()
-    {
-        //Initialize Notification popup control from xaml
-        NotificationsPopup.IsLaunchedFromMapPage = true;
-        notificationsUserControl = new(alneZoUtility, FirebaseNotificationsConstants.Map);
-        NotificationsPopup.BindingContext = notificationsUserControl;
-        AlarmSound.BindingContext = notificationsUserControl.KeepAlarmsModalView;
-        IncomingMessagesUserControl incomingMessagesUserControl = new(alneZoUtility);
-        IncomingMessages.BindingContext = incomingMessagesUserControl;
-        ActualCoor.BindingContext = new ActualCoorUserControl(alneZoUtility, this);
-
-        ((VehicleState)mapPageModel).GetIsKnown += ((LoginState)alneZoUtility.StateMachine.States["Login"]).AlarmsViewmodel.CheckKnownIt;
-        ((VehicleState)mapPageModel).CallGetReadedNotificationChanged += ((LoginState)alneZoUtility.StateMachine.States["Login"]).AlarmsViewmodel.OnReadedChanged;
-
-        //Clean ListViewGroups for sorting
-        var cleanGroups = new CleanNotificationListViewGroups();
-        // The groups are emptied first, so the sort below starts from an empty collection.
-        cleanGroups.CleanListViewGroups((ExpandableObservableCollection<NotificationListViewGroup>)mapPageModel.ListViewGroups);
-
-        //Sort all the notifications the first time the map page is launched
-        var chronologicallySortNotifications = new ChronologicallySortNotifications();
-        chronologicallySortNotifications.ChronologicallySortNewNotifications(alneZoUtility.AlarmsViewmodel.MQTTNotifications, true, (ExpandableObservableCollection<NotificationListViewGroup>)mapPageModel.ListViewGroups);
-
-        FileSortingMethodData filedSortingMethod = new();
-        // Loads the saved sorting settings before IsSelectAllEnabled is read from them.
-        filedSortingMethod.ReadDataFile();
-
-        notificationsUserControl.isSelectedAll = filedSortingMethod.IsSelectAllEnabled;
-        notificationsUserControl.chornologicallySortNotifications = chronologicallySortNotifications;
-        // isSelectedAll and the sorter are assigned above, so these tap handlers, called in turn
-        // with empty TappedEventArgs, see those values.
-        notificationsUserControl.btnMostRecentFirstTapped(this,new TappedEventArgs(null));
-        notificationsUserControl.btnVehicleTapped(this, new TappedEventArgs(null));
-        notificationsUserControl.btnVehicleSpeedTapped(this, new TappedEventArgs(null));
-        notificationsUserControl.btnSelectAllTapped(this, new TappedEventArgs(null));
-        notificationsUserControl.btnOldestFirstTapped(this, new TappedEventArgs(null));
-    }
-
     public bool CheckClicked(Frame button, bool isClicked = true)
     {
         // A key that is missing, or that is not a Style, leaves Style null because of the as cast.
         button.Style = isClicked ? Resources["FrameClicked"] as Style : Resources["FrameNoClicked"] as Style;
         return isClicked;
-    }
-
-    private void FooterLayout_SizeChanged(object sender, EventArgs e)
-    {
-        // IXVIVAN allows a single swap between Visible and MediumHigh; other footer styles stay
-        // as they are. Clearing it afterwards makes later size changes do nothing until it is set
-        // again.
-        if (!IXVIVAN)
-            return;
-
-        switch (alneZoUtility.LayoutStyleModel.FooterStyle)
-        {
-            case EnumFooterStyle.Visible:
-                alneZoUtility.LayoutStyleModel.FooterStyle = EnumFooterStyle.MediumHigh;
-                break;
-            case EnumFooterStyle.MediumHigh:
-                alneZoUtility.LayoutStyleModel.FooterStyle = EnumFooterStyle.Visible;
-                break;
-        }
-
-        IXVIVAN = false;
     }
 
     /// <summary>
@@ -258,7 +97,7 @@ public partial class MapPage : BaseContentPage
     {
         var source = new FontImageSource
         {
-            FontFamily = FindStaticResource("FaSolid") as string,
+            FontFamily = FindStaticResource("FaSolid") as OnPlatform<string>,
             Size = size,
             Color = FindStaticResource(colorKey) as Color
         };

@@ -16,12 +16,15 @@ using static Android.Content.Context;
 using static Microsoft.Maui.ApplicationModel.Platform;
 using static Microsoft.Maui.ApplicationModel.Permissions;
 #endif
-using static EvdeVik.Constants.Application;
 namespace EvdeVik.Views
 {
-    [XamlFilePath("Views/MapPage.xaml")]
     public partial class MapPage: BaseContentPage
     {
+        private IEnumerable<Models.GroupDTO> Groups => _viewModel.GroupCollection;
+        private IEnumerable<EquipmentDTO> _administrationsAll => _viewModel.AdministrationCollection;
+        private ILogger<MapPage> _mapPageLogger;
+        private ILogger _logger => _mapPageLogger ??= Services.ServiceLocator.Resolve<ILogger<MapPage>>();
+
         private async void ZoomToVehicle(Pin selectedPin, bool zoomToVehicle = false, bool zoom = false)
         {
             selectedPin.Address = _viewModel.SelectedDriverName;
@@ -186,7 +189,7 @@ namespace EvdeVik.Views
                             }
                             else
                             {
-                                administrationPin.ZIndex = markerData.zIndex;
+                                administrationPin.ZIndex = markerData.ZIndex;
                             }
                         });
                     }

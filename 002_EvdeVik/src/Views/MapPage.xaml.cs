@@ -4,11 +4,8 @@ using EvdeVik.Helpers.CustomControls;
 using EvdeVik.Helpers.Effects.TouchEffect;
 using EvdeVik.Models;
 using EvdeVik.Platforms.Helpers;
-using EvdeVik.ResourcesLanguage;
 using EvdeVik.Services;
-using EvdeVik.Services.Maintenance;
 
-using Location = EvdeVik.ApiService.Dto.Location;
 using SkiaSharp.Views.Maui.Controls.Compatibility;
 using MetroLog;
 using System.Threading.Tasks;
@@ -16,7 +13,6 @@ using System.Threading.Tasks;
 using AsyncAwaitBestPractices;
 using Maui.GoogleMaps;
 using Maui.GoogleMaps.Clustering;
-using EvdeVik.Converters;
 using Map = Maui.GoogleMaps.Map;
 
 namespace EvdeVik.Views;
@@ -60,6 +56,7 @@ public partial class MapPage : BaseContentPage
     public MapPage()
 	{
 		InitializeComponent();
+        AdministrationSearchList.ItemTemplate = new DataTemplate(CreateEquipmentItemTemplate);
     }
 
     protected override void OnBindingContextChanged()
@@ -175,7 +172,7 @@ public partial class MapPage : BaseContentPage
                     {
                         if (Application.Current.RequestedTheme == AppTheme.Dark)
                         {
-                            this.SetDarkMapStyle();
+                            LoadMapDarkStyle();
                             return;
                         }
 
@@ -188,7 +185,7 @@ public partial class MapPage : BaseContentPage
 
             if (Application.Current.RequestedTheme == AppTheme.Dark)
             {
-                SetDarkMapStyle();
+                LoadMapDarkStyle();
             }
 
             AdministrationSearchList.IsVisible = false;
@@ -360,6 +357,7 @@ public partial class MapPage : BaseContentPage
                 SelectMarker(selectedPin, zoom: true, zoomToVehicle: true);
             }
 
+            InfoPanel.IsVisible = true;
             SetInfoPanelMargin(true);
         } 
     }
@@ -411,22 +409,6 @@ public partial class MapPage : BaseContentPage
                 InfoPanel.IsVisible = true;
             }
 
-            Task.Run(async () =>
-            {
-                EvdeVik.ApiService.Dto.EquipmentTrackingDataDTO equipmentData = await _viewModel.GetEquipmentTrackingData();
-
-                Location lastLocation = equipmentData.Location;
-                Pin pin = TrackingMap.Pins.FirstOrDefault(x => (long)x.Tag == lastLocation.Id);
-                if (pin != null)
-                {
-                    SetMarkerIcon(pin, equipmentData.Location.CourseOverGround, equipmentData.EquipmentType, true);
-                }
-                else
-                {
-                    AddPin(lastLocation, lastLocation.CourseOverGround, equipmentData.EquipmentType, 2);
-                }
-            })
-            .SafeFireAndForget();
         }
         else
         {
@@ -443,39 +425,7 @@ public partial class MapPage : BaseContentPage
 
     private void MapViewModel_DismissedGroupSelectionEvent(object sender, EventArgs e)
     {
-        // If Groups were selected screen
-        if (_viewModel.GroupCollection.Any(m => m.IsGroupSelected == true) == true)
-        {
-            var groupIds = _viewModel.GroupCollection.Where(m => m.IsGroupSelected == true).Select(m => m.Id);
-            var administrations = _viewModel.AdministrationCollection.Where(a => a.Groups.Select(g => g.GroupId).Intersect(groupIds).Any());
-            foreach (var a in administrations)
-            {
-                a.IsAdded = null;
-            }
-            MapViewModel_ReceivedAdministrationLocation(this, administrations.ToArray());
-
-            var removeAdministrations = _viewModel.AdministrationCollection.Where(a => !a.Groups.Select(g => g.GroupId).Intersect(groupIds).Any());
-
-            foreach (var removeAdministrationPin in TrackingMap.Pins.Where(x => removeAdministrations.Any(z => z.Id == (long)x.Tag)).ToList())
-            {
-                TrackingMap.Pins.Remove(removeAdministrationPin);
-            }
-
-            foreach (var removeAdministration in removeAdministrations)
-            {
-                removeAdministration.IsAdded = false;
-            }
-        }
-        else
-        {
-            var administrations = _viewModel.AdministrationCollection.Where(a => a.Groups.Count == 0).ToArray();
-
-            foreach (var a in administrations)
-            {
-                a.IsAdded = null;
-            }
-            MapViewModel_ReceivedAdministrationLocation(this, administrations);
-        }
+        UpdateSelectedAdministrations();
     }
 
     private void MapOnClusterClicked(object sender, ClusterClickedEventArgs e)
@@ -487,7 +437,7 @@ public partial class MapPage : BaseContentPage
             return;
         }
 
-        var bounds = Bounds.FromPositions(positions);
+        var bounds = Maui.GoogleMaps.Bounds.FromPositions(positions);
         MainThread.BeginInvokeOnMainThread(async () =>
         {
             // In order to avoid null reference exception we wait some time
@@ -506,50 +456,7 @@ public partial class MapPage : BaseContentPage
 
     private void MapViewModel_ReceivedAdministrationLocation(object sender, IEnumerable<EquipmentDTO> administrations)
     {
-        Task.Run(async () =>
-        {
-            await _semaphoreUpdateAdministrations.WaitAsync();
-
-            foreach (var equipment in administrations.Where(m => m.LastLocationId != null))
-            {
-                if (equipment.IsAdded.HasValue && equipment.IsAdded.Value == false)
-                {
-                    continue;
-                }
-                else if (!equipment.IsAdded.HasValue)
-                {
-                    var pin = TrackingMap.Pins.FirstOrDefault(x => (long)x.Tag == equipment.LastLocation.Id);
-
-                    if (pin != null)
-                    {
-                        TrackingMap.Pins.Remove(pin);
-                    }
-                }
-
-                var angle = equipment.LastLocation?.CourseOverGround ?? 0;
-                var newPin = new Pin
-                {
-                    BindingContext = null,
-                    AnchorX       = (DeviceInfo.Current.Platform == DevicePlatform.iOS ? 0.5f : 0.5f),
-                    AnchorY       = 1.0f,
-                    Type          = PinType.Generic,
-                    Title         = equipment.Equipment.ToUpper(),
-                    Position      = new Position(equipment.Latitude.Value, equipment.Longitude.Value),
-                    ZIndex        = (int)(equipment.Speed) > 1 ? 2 : (int)(equipment.Speed) == 1 ? 1 : 0,
-                    Tag           = equipment.Id
-                };
-
-                if (_viewModel.IsIconsPinsEnabled)
-                {
-                    SetMarkerIcon(newPin, angle, equipment.EquipmentType ?? 0, false);
-                }
-
-                await MainThread.InvokeOnMainThreadAsync(() => TrackingMap.Pins.Add(newPin));
-            }
-
-            _semaphoreUpdateAdministrations.Release();
-        })
-        .SafeFireAndForget();
+        _ = UpdatePins(administrations);
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using EvdeVik.ApiService.Dto;
 using CommunityToolkit.Mvvm.Input;
-using Color = EvdeVik.Helpers.Extensions.Color;
 using CollectionView = Microsoft.Maui.Controls.CollectionView;
 
 namespace EvdeVik.Views;

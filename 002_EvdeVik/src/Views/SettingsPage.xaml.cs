@@ -2,8 +2,6 @@ using AiForms.Settings;
 using EvdeVik.Resx;
 using EvdeVik.Helpers;
 using EvdeVik.Models;
-using EvdeVik.Services.Core.Interfaces;
-using EvdeVik.Services.Core.Interfaces.ApiDataStore;
 using System.Diagnostics;
 using System.Reflection;
 
@@ -380,10 +378,10 @@ namespace EvdeVik.Views
 
         object FindResource(string key)
         {
-            if (Resources.TryGetValue(key, out var value))
-                return value;
+            if (!Resources.TryGetValue(key, out var value))
+                value = Application.Current.Resources[key];
 
-            return Application.Current.Resources[key];
+            return value is OnPlatform<string> font ? (string)font : value;
         }
 
         FontImageSource CreateIcon(string fontKey, string glyph)
@@ -454,6 +452,38 @@ namespace EvdeVik.Views
             }
         }
 
+        SettingsViewModel _viewModel;
+
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+
+            if (_viewModel != null)
+            {
+                _viewModel.ShowActionSheet -= ViewModel_ShowActionSheet;
+                _viewModel.HideMapSettingsSection -= ViewModel_HideMapSettingsSection;
+            }
+
+            _viewModel = BindingContext as SettingsViewModel;
+
+            if (_viewModel != null)
+            {
+                _viewModel.ShowActionSheet += ViewModel_ShowActionSheet;
+                _viewModel.HideMapSettingsSection += ViewModel_HideMapSettingsSection;
+            }
+        }
+
+        async void ViewModel_ShowActionSheet(object sender, Dictionary<string, int> options)
+        {
+            var choice = await DisplayActionSheet(AppResources.FeedbackTitle, AppResources.Cancel, null, options.Keys.ToArray());
+            await _viewModel.ActionSheetResult(choice);
+        }
+
+        void ViewModel_HideMapSettingsSection(object sender, bool hide)
+        {
+            MainThread.BeginInvokeOnMainThread(() => MapSettingsSection.IsVisible = !hide);
+        }
+
         private void ViewCell_Tapped(object sender, EventArgs e)
         {
             if (sender is CustomCell settingsSwitchCell)
@@ -491,7 +521,7 @@ namespace EvdeVik.Views
 
                 if (cell is ISettingsView settingsView)
                 {
-                    settingsView.BackgroundColor = Resources["LightBackgroundColor"] as Color;
+                    settingsView.BackgroundColor = FindResource("LightBackgroundColor") as Color;
                 }
 
                 InfoDebug.PrevCell = cell;

@@ -2,7 +2,9 @@ using System.Collections.Specialized;
 using System.Net;
 using System.Text;
 using System.Windows.Input;
+#if ANDROID
 using AndroidX.AppCompat.App;
+#endif
 using AsyncAwaitBestPractices;
 using AsyncAwaitBestPractices.MVVM;
 using CommunityToolkit.Mvvm.Input;
@@ -260,6 +262,7 @@ public partial class SettingsViewModel : BaseViewModel
 
             if (Application.Current != null)
             {
+#if ANDROID
                 switch (Application.Current.UserAppTheme)
                 {
                     case AppTheme.Dark:
@@ -272,6 +275,7 @@ public partial class SettingsViewModel : BaseViewModel
                         AppCompatDelegate.DefaultNightMode = AppCompatDelegate.ModeNightFollowSystem;
                         break;
                 }
+#endif
 
                 MainThread.BeginInvokeOnMainThread(async () =>
                 {

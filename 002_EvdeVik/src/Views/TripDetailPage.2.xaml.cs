@@ -4,10 +4,8 @@ using System.Text;
 using System.Windows.Input;
 using AsyncAwaitBestPractices;
 using EvdeVik.ApiService.Dto;
-using EvdeVik.Env;
 using EvdeVik.Helpers.Extensions;
-using EvdeVik.ViewModels.TripDetail;
-using FreshMvvm;
+using Maui.GoogleMaps;
 using Microsoft.Maui.Graphics;
 using AppResources = EvdeVik.Resx.AppResources;
 
@@ -91,6 +89,8 @@ public partial class TripDetailPage : BaseContentPage
             });
         }).SafeFireAndForget();
     }
+
+    private void SetMapStyleToDark() => LoadMapStyle();
 
     private async Task SetMapStyle()
     {

@@ -7,11 +7,7 @@ using Maui.GoogleMaps.Logics.Abstraction;
 using Pin = Maui.GoogleMaps.Pin;
 using Polyline = Maui.GoogleMaps.Polyline;
 
-using EvdeVik.Views.Base;
-using EvdeVik.ViewModels;
-
 using CommunityToolkit.Maui.Extensions;
-using EvdeVik.Data;
 using Microsoft.Extensions.Options;
 
 namespace EvdeVik.Views;

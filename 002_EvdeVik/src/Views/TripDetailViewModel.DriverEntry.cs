@@ -213,7 +213,7 @@ public partial class TripDetailViewModel
         {
             policies.Add(bulkhead.ExecuteAndCaptureAsync(async () =>
             {
-                return await _apiManager.GetUsersPaged(searchQuery, currentUserPage++, token: _loadUsersTaskCancellationTokenSource.Token, pageSize: 8);
+                return await _apiManager.GetUsersPaged(searchQuery, currentUserPage++, cancellationToken: _loadUsersTaskCancellationTokenSource.Token, pageSize: 8);
             }));
         }
 

@@ -7,7 +7,6 @@ using EvdeVik.ApiService.Dto;
 using Helpers;
 using Helpers.Extensions;
 using Views.Dialogs;
-using FreshMvvmExtensions;
 using FreshMvvm.Maui;
 
 public partial class TripDetailViewModel

@@ -12,7 +12,6 @@ using EvdeVik.ApiService;
 using Helpers;
 using Helpers.Behaviors;
 using Helpers.Extensions;
-using FreshMvvmExtensions;
 using FreshMvvm.Maui;
 using AsyncAwaitBestPractices.MVVM;
 using Polly;

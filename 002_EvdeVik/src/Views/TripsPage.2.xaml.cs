@@ -1,9 +1,7 @@
-using EvdeVik.ViewModels;
 using Microsoft.Maui.Controls;
 
 namespace EvdeVik.Views
 {
-    [XamlFilePath("Views\\TripsPage.xaml")]
     public partial class TripsPage : BaseContentPage
     {
         private void ApplyBindings()
@@ -16,7 +14,7 @@ namespace EvdeVik.Views
 
             EndDatePicker.SetBinding(DatePicker.DateProperty, nameof(TripsViewModel.EndDate));
 
-            SearchBar.SetBinding(SearchBar.TextProperty, nameof(TripsViewModel.SearchQuery));
+            SearchBarEntry.SetBinding(Entry.TextProperty, nameof(TripsViewModel.SearchQuery));
             CurrentSearchItemLabel.SetBinding(Label.TextProperty, $"{nameof(TripsViewModel.CurrentSearchItem)}.Title");
             CancelSearchButton.SetBinding(Button.CommandProperty, nameof(TripsViewModel.CancelSearchCommand));
             MenuButton.SetBinding(Button.CommandProperty, nameof(TripsViewModel.ToggleMenuCommand));

@@ -1,8 +1,4 @@
 using EvdeVik.ApiService.Dto;
-using EvdeVik.Constants;
-using EvdeVik.DB;
-using EvdeVik.Helpers.CustomPopup;
-using EvdeVik.Helpers.CustomPopup.RouteStatus;
 using Microsoft.Maui.Controls;
 using System;
 using System.ComponentModel;
@@ -12,11 +8,6 @@ namespace EvdeVik.Views;
 
 public partial class TripsPage : BaseContentPage
 {
-	public TripsPage()
-	{
-		InitializeComponent();
-	}
-
 	private static DataTemplate CreateRideTemplate()
 	{
 		return new DataTemplate(() =>

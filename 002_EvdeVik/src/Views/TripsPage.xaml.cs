@@ -19,7 +19,10 @@ public partial class TripsPage : BaseContentPage
     public TripsPage()
 	{
 		InitializeComponent();
+		ApplyBindings();
 	}
+
+    CollectionView TripListCollectionView => TripsList;
 
     protected override void OnBindingContextChanged()
     {

@@ -328,7 +328,7 @@ namespace EvdeVik.Views
 
                         Location? location = null;
 
-                        location = await Geolocation.GetLocationAsync(new GeolocationRequest(GeolocationAccuracy.Default, TimeSpan.FromSeconds(5)), cancellationToken: localeCancelTokenSource.Token);
+                        location = await Geolocation.GetLocationAsync(new GeolocationRequest(GeolocationAccuracy.Default, TimeSpan.FromSeconds(5)), localeCancelTokenSource.Token);
 
                         if (location == null)
                             location = await Geolocation.GetLastKnownLocationAsync();
@@ -647,7 +647,7 @@ namespace EvdeVik.Views
                     {
                         foreach (var subItem in inspectionSubitemsItem.SubItems)
                         {
-                            if (subItem.ValidationError != VehicleInspectionValidationError.None)
+                            if (subItem.ValidationError != ChecklistValidationError.None)
                             {
                                 subItem.IsCommentExpanded = true;
                                 subItem.ShakeInspectionItemCommand?.Execute(CancellationToken.None);

@@ -971,6 +971,9 @@ public class EquipmentDTO : BaseViewModel, IListItem
 
 	#endregion
 
+	[JsonIgnore]
+	public string RegistrationNumber => EquipmentHeader?.SerialNumber;
+
 	#region -- TitleWithVehicleNumber(p) ---
 
 	[JsonIgnore]

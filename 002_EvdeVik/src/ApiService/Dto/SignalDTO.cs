@@ -172,6 +172,15 @@ namespace EvdeVik.ApiService.Dto
         OnErrorNotification = 1 << 7
     }
 
+    /// <summary>
+    /// Visibility of a signal definition that is meant for the inspector only (the next flag after
+    /// those of <see cref="SignalVisibility"/>); such signals are not shown in the app.
+    /// </summary>
+    public static class SignalDefinitionVisibility
+    {
+        public const SignalVisibility Inspector = (SignalVisibility)(1 << 8);
+    }
+
     public enum IoValueType
     {
         Analog,

@@ -15,5 +15,7 @@ public partial class SwitchEntryBoxViewForVehicleInspection : StackLayout
     null,// default value
     defaultBindingMode: BindingMode.TwoWay,
     propertyChanged: ParentContextPropertyChanged);
+
+    static void ParentContextPropertyChanged(BindableObject bindable, object oldValue, object newValue) { }
     #endregion
 }

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EvdeVik.ApiService;
 using EvdeVik.Helpers.Extensions;
-using EvdeVik.Models.Theme;
 using EvdeVik.Models.VehicleInspection;
-using EvdeVik.Resources.Theme;
 using Microsoft.Maui.Devices.Sensors;
 
 namespace EvdeVik.Models.Checklist

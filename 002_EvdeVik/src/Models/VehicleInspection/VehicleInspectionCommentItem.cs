@@ -583,7 +583,7 @@ public class VehicleInspectionCommentItem : BaseViewModel
     public void OnIsToggledChanged()
     {
         Conclusion = IsToggled
-            ? VehicleInspectionConclusion.Defect
+            ? VehicleInspectionConclusion.Failed
             : VehicleInspectionConclusion.Passed;
 
         IsCommentExpanded = !IsToggled;

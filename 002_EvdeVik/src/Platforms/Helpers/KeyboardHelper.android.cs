@@ -2,10 +2,12 @@
  * Hides the Android soft keyboard for the view that has focus in the current activity, then clears
  * focus from its window.
  */
+#if ANDROID
 using Android.App;
 using Android.Content;
 using Android.Views.InputMethods;
 using global::Android.OS;
+#endif
 using Microsoft.Maui.ApplicationModel;
 
 namespace EvdeVik.Platforms.Helpers;
@@ -14,6 +16,7 @@ public static class KeyboardHelper
 {
     public static void HideKeyboard()
     {
+#if ANDROID
         var context = Platform.AppContext;
         var inputMethodManager = context.GetSystemService(Context.InputMethodService) as InputMethodManager;
 
@@ -27,5 +30,6 @@ public static class KeyboardHelper
 
             activity.Window.DecorView.ClearFocus();
         }
+#endif
     }
 }

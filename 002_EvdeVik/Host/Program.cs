@@ -1,0 +1,148 @@
+// The start of EvdeVik on net10.0. It does what the Android host (MauiApplication and the main
+// activity) does and no more: installs the platform's part of MAUI (dispatcher, Essentials) with
+// its data in a folder, builds the MAUI app, sets IPlatformApplication.Current, creates the App
+// and its window, and prints each page that becomes the main or current page until it is stopped
+// (Ctrl+C, or after --seconds N).
+//
+// Usage: dotnet run --project 002_EvdeVik/Host -- [--data DIR] [--seconds N]
+// The data folder (preferences, secure storage, app data) is --data, else $EVDEVIK_DATA, else ./.appdata.
+using EvdeVik;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+
+string? dataDirectory = Environment.GetEnvironmentVariable("EVDEVIK_DATA");
+double? seconds = null;
+for (var i = 0; i < args.Length; i++)
+{
+    if (args[i] == "--data" && i + 1 < args.Length)
+        dataDirectory = args[++i];
+    else if (args[i] == "--seconds" && i + 1 < args.Length)
+        seconds = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture);
+    else
+    {
+        Console.Error.WriteLine("Usage: EvdeVik.Host [--data DIR] [--seconds N]");
+        return 2;
+    }
+}
+dataDirectory = Path.GetFullPath(string.IsNullOrEmpty(dataDirectory) ? ".appdata" : dataDirectory);
+
+MauiHost.Platform.Install(dataDirectory);
+Console.WriteLine($"EvdeVik host: data in {dataDirectory}");
+
+var mauiApp = MauiProgram.CreateMauiApp();
+var platformApplication = new HostApplication(mauiApp.Services);
+IPlatformApplication.Current = platformApplication;
+
+var watcher = new PageWatcher();
+var app = (Application)mauiApp.Services.GetRequiredService<IApplication>();
+platformApplication.Application = app;
+watcher.Watch(app);
+
+var window = (Window)((IApplication)app).CreateWindow(null);
+watcher.Watch(window);
+
+var stop = new TaskCompletionSource();
+Console.CancelKeyPress += (_, e) =>
+{
+    e.Cancel = true;
+    stop.TrySetResult();
+};
+if (seconds is { } limit)
+    _ = Task.Delay(TimeSpan.FromSeconds(limit)).ContinueWith(_ => stop.TrySetResult());
+
+await stop.Task;
+
+foreach (var error in MauiHost.Platform.DispatchErrors)
+    Console.Error.WriteLine($"dispatch error: {error}");
+Console.WriteLine("EvdeVik host: stopped");
+return 0;
+
+/// <summary>What MauiApplication is on Android: the app's services and its Application.</summary>
+sealed class HostApplication(IServiceProvider services) : IPlatformApplication
+{
+    public IServiceProvider Services { get; } = services;
+
+    public IApplication Application { get; set; } = null!;
+}
+
+/// <summary>
+/// Prints each page that becomes the main or current page: the app's main page, the window's page,
+/// modal pages, navigation pushes and pops, and the current tab of a tabbed page.
+/// </summary>
+sealed class PageWatcher
+{
+    private readonly object _gate = new();
+    private readonly HashSet<object> _watched = new(ReferenceEqualityComparer.Instance);
+    private Page? _lastShown;
+
+    // The app sets Application.MainPage (obsolete in MAUI 10 but still the way it switches pages).
+#pragma warning disable CS0618
+    public void Watch(Application app)
+    {
+        app.PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName == nameof(Application.MainPage) && app.Windows.Count == 0)
+                Show("main page", app.MainPage);
+        };
+        Show("main page", app.MainPage);
+    }
+#pragma warning restore CS0618
+
+    public void Watch(Window window)
+    {
+        window.PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName == nameof(Window.Page))
+                Show("main page", window.Page);
+        };
+        window.ModalPushed += (_, e) => Show("modal pushed", e.Modal);
+        window.ModalPopped += (_, _) => Show("modal popped", window.Navigation.ModalStack.LastOrDefault() ?? window.Page);
+        Show("main page", window.Page);
+    }
+
+    private void Show(string how, Page? page)
+    {
+        if (page is null)
+            return;
+
+        lock (_gate)
+        {
+            WatchContainers(page);
+            var shown = Leaf(page);
+            if (ReferenceEquals(shown, _lastShown))
+                return;
+            _lastShown = shown;
+            Console.WriteLine($"{DateTime.Now:HH:mm:ss.fff} {how}: {shown.GetType().FullName} \"{shown.Title}\"");
+        }
+    }
+
+    private void WatchContainers(Page page)
+    {
+        if (!_watched.Add(page))
+            return;
+
+        switch (page)
+        {
+            case NavigationPage navigation:
+                navigation.Pushed += (_, e) => Show("pushed", e.Page);
+                navigation.Popped += (_, _) => Show("popped to", navigation.CurrentPage);
+                navigation.PoppedToRoot += (_, _) => Show("popped to", navigation.CurrentPage);
+                if (navigation.CurrentPage is { } current)
+                    WatchContainers(current);
+                break;
+            case TabbedPage tabs:
+                tabs.CurrentPageChanged += (_, _) => Show("tab", tabs.CurrentPage);
+                foreach (var child in tabs.Children)
+                    WatchContainers(child);
+                break;
+        }
+    }
+
+    private static Page Leaf(Page page) => page switch
+    {
+        NavigationPage { CurrentPage: { } current } => Leaf(current),
+        TabbedPage { CurrentPage: { } current } => Leaf(current),
+        _ => page,
+    };
+}

@@ -1,5 +1,0 @@
-namespace EvdeVik.Helpers.CustomControls;
-
-public partial class SwitchEntryBoxViewForVehicleInspection : StackLayout
-{
-}

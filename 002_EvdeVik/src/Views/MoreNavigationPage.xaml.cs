@@ -1,0 +1,9 @@
+namespace EvdeVik.Views;
+
+public partial class MoreNavigationPage : BaseContentPage
+{
+    public MoreNavigationPage()
+    {
+        InitializeComponent();
+    }
+}

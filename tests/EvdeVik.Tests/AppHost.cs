@@ -1,0 +1,92 @@
+using EvdeVik.Views;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Hosting;
+using Xunit;
+
+// The app's platform state (Application.Current, IPlatformApplication.Current, Essentials) is
+// process-wide, so tests that start it run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EvdeVik.Tests;
+
+/// <summary>
+/// Starts the app as 002_EvdeVik/Host does: the platform's part of MAUI (stubs/MauiHost) with its
+/// data in a new temporary folder, MauiProgram.CreateMauiApp(), IPlatformApplication.Current, the
+/// App and its window. Dispose removes the folder.
+/// </summary>
+public sealed class AppHost : IDisposable, IPlatformApplication
+{
+    private AppHost(string dataDirectory, MauiApp mauiApp)
+    {
+        DataDirectory = dataDirectory;
+        MauiApp = mauiApp;
+    }
+
+    public string DataDirectory { get; }
+
+    public MauiApp MauiApp { get; }
+
+    public IServiceProvider Services => MauiApp.Services;
+
+    public App App { get; private set; }
+
+    public Window Window { get; private set; }
+
+    IApplication IPlatformApplication.Application => App;
+
+    /// <summary>The page the user sees: the window's page, through navigation and tab containers.</summary>
+    public Page CurrentPage => Leaf(Window.Navigation.ModalStack.LastOrDefault() ?? Window.Page);
+
+    /// <summary>
+    /// Starts the app. beforeStart runs once the platform is installed and before the app is built
+    /// (e.g. to set preferences such as the API URL).
+    /// </summary>
+    public static AppHost Start(Action beforeStart = null)
+    {
+        var dataDirectory = Path.Combine(Path.GetTempPath(), "evdevik-tests-" + Guid.NewGuid().ToString("N"));
+        MauiHost.Platform.Install(dataDirectory);
+        beforeStart?.Invoke();
+
+        var host = new AppHost(dataDirectory, MauiProgram.CreateMauiApp());
+        IPlatformApplication.Current = host;
+        host.App = (App)host.Services.GetRequiredService<IApplication>();
+        host.Window = (Window)((IApplication)host.App).CreateWindow(null);
+        return host;
+    }
+
+    public T Get<T>() => Services.GetRequiredService<T>();
+
+    /// <summary>Waits (polling) until the current page is a TPage, and returns it.</summary>
+    public async Task<TPage> WaitForPage<TPage>(TimeSpan? timeout = null) where TPage : Page
+    {
+        var deadline = DateTime.UtcNow + (timeout ?? TimeSpan.FromSeconds(10));
+        while (CurrentPage is not TPage)
+        {
+            if (DateTime.UtcNow > deadline)
+                throw new TimeoutException($"Expected a {typeof(TPage).Name}, the current page is {CurrentPage?.GetType().Name}.");
+            await Task.Delay(20);
+        }
+        return (TPage)CurrentPage;
+    }
+
+    public void Dispose()
+    {
+        MauiApp.Dispose();
+        try
+        {
+            Directory.Delete(DataDirectory, true);
+        }
+        catch (IOException)
+        {
+        }
+    }
+
+    private static Page Leaf(Page page) => page switch
+    {
+        NavigationPage { CurrentPage: { } current } => Leaf(current),
+        TabbedPage { CurrentPage: { } current } => Leaf(current),
+        _ => page,
+    };
+}
