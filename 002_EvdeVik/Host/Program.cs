@@ -4,24 +4,35 @@
 // and its window, and prints each page that becomes the main or current page until it is stopped
 // (Ctrl+C, or after --seconds N).
 //
-// Usage: dotnet run --project 002_EvdeVik/Host -- [--data DIR] [--seconds N]
+// Usage: dotnet run --project 002_EvdeVik/Host -- [--data DIR] [--seconds N] [--api URL] [--login USER:PASSWORD[:CODE]]
 // The data folder (preferences, secure storage, app data) is --data, else $EVDEVIK_DATA, else ./.appdata.
+// --api URL does what choosing an API URL on the Settings page does (adds it to the preferences'
+// BaseApiUrls and selects it with SelectedApiIndex) before the app starts. --login fills in the login
+// page and runs its login command (and types the one-time code when the server asks for one).
 using EvdeVik;
+using EvdeVik.Services;
+using EvdeVik.Views;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 
 string? dataDirectory = Environment.GetEnvironmentVariable("EVDEVIK_DATA");
 double? seconds = null;
+string? apiUrl = null;
+string[]? login = null;
 for (var i = 0; i < args.Length; i++)
 {
     if (args[i] == "--data" && i + 1 < args.Length)
         dataDirectory = args[++i];
     else if (args[i] == "--seconds" && i + 1 < args.Length)
         seconds = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture);
+    else if (args[i] == "--api" && i + 1 < args.Length)
+        apiUrl = args[++i].TrimEnd('/');
+    else if (args[i] == "--login" && i + 1 < args.Length && args[i + 1].Split(':') is { Length: 2 or 3 } parts)
+        (login, i) = (parts, i + 1);
     else
     {
-        Console.Error.WriteLine("Usage: EvdeVik.Host [--data DIR] [--seconds N]");
+        Console.Error.WriteLine("Usage: EvdeVik.Host [--data DIR] [--seconds N] [--api URL] [--login USER:PASSWORD[:CODE]]");
         return 2;
     }
 }
@@ -29,6 +40,17 @@ dataDirectory = Path.GetFullPath(string.IsNullOrEmpty(dataDirectory) ? ".appdata
 
 MauiHost.Platform.Install(dataDirectory);
 Console.WriteLine($"EvdeVik host: data in {dataDirectory}");
+if (apiUrl != null)
+{
+    var preferences = new UserPreferences();
+    var urls = preferences.BaseApiUrls.Split(',', StringSplitOptions.RemoveEmptyEntries).ToList();
+    if (!urls.Contains(apiUrl))
+        urls.Add(apiUrl);
+    preferences.BaseApiUrls = string.Join(",", urls);
+    var builtInUrls = new SettingsService(preferences, Microsoft.Extensions.Logging.Abstractions.NullLogger<SettingsService>.Instance).TestApiUrls;
+    preferences.SelectedApiIndex = builtInUrls.Count + urls.IndexOf(apiUrl);
+    Console.WriteLine($"EvdeVik host: API URL {apiUrl} (SelectedApiIndex {preferences.SelectedApiIndex})");
+}
 
 var mauiApp = MauiProgram.CreateMauiApp();
 var platformApplication = new HostApplication(mauiApp.Services);
@@ -50,6 +72,32 @@ Console.CancelKeyPress += (_, e) =>
 };
 if (seconds is { } limit)
     _ = Task.Delay(TimeSpan.FromSeconds(limit)).ContinueWith(_ => stop.TrySetResult());
+
+if (login != null)
+{
+    // As a user would: once the login page has appeared and its view model has started.
+    LoginViewModel? loginViewModel = null;
+    while (!stop.Task.IsCompleted && (loginViewModel is not { IsInitialized: true, Username: not null }))
+    {
+        await Task.Delay(50);
+        loginViewModel = PageWatcher.Leaf(window.Page!).BindingContext as LoginViewModel;
+    }
+    if (loginViewModel != null)
+    {
+        Console.WriteLine($"EvdeVik host: logging in as {login[0]}");
+        (loginViewModel.Username, loginViewModel.Password) = (login[0], login[1]);
+        await loginViewModel.LoginCommand.ExecuteAsync();
+        if (CommunityToolkit.Maui.Alerts.Snackbar.LastShown is { } shown)
+            Console.WriteLine($"snackbar: {shown.Text}");
+        if (loginViewModel.IsOtpDialogVisible && login.Length == 3 && login[2].Length == 6)
+        {
+            Console.WriteLine("EvdeVik host: typing the one-time code");
+            var code = login[2];
+            (loginViewModel.FirstDigit, loginViewModel.SecondDigit, loginViewModel.ThirdDigit) = (code[..1], code[1..2], code[2..3]);
+            (loginViewModel.FourthDigit, loginViewModel.FifthDigit, loginViewModel.SixthDigit) = (code[3..4], code[4..5], code[5..]);
+        }
+    }
+}
 
 await stop.Task;
 
@@ -139,7 +187,7 @@ sealed class PageWatcher
         }
     }
 
-    private static Page Leaf(Page page) => page switch
+    public static Page Leaf(Page page) => page switch
     {
         NavigationPage { CurrentPage: { } current } => Leaf(current),
         TabbedPage { CurrentPage: { } current } => Leaf(current),

@@ -18,10 +18,13 @@ namespace EvdeVik.Tests;
 /// </summary>
 public sealed class AppHost : IDisposable, IPlatformApplication
 {
-    private AppHost(string dataDirectory, MauiApp mauiApp)
+    private readonly bool _ownsDataDirectory;
+
+    private AppHost(string dataDirectory, MauiApp mauiApp, bool ownsDataDirectory)
     {
         DataDirectory = dataDirectory;
         MauiApp = mauiApp;
+        _ownsDataDirectory = ownsDataDirectory;
     }
 
     public string DataDirectory { get; }
@@ -41,15 +44,17 @@ public sealed class AppHost : IDisposable, IPlatformApplication
 
     /// <summary>
     /// Starts the app. beforeStart runs once the platform is installed and before the app is built
-    /// (e.g. to set preferences such as the API URL).
+    /// (e.g. to set preferences such as the API URL). With a dataDirectory the app starts on the
+    /// data (preferences, secure storage) left there by an earlier start, and Dispose keeps it.
     /// </summary>
-    public static AppHost Start(Action beforeStart = null)
+    public static AppHost Start(Action beforeStart = null, string dataDirectory = null)
     {
-        var dataDirectory = Path.Combine(Path.GetTempPath(), "evdevik-tests-" + Guid.NewGuid().ToString("N"));
+        var ownsDataDirectory = dataDirectory == null;
+        dataDirectory ??= Path.Combine(Path.GetTempPath(), "evdevik-tests-" + Guid.NewGuid().ToString("N"));
         MauiHost.Platform.Install(dataDirectory);
         beforeStart?.Invoke();
 
-        var host = new AppHost(dataDirectory, MauiProgram.CreateMauiApp());
+        var host = new AppHost(dataDirectory, MauiProgram.CreateMauiApp(), ownsDataDirectory);
         IPlatformApplication.Current = host;
         host.App = (App)host.Services.GetRequiredService<IApplication>();
         host.Window = (Window)((IApplication)host.App).CreateWindow(null);
@@ -74,6 +79,8 @@ public sealed class AppHost : IDisposable, IPlatformApplication
     public void Dispose()
     {
         MauiApp.Dispose();
+        if (!_ownsDataDirectory)
+            return;
         try
         {
             Directory.Delete(DataDirectory, true);

@@ -758,8 +758,9 @@ public class ApiManager : IApiManager
         try
         {
             // When there is 401 unauthorized retry, otherwise use generic policy (timeout retries)
+            // (Refit 16 wraps the handler's HttpRequestException in an ApiRequestException, hence HandleInner.)
             var unauthorizedRetryPolicy = Policy
-                 .Handle<HttpRequestException>(ex => ex.StatusCode == HttpStatusCode.Unauthorized)
+                 .HandleInner<HttpRequestException>(ex => ex.StatusCode == HttpStatusCode.Unauthorized)
                  .RetryAsync(2, async (exception, retryCount) =>
                  {
                      // Runs before each of the up to two 401 retries. The handle filter already
@@ -791,8 +792,8 @@ public class ApiManager : IApiManager
             // in all. A TaskCanceledException, including an HttpClient timeout, is not handled and
             // ends the run at once.
             var timeoutRetryPolicy = Policy
-                .Handle<HttpRequestException>(ex => ex.StatusCode != HttpStatusCode.Unauthorized)
-                .Or<WebException>()
+                .HandleInner<HttpRequestException>(ex => ex.StatusCode != HttpStatusCode.Unauthorized)
+                .OrInner<WebException>()
                 .WaitAndRetryAsync(numRetries, (attemptNumber) => TimeSpan.FromSeconds(Math.Pow(2, attemptNumber)));
 
             // In the wrap, the 401 policy is outer and the network policy inner. A 401 passes

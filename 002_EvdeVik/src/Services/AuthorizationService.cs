@@ -205,9 +205,9 @@ public class AuthorizationService : IAuthorizationService
         try
         {
             var globalMobileRightsCache = await _apiManager.GetMobileRights().ConfigureAwait(false);
-            _globalMobileRightsCache = globalMobileRightsCache;
+            _globalMobileRightsCache = globalMobileRightsCache ?? new List<string>();
 
-            if (_globalMobileRightsCache != null)
+            if (globalMobileRightsCache != null)
             {
                 _globalMobileRightsCacheTimestamp = DateTime.Now;
             }
@@ -215,7 +215,7 @@ public class AuthorizationService : IAuthorizationService
             LogDebug("Mobile rights: " + string.Join(", ", _globalMobileRightsCache));
 
             var globalActiveSoftwareModulesCache = await _apiManager.GetActiveSoftwareModules().ConfigureAwait(false);
-            _globalActiveSoftwareModulesCache = globalActiveSoftwareModulesCache;
+            _globalActiveSoftwareModulesCache = globalActiveSoftwareModulesCache ?? new List<string>();
         }
         catch (Exception e)
         {
@@ -235,7 +235,7 @@ public class AuthorizationService : IAuthorizationService
         try
         {
             var instanceCache = await _apiManager.GetMobileObjectRights(objectType, objectId).ConfigureAwait(false);
-            _instanceCache = instanceCache;
+            _instanceCache = instanceCache ?? new List<string>();
             _instanceCacheTimestamp = DateTime.Now;
             _instanceCacheObjectId = objectId;
             _instanceCacheObjectType = objectType;

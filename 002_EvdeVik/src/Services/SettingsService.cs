@@ -29,7 +29,8 @@ namespace EvdeVik.Services
         public const string EvdeVikProductionApi = "https://api.inspectapp.example/api";
         public const string EvdeVikProductionApiV3 = "https://api.inspectapp.example/v3";
 
-        public const string SSOAzureAppClientIdProduction = "YOUR_SSO_AZURE_APP_CLIENT_ID_PRODUCTION";
+        // The client id whose redirect scheme (msal<client id>://auth) MsalActivity registers.
+        public const string SSOAzureAppClientIdProduction = "00000000-0000-0000-0000-000000000000";
         public const string SSOAzureAppClientIdTest = "YOUR_SSO_AZURE_APP_CLIENT_ID_TEST";
 
         public const string BaseServiceUrl = "https://api.inspectapp.example/api";
@@ -147,6 +148,8 @@ namespace EvdeVik.Services
             // The same list the Settings page offers: the built-in URLs, then the user's own.
             var apiUrls = TestApiUrls.Concat(_userPreferences.BaseApiUrls.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)).ToList();
             BaseApiUrl = selectedApiIndex >= 0 && selectedApiIndex < apiUrls.Count ? apiUrls[selectedApiIndex] : EvdeVikProductionApi;
+            // A URL of the user's own also serves the app's site (logon/TokenLogOn for the help centre) at its root.
+            BaseApplicationUrl = selectedApiIndex >= TestApiUrls.Count && selectedApiIndex < apiUrls.Count ? new Uri(new Uri(BaseApiUrl), "/").ToString() : "https://app.inspectapp.example";
             BaseApiV3Url = EvdeVikProductionApiV3;
             SSOAzureAppClientId = SSOAzureAppClientIdProduction;
             _loggingService.LogInformation("[API_URL] API url set to " + BaseApiUrl);
