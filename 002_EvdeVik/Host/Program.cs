@@ -4,11 +4,12 @@
 // and its window, and prints each page that becomes the main or current page until it is stopped
 // (Ctrl+C, or after --seconds N).
 //
-// Usage: dotnet run --project 002_EvdeVik/Host -- [--data DIR] [--seconds N] [--api URL] [--login USER:PASSWORD[:CODE]]
+// Usage: dotnet run --project 002_EvdeVik/Host -- [--data DIR] [--seconds N] [--api URL] [--login USER:PASSWORD[:CODE]] [--tab TITLE]
 // The data folder (preferences, secure storage, app data) is --data, else $EVDEVIK_DATA, else ./.appdata.
 // --api URL does what choosing an API URL on the Settings page does (adds it to the preferences'
 // BaseApiUrls and selects it with SelectedApiIndex) before the app starts. --login fills in the login
-// page and runs its login command (and types the one-time code when the server asks for one).
+// page and runs its login command (and types the one-time code when the server asks for one). --tab
+// selects the main tab with that title once the main tabs are shown, as tapping it does.
 using EvdeVik;
 using EvdeVik.Services;
 using EvdeVik.Views;
@@ -20,6 +21,7 @@ string? dataDirectory = Environment.GetEnvironmentVariable("EVDEVIK_DATA");
 double? seconds = null;
 string? apiUrl = null;
 string[]? login = null;
+string? tab = null;
 for (var i = 0; i < args.Length; i++)
 {
     if (args[i] == "--data" && i + 1 < args.Length)
@@ -30,9 +32,11 @@ for (var i = 0; i < args.Length; i++)
         apiUrl = args[++i].TrimEnd('/');
     else if (args[i] == "--login" && i + 1 < args.Length && args[i + 1].Split(':') is { Length: 2 or 3 } parts)
         (login, i) = (parts, i + 1);
+    else if (args[i] == "--tab" && i + 1 < args.Length)
+        tab = args[++i];
     else
     {
-        Console.Error.WriteLine("Usage: EvdeVik.Host [--data DIR] [--seconds N] [--api URL] [--login USER:PASSWORD[:CODE]]");
+        Console.Error.WriteLine("Usage: EvdeVik.Host [--data DIR] [--seconds N] [--api URL] [--login USER:PASSWORD[:CODE]] [--tab TITLE]");
         return 2;
     }
 }
@@ -97,6 +101,14 @@ if (login != null)
             (loginViewModel.FourthDigit, loginViewModel.FifthDigit, loginViewModel.SixthDigit) = (code[3..4], code[4..5], code[5..]);
         }
     }
+}
+
+if (tab != null)
+{
+    while (!stop.Task.IsCompleted && window.Page is not TabbedPage)
+        await Task.Delay(50);
+    if (window.Page is TabbedPage tabs && tabs.Children.FirstOrDefault(child => child.Title == tab) is { } chosen)
+        tabs.CurrentPage = chosen;
 }
 
 await stop.Task;

@@ -1,8 +1,9 @@
 // The description of an enum value ([Description], else its name), as SettingsPage compares theme names.
+// In namespace EvdeVik so that it wins over System.Reflection.TypeExtensions, which SettingsPage also imports.
 using System.ComponentModel;
 using System.Reflection;
 
-namespace EvdeVik.Helpers;
+namespace EvdeVik;
 
 public static class TypeExtensions
 {

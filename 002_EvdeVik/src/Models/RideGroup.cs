@@ -56,7 +56,7 @@ namespace EvdeVik.Models
             TimeSpan timeTotal = new TimeSpan();
             foreach (var trip in trips)
             {
-                if (trip.To.DateTime != null && trip.From != null)
+                if (trip.To?.DateTime != null && trip.From?.DateTime != null)
                 {
                     timeTotal = timeTotal + ((DateTime)trip.To.DateTime - (DateTime)trip.From.DateTime);
                 }

@@ -85,9 +85,9 @@ namespace EvdeVik.Services
                 var page = _tabbedNavigation?.TabbedPages?.FirstOrDefault(x => x?.BindingContext?.GetType() == typeof(TViewModel));
 
                 if (page != null)
-                    _tabbedNavigation.CurrentPage = _tabbedNavigation?.Children.FirstOrDefault(x => (x as NavigationPage)?.CurrentPage?.BindingContext?.GetType() == typeof(TViewModel));
-
-                await viewModel.NavigateToPage(typeof(TViewModel));
+                    _tabbedNavigation.CurrentPage = _tabbedNavigation?.Children.FirstOrDefault(x => (x as NavigationPage)?.RootPage == page);
+                else
+                    await viewModel.NavigateToPage(typeof(TViewModel));
             }
         }
 
@@ -165,6 +165,21 @@ namespace EvdeVik.Services
                 {
                     if (!settingsOnly)
                     {
+                        if (await _authorizationService.AuthorizeView(AuthorizationViewRight.Map))
+                        {
+                            _tabbedNavigation.AddTab<MapViewModel>(AppResources.Map, "tab_map", null).AutomationId = "tabItem_Map";
+                        }
+
+                        if (await _authorizationService.AuthorizeView(AuthorizationViewRight.Trips))
+                        {
+                            _tabbedNavigation.AddTab<TripsViewModel>(AppResources.Trips, "tab_trips", null).AutomationId = "tabItem_Trips";
+                        }
+
+                        if (await _authorizationService.AuthorizeView(AuthorizationViewRight.Administrations))
+                        {
+                            _tabbedNavigation.AddTab<AdministrationsViewModel>(AppResources.Administrations, "tab_administrations", null).AutomationId = "tabItem_Administrations";
+                        }
+
                         var authorizationGranted = await _authorizationService.AuthorizeView(AuthorizationViewRight.VehicleInspection);
 
                         if (authorizationGranted)

@@ -99,7 +99,7 @@ namespace EvdeVik.Services
                     {
                         _signalProgressList = new List<SignalProgressData>();
 
-                        foreach (var signal in signals.Where(x => x.Id > -500 || x.Id <= 700))
+                        foreach (var signal in signals.Where(x => x.Id > -500 && x.Id <= 700))
                         {
                             if (signal.Visibility != SignalDefinitionVisibility.Inspector)
                             {

@@ -20,16 +20,9 @@ public partial class AdministrationDetailPage : BaseContentPage
 		}));
 	}
 
-	public AdministrationDetailPage()
+	private Task ConfigMapForDark()
 	{
-        this.AdministrationMap.PropertyChanged += async (sender, e) =>
-        {
-            if (_administrationPin?.Position is not null)
-            {
-                await Task.Delay(300);
-                MainThread.BeginInvokeOnMainThread(() => AdministrationMap.MoveCamera(
-                    CameraUpdateFactory.NewCameraPosition(new CameraPosition(_administrationPin.Position, AdministrationMap.CameraPosition.Zoom))));
-            }
-        };
+		LoadMapStyle();
+		return Task.CompletedTask;
 	}
 }

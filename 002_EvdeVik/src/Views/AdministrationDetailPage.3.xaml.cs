@@ -1,9 +1,7 @@
-using FreshMvvm.Extensions;
 using Microsoft.Maui.Controls.Xaml;
 
 namespace EvdeVik.Views
 {
-    [XamlFilePath("Views\\AdministrationDetailPage.xaml")]
     public partial class AdministrationDetailPage : BaseContentPage
     {
     }

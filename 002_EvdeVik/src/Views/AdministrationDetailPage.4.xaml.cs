@@ -1,5 +1,3 @@
-using EvdeVik.ViewModel;
-using EvdeVik.ViewModels;
 
 namespace EvdeVik.Views;
 

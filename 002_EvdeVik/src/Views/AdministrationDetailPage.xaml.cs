@@ -5,7 +5,6 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Graphics;
 using EvdeVik.ApiService.Dto;
-using EvdeVik.ComponentsUI;
 using Maui.GoogleMaps;
 using Map = Maui.GoogleMaps.Map;
 using MapStyle = Maui.GoogleMaps.MapStyle;
@@ -23,6 +22,15 @@ public partial class AdministrationDetailPage : BaseContentPage
     public AdministrationDetailPage()
     {
         InitializeComponent();
+        this.AdministrationMap.PropertyChanged += async (sender, e) =>
+        {
+            if (_administrationPin?.Position is not null)
+            {
+                await Task.Delay(300);
+                MainThread.BeginInvokeOnMainThread(() => AdministrationMap.MoveCamera(
+                    CameraUpdateFactory.NewCameraPosition(new CameraPosition(_administrationPin.Position, AdministrationMap.CameraPosition.Zoom))));
+            }
+        };
     }
 
     protected override void OnBindingContextChanged()
@@ -142,21 +150,29 @@ public partial class AdministrationDetailPage : BaseContentPage
         AdministrationMap.UiSettings.MyLocationButtonEnabled = false;
         AdministrationMap.UiSettings.MapToolbarEnabled = false;
 
-        Application.Current.RequestedThemeChanged += (sender, args) =>
-        {
-            if (Application.Current.RequestedTheme == AppTheme.Dark)
-            {
-                _ = ConfigMapForDark();
-            }
-            else
-            {
-                AdministrationMap.MapStyle = null;
-            }
-        };
+        Application.Current.RequestedThemeChanged += Application_RequestedThemeChanged;
 
         if (Application.Current.RequestedTheme == AppTheme.Dark)
         {
             _ = ConfigMapForDark();
+        }
+    }
+
+    protected override void OnDisappearing()
+    {
+        base.OnDisappearing();
+        Application.Current.RequestedThemeChanged -= Application_RequestedThemeChanged;
+    }
+
+    private void Application_RequestedThemeChanged(object sender, AppThemeChangedEventArgs args)
+    {
+        if (Application.Current.RequestedTheme == AppTheme.Dark)
+        {
+            _ = ConfigMapForDark();
+        }
+        else
+        {
+            AdministrationMap.MapStyle = null;
         }
     }
 

@@ -665,6 +665,8 @@ namespace EvdeVik.Views
                 {
                     var administration = await _apiManager.GetAdministration(CurrentEquipment.Id);
                     administration.EmployeeId = CurrentEquipment.DriverId;
+                    administration.LicensePlate = CurrentEquipment.EquipmentHeader.SerialNumber;
+                    administration.Description = CurrentEquipment.Description;
 
                     if (CurrentEquipment?.Id == 0)
                     {
@@ -813,7 +815,7 @@ namespace EvdeVik.Views
                         if (CurrentEquipment?.DriverId is > 0)
                         {
                             MainThread.BeginInvokeOnMainThread(()
-                                => SelectedDriver = DriverSearchItems.SingleOrDefault(x => x.Id == CurrentEquipment.DriverId));
+                                => SelectedDriver = DriverSearchItems.FirstOrDefault(x => x.Id == CurrentEquipment?.DriverId) ?? SelectedDriver);
                         }
                     }
                 }

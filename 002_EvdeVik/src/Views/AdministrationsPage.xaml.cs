@@ -1,9 +1,8 @@
 namespace EvdeVik.Views;
 
 using EvdeVik.Helpers.Effects.TouchEffect;
+using EvdeVik.Models;
 using EvdeVik.Services;
-using EvdeVik.Services.Models.DataSynchronisationModels.AdministratorsModels;
-using EvdeVik.ViewModels;
 
 public partial class AdministrationsPage : BaseContentPage
 {
@@ -127,7 +126,7 @@ public partial class AdministrationsPage : BaseContentPage
 
     void RadioButton_CheckedChanged(object sender, CheckedChangedEventArgs e)
     {
-        if (e.Value)
+        if (e.Value && InfoPanel.IsVisible)
         {
             InfoPanel.TranslationY = InfoPanel.Height;
 

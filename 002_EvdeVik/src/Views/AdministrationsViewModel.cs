@@ -443,7 +443,7 @@ public partial class AdministrationsViewModel : BaseViewModel
                         var stringLocation = location?.ToString() == "?" ? "" : location?.ToString() ?? "";
                         var tripdate = trip.Value?.From?.DateTime ?? trip.Value.To.DateTime;
                         administration.Mileage = trip.Value?.To?.Odometer ?? trip.Value?.From?.Odometer ?? 0;
-                        DateTime? date = trip.Value?.From?.DateTime ?? trip.Value?.To?.DateTime;
+                        DateTime? date = trip.Value?.To?.DateTime ?? trip.Value?.From?.DateTime;
 
                         if (string.IsNullOrEmpty(stringLocation))
                         {
@@ -535,10 +535,11 @@ public partial class AdministrationsViewModel : BaseViewModel
         Task.Run(() =>
         {
             IEnumerable<EquipmentDTO> sortedAdministrations = AdministrationCollection;
+            IEnumerable<AssetDTO> assets = null;
 
             if (IsShowAssetsSelected)
             {
-                AssetsList.ReplaceRange(AssetCollection);
+                assets = AssetCollection.ToList();
             }
             else if (IsShowActiveSelected)
             {
@@ -553,7 +554,7 @@ public partial class AdministrationsViewModel : BaseViewModel
             {
                 if (IsShowAssetsSelected)
                 {
-                    AssetsList.ReplaceRange(AssetsList.ToList().Where(x => GroupCollection.Any(y => y.IsSelected && y.Id == x.Group.Id)));
+                    assets = assets.Where(x => GroupCollection.Any(y => y.IsSelected && y.Id == x.Group.Id)).ToList();
                 }
                 else
                 {
@@ -578,6 +579,10 @@ public partial class AdministrationsViewModel : BaseViewModel
 
             MainThread.BeginInvokeOnMainThread(() =>
             {
+                if (assets is not null)
+                {
+                    AssetsList.ReplaceRange(assets);
+                }
                 AdministrationsList.ReplaceRange(sortedAdministrations);
             });
         }).SafeFireAndForget();
@@ -724,14 +729,14 @@ public partial class AdministrationsViewModel : BaseViewModel
                 if (IsShowAssetsSelected)
                 {
                     var assets = AssetCollection.Where(SearchAssets<AssetDTO>(SearchQuery)).ToList();
-                    AssetsList.ReplaceRange(assets);
+                    MainThread.BeginInvokeOnMainThread(() => AssetsList.ReplaceRange(assets));
                 }
                 else
                 {
                     var administrations = AdministrationCollection.Where(SearchAdministrations<EquipmentDTO>(SearchQuery)).ToList();
-                    AdministrationsList.ReplaceRange(administrations);
+                    MainThread.BeginInvokeOnMainThread(() => AdministrationsList.ReplaceRange(administrations));
                 }
-            });
+            }, TaskContinuationOptions.OnlyOnRanToCompletion);
         }
     }
 

@@ -125,6 +125,10 @@ public partial class CorrectionTripViewModel : BaseViewModel
 
         var selected = Administrations.FirstOrDefault(x => x.RegistrationNumber == equipment);
 
+        _blockRequestEquimentDetails = true;
+        SelectedAdministration = selected;
+        _blockRequestEquimentDetails = false;
+
         IsBusy = true;
 
         if (selected != null)
@@ -155,9 +159,14 @@ public partial class CorrectionTripViewModel : BaseViewModel
 
             CorrectionTime = CorrectionTrip.To.DateTime?.TimeOfDay ??
                              CorrectionTrip.From.DateTime?.TimeOfDay ?? DateTime.Now.TimeOfDay;
+
+            _currentEndMileage = CorrectionTrip.CorrectionMileage = _correctionMileage = CorrectionTrip.To.Odometer;
+            RaisePropertyChanged(nameof(CurrentEndMileage));
+            RaisePropertyChanged(nameof(CorrectionMileage));
         }
 
-        _correctionTripClone = CorrectionTrip;
+        _correctionTripClone = (RideDTO)CorrectionTrip?.Clone();
+        SaveCommand.RaiseCanExecuteChanged();
 
         IsBusy = false;
     }
@@ -274,6 +283,19 @@ public partial class CorrectionTripViewModel : BaseViewModel
             }
             return _correctionMileage;
         }
+        set
+        {
+            var mileage = IsImperialSystem ? value.ConvertMilesToKm() : value;
+            if (decimal.Equals(_correctionMileage, mileage))
+            {
+                return;
+            }
+
+            _correctionMileage = mileage;
+            CorrectionTrip?.CorrectionMileage = mileage;
+            SaveCommand.RaiseCanExecuteChanged();
+            RaisePropertyChanged();
+        }
     }
 
     public DateTime CorrectionDate
@@ -327,7 +349,7 @@ public partial class CorrectionTripViewModel : BaseViewModel
 
     public void OnCorrectionCommentChanged()
     {
-        CorrectionTrip.Remarks = CorrectionComment;
+        CorrectionTrip?.Remarks = CorrectionComment;
     }
 
     private void OnCorrectionDateChanged()
@@ -379,7 +401,7 @@ public partial class CorrectionTripViewModel : BaseViewModel
                         TripId = CorrectionTrip.Id
                     });
 
-            if (!response.IsSuccessStatusCode && (await response.Content.ReadAsStringAsync()).Contains("CAN"))
+            if (response is { IsSuccessStatusCode: false } && (await response.Content.ReadAsStringAsync()).Contains("CAN"))
             {
                 await _dialogService.ShowOkDialog(AppResources.Error, AppResources.MileageRegisteredViaCan);
             }
@@ -388,7 +410,7 @@ public partial class CorrectionTripViewModel : BaseViewModel
 
             var nav = _navigationService.GetNavigationContainer(NavigationContainer.MainTabs);
             await nav.PopToRoot();
-            await CoreMethods.PopPageModel(true, true);
+            await CoreMethods.PopPageModel((object)true, true, true);
         }
         else
         {

@@ -408,7 +408,6 @@ public partial class MapPage : BaseContentPage
 
                 InfoPanel.IsVisible = true;
             }
-
         }
         else
         {

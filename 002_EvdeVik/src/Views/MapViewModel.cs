@@ -178,6 +178,7 @@ public partial class MapViewModel : BaseViewModel
             OnReceivedLocations();
         }
 
+#if ANDROID
         MainThread.BeginInvokeOnMainThread(async () =>
         {
             if (await Permissions.CheckStatusAsync<Notification>() != PermissionStatus.Granted)
@@ -185,6 +186,7 @@ public partial class MapViewModel : BaseViewModel
                 await Permissions.RequestAsync<Notification>();
             }
         });
+#endif
     }
 
     private void SetSelectedAdministration()
@@ -481,7 +483,8 @@ public partial class MapViewModel : BaseViewModel
         SelectedAdministration = null;
         if (SelectedLocation is not null)
         {
-            SelectedAdministrationTitle = $"{SelectedLocation.Description} ({SelectedLocation.LocationNumber})";
+            // Queued after the title clear that SelectedAdministration = null queues, so it is not wiped.
+            MainThread.BeginInvokeOnMainThread(() => SelectedAdministrationTitle = $"{SelectedLocation.Description} ({SelectedLocation.LocationNumber})");
             SelectedAdministrationAddress = SelectedLocation.Address.Address + " " + SelectedLocation.Address.City;
             SelectedAdministrationCityPostalCode = string.Empty;
 
@@ -633,7 +636,7 @@ public partial class MapViewModel : BaseViewModel
                                     // Update driver names
                                     foreach (EquipmentDTO addedEquipment in AdministrationCollection)
                                     {
-                                        UpdateDriverName(updatedAdministration);
+                                        UpdateDriverName(addedEquipment);
                                     }
                                 }
                                 else

@@ -138,6 +138,15 @@ public class MoreNavigationViewModel : BaseViewModel
 
         MenuItems.Insert(0, helpCenter);
 
+        MenuItems.Insert(0, new MenuListItem
+        {
+            Title = AppResources.Notifications,
+            Glyph = "\uF0F3",
+            Page = typeof(NotificationsViewModel),
+            AutomationId = "Button_Notifications",
+            BadgeCount = int.TryParse(BadgeCount, out var unread) ? unread : 0,
+        });
+
         return base.InitializeAsync();
     }
 

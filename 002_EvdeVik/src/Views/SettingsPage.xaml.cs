@@ -394,6 +394,12 @@ namespace EvdeVik.Views
             };
         }
 
+        void SetupApiUrlsPicker()
+        {
+            // Its items and selection are bound to the view model's ApiItems and SelectedApiItem.
+            ApiUrlPicker.Title = "API url";
+        }
+
         static AiForms.Settings.SwitchCell CreateSwitchCell(string title, string path)
         {
             var switchCell = new AiForms.Settings.SwitchCell

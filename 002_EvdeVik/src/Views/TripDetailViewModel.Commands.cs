@@ -44,7 +44,7 @@ public partial class TripDetailViewModel
 
             var closeView = true;
 
-            if (_tripClone != null && Trip != null && _tripClone.To?.DateTime == null ? !Trip.Equals(_tripClone, true) : !Trip.Equals(_tripClone))
+            if (_tripClone != null && Trip != null && (_tripClone.To?.DateTime == null ? !Trip.Equals(_tripClone, true) : !Trip.Equals(_tripClone)))
             {
                 closeView = await _dialogService.ShowOkCancelDialog(
                                     AppResources.DiscardChanges,

@@ -39,8 +39,6 @@ public partial class TripDetailViewModel
 
             await CloseAndDispose();
 
-            _allowBackNavigationResetEvent.WaitOne(TimeSpan.FromSeconds(2));
-
             // Reset the state after navigation is completed
             _isNavigatingBack = false;
 

@@ -98,7 +98,7 @@ public partial class TripDetailViewModel
     public bool CanEditTripKind
     {
         get { return _canEditTripKind; }
-        private set
+        set
         {
             if (_canEditTripKind == value)
             {
@@ -114,7 +114,7 @@ public partial class TripDetailViewModel
     public bool CanEditTripFromTo
     {
         get { return _canEditTripFromTo; }
-        private set
+        set
         {
             if (_canEditTripFromTo == value)
             {
@@ -130,7 +130,7 @@ public partial class TripDetailViewModel
     public bool CanEditDriver
     {
         get { return _canEditDriver; }
-        private set
+        set
         {
             if (_canEditDriver == value)
             {
@@ -146,7 +146,7 @@ public partial class TripDetailViewModel
     public bool CanEditMileage
     {
         get { return _canEditMileage; }
-        private set
+        set
         {
             if (_canEditMileage == value)
             {
@@ -162,7 +162,7 @@ public partial class TripDetailViewModel
     public bool CanEditDateTime
     {
         get { return _canEditDateTime; }
-        private set
+        set
         {
             if (_canEditDateTime == value)
             {
@@ -178,7 +178,7 @@ public partial class TripDetailViewModel
     public bool CanEditPrivateDetour
     {
         get { return _canEditPrivateDetour; }
-        private set
+        set
         {
             if (_canEditPrivateDetour == value)
             {
@@ -349,6 +349,8 @@ public partial class TripDetailViewModel
 
     public void OnSelectedTripKindChanged()
     {
+        if (Trip.RideType == (RideTypeDTO)SelectedTripKind) return;
+
         _apiManager.SetTripType(new SetTripTypeDto(Trip.Id, (RideTypeDTO)SelectedTripKind));
 
         Trip.RideType = (RideTypeDTO)SelectedTripKind;

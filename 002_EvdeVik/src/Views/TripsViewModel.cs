@@ -737,6 +737,7 @@ namespace EvdeVik.Views
                     return;
                 }
                 showOdometerInTripList = value;
+                OnShowOdometerInRideList();
                 RaisePropertyChanged(nameof(ShowMileageCommand));
                 RaisePropertyChanged(nameof(ShowOdometerInTripList));
             }
@@ -900,7 +901,7 @@ namespace EvdeVik.Views
                             continue;
                         }
                         var response = await _apiManager.SetTripType(new SetTripTypeDto(trip.Id, rideType));
-                        if (response.IsSuccessStatusCode)
+                        if (response?.IsSuccessStatusCode == true)
                         {
                             trip.RideType = rideType;
                         }

@@ -101,7 +101,7 @@ public partial class VehicleInspectionHistoryPage:BaseContentPage
 	{
 		return new FontImageSource
 		{
-			FontFamily = (string)FindResource("FaSolid"),
+			FontFamily = (OnPlatform<string>)FindResource("FaSolid"),
 			Color = (Color)FindResource(colorKey),
 			Glyph = glyph
 		};

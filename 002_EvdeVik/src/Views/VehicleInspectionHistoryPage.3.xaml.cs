@@ -5,10 +5,7 @@
  */
 using EvdeVik.Models;
 using EvdeVik.Models.VehicleInspection;
-using EvdeVik.PageModels;
 using EvdeVik.Resx;
-using EvdeVik.Service;
-using EvdeVik.Service.Abstraction;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;

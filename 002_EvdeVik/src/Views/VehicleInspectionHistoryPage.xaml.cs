@@ -12,6 +12,7 @@ public partial class VehicleInspectionHistoryPage : BaseContentPage
     public VehicleInspectionHistoryPage()
     {
         InitializeComponent();
+        Resources["ResultRowControl"] = new ControlTemplate(CreateInspectionHistoryItem);
         FromDatePicker.MaximumDate=DateTime.Now;
         InspectionHistoryList.ItemSizingStrategy = ItemSizingStrategy.MeasureFirstItem; 
         InspectionHistoryList.ItemTemplate= new AlternateColorDataTemplateSelector

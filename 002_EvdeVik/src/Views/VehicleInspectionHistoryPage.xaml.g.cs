@@ -4,9 +4,10 @@ namespace EvdeVik.Views {
     using global::Microsoft.Maui.Graphics;
     
     
-    public partial class VehicleInspectionHistoryPage : global::EvdeVik.Helpers.CustomControls.BaseContentPage {
+    public partial class VehicleInspectionHistoryPage : global::EvdeVik.Views.BaseContentPage {
         
         private sealed partial class mx {
+            private object[] parentValues;
             
             internal object LoadDataTemplate() {
                 ContentView rowControl = new ContentView {

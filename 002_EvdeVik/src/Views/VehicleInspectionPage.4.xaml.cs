@@ -3,7 +3,6 @@
  * the carousel's binding context, and its parameter comes from the step being shown. Styling
  * resources are looked up first in the page's dictionary and then in the application's.
  */
-using EvdeVik.ViewModels;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 
@@ -11,11 +10,6 @@ namespace EvdeVik.Views;
 
 public partial class VehicleInspectionPage : BaseContentPage
 {
-    public VehicleInspectionPage(VehicleInspectionViewModel viewModel)
-    {
-        InitializeComponent();
-    }
-
     private DataTemplate CreateResetInspectionButtonTemplate()
     {
         return new DataTemplate(() =>

@@ -27,11 +27,6 @@ public enum SendButtonState
 
 public partial class VehicleInspectionPage : BaseContentPage
 {
-    public VehicleInspectionPage()
-    {
-        InitializeComponent();
-    }
-
     private DataTemplate CreateSignSendItemTemplate()
     {
         return new DataTemplate(CreateSignSendItemView);
@@ -115,7 +110,7 @@ public partial class VehicleInspectionPage : BaseContentPage
             Padding = new Thickness(0),
             CornerRadius = 25,
             FontSize = 25,
-            FontFamily = (string)GetResource("FaSolid"),
+            FontFamily = (OnPlatform<string>)GetResource("FaSolid"),
             Text = "←"
         };
         backButton.SetBinding(Button.CommandProperty, new Binding("BindingContext.BackwardCommand", source: InspectionCarousel));

@@ -3,8 +3,6 @@ using CommunityToolkit.Maui.Views;
 using EvdeVik.Models.VehicleInspection;
 using EvdeVik.Resx;
 using EvdeVik.Services;
-using EvdeVik.ViewModels;
-using EvdeVik.ViewModels.Modals;
 using Microsoft.Extensions.Logging;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Layouts;
@@ -22,6 +20,7 @@ public partial class VehicleInspectionPage : BaseContentPage
     {
         InitializeComponent();
         _loggingService = loggingService;
+        ((VehicleInspectionTemplateSelector)Resources["ChecklistTemplateSelector"]).SignSendTemplate = CreateSignSendItemTemplate();
     }
 
     protected override void OnBindingContextChanged()
@@ -39,6 +38,7 @@ public partial class VehicleInspectionPage : BaseContentPage
 
     protected override void OnAppearing()
     {
+        base.OnAppearing();
         MainThread.BeginInvokeOnMainThread(async () =>
         {
             var signatureView = ((Layout)CarouselProgressView)

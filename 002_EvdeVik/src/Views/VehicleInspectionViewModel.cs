@@ -239,7 +239,7 @@ namespace EvdeVik.Views
                         administrationItem.SelectedTrailer = AdministrationCollection.FirstOrDefault(x => x.Title.Contains(_userPreferences.InspectionSelectedTrailerLicensePlate)); ;
                     }
 
-                    if (!string.IsNullOrEmpty(_userPreferences.InspectionSelectedTrailerLicensePlate))
+                    if (!string.IsNullOrEmpty(_userPreferences.InspectionSelectedAdministrationLicensePlate))
                     {
                         administrationItem.SelectedAdministration = AdministrationCollection.FirstOrDefault(x => x.Title.Contains(_userPreferences.InspectionSelectedAdministrationLicensePlate)); ;
                     }
@@ -1238,17 +1238,17 @@ namespace EvdeVik.Views
                         {
                             MainThread.BeginInvokeOnMainThread(() =>
                             {
+                                AdministrationCollection.Add(administrationDto);
                                 _administrationItem.SelectedAdministration = administrationDto;
                             });
                         }
-                        AdministrationCollection.Add(administrationDto);
                     }).SafeFireAndForget();
                 }
                 _isCreateAdministrationDialogOpen = false;
             });
         }
 
-        bool CanExecuteCreateAdministration() => CanCreateAdministration || true;
+        bool CanExecuteCreateAdministration() => CanCreateAdministration;
 
         private bool _canCreateAdministration = false;
         public bool CanCreateAdministration

@@ -103,7 +103,7 @@ namespace EvdeVik.ApiService.DataAccess
         [Headers("Authorization: Bearer")]
         Task<HttpResponseMessage> SetTripType([Body] SetTripTypeDto rideTypeDto);
 
-        [Get("/Trips/GetLastTripOfAdministrations?minDate={minDate}&adminIds{?adminIds*}")]
+        [Get("/Trips/GetLastTripOfAdministrations")]
         [Headers("Authorization: Bearer")]
         Task<HttpResponseMessage> GetLastTripOfAdministrations(IEnumerable<long> adminIds, DateTime? minDate = null);
 

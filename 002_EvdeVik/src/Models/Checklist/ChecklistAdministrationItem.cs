@@ -182,7 +182,7 @@ namespace EvdeVik.Models.Checklist
 
 					if (SelectedAdministrationChanged != null)
 					{
-						SelectedInspectionSheet = null;
+						ResetSelectedInspectionSheet();
 						Mileage = 0;
 						UpdateAppliccableInspectionSheets();
 						SelectedAdministrationChanged(this, _selectedAdministration);

@@ -583,8 +583,8 @@ public class VehicleInspectionCommentItem : BaseViewModel
     public void OnIsToggledChanged()
     {
         Conclusion = IsToggled
-            ? VehicleInspectionConclusion.Failed
-            : VehicleInspectionConclusion.Passed;
+            ? VehicleInspectionConclusion.Passed
+            : VehicleInspectionConclusion.Failed;
 
         IsCommentExpanded = !IsToggled;
     }

@@ -90,7 +90,7 @@ public partial class SelectionListDialogViewModel : BaseViewModel
     /// </summary>
     public void OnSelectedSearchItemChanged()
     {
-        var selectedItem = SearchItems.SingleOrDefault(x => x.Id == SelectedSearchItem?.Id);
+        var selectedItem = SearchItems.FirstOrDefault(x => x.Id == SelectedSearchItem?.Id);
 
         if (selectedItem == null) return;
 

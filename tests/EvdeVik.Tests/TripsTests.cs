@@ -1,0 +1,275 @@
+using System.Collections.ObjectModel;
+using System.Reflection;
+using CommunityToolkit.Maui.Alerts;
+using EvdeVik.ApiService;
+using EvdeVik.ApiService.Dto;
+using EvdeVik.Models;
+using EvdeVik.Resx;
+using EvdeVik.Services;
+using EvdeVik.Views;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Internals;
+using Xunit;
+
+namespace EvdeVik.Tests;
+
+// The Trips tab and the annual totals, from the app's start against the replacement server.
+// Seeded: the Ford Transit (vehicle 18, V-982-XJ) is driven by Daan Visser (employee 4), trips 114-126
+// over 20 days; anna.devries (user/employee 1) drives the Golf, with a private quota of 500 km.
+public class TripsTests
+{
+    private static readonly long[] FirstPage = { 114, 115, 116, 117, 118, 119, 120, 121, 122, 123, 124 };
+
+    // List: the vehicle's trips per day up to the end date; further at the end of the list; pull to refresh; another end date.
+    [Fact]
+    public async Task Trips_OfTheSelectedVehicle_PerDay_PageFurther_Refresh_AndEndDate()
+    {
+        await using var app = await AppWithServer.StartLoggedInAsync();
+        var (page, vm) = await ShowTripsTab(app);
+        await SelectVehicle(vm, "V-982");
+
+        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage));
+        Assert.Same(vm.Trips, page.FindByName<CollectionView>("TripsList").ItemsSource);
+        Assert.All(vm.Trips, group => Assert.Single(group.Select(trip => trip.GetAnySortDate().Date).Distinct()));
+        Assert.Equal(vm.Trips.Select(g => g.DateGroup).OrderByDescending(d => d), vm.Trips.Select(g => g.DateGroup));
+
+        page.FindByName<CollectionView>("TripsList").RemainingItemsThresholdReachedCommand.Execute(null);
+        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage.Concat(new long[] { 125, 126 })));
+
+        page.FindByName<RefreshView>("TripsRefreshView").Command.Execute(null);
+        await AppWithServer.Until(() => !vm.IsRefreshing && Ids(vm).SequenceEqual(FirstPage));
+
+        var trip118 = vm.Trips.SelectMany(g => g).Single(t => t.Id == 118);
+        page.FindByName<DatePicker>("EndDatePicker").Date = trip118.GetAnySortDate().Date;
+        await AppWithServer.Until(() => Ids(vm).FirstOrDefault() == 118);
+        Assert.Equal(vm.EndDate.Date, trip118.GetAnySortDate().Date);
+    }
+
+    // Search and select a vehicle; switch to drivers (paged user search) and list a driver's trips.
+    [Fact]
+    public async Task Search_SelectsAVehicle_ThenADriver_AndListsTheDriversTrips()
+    {
+        await using var app = await AppWithServer.StartLoggedInAsync();
+        var (page, vm) = await ShowTripsTab(app);
+
+        page.FindByName<Entry>("SearchBarEntry").Text = "V-982";
+        await AppWithServer.Until(() => vm.SearchItems.Count == 1);
+        vm.SelectedSearchItem = vm.SearchItems[0];
+        await AppWithServer.Until(() => vm.CurrentSearchItem?.Id == 18 && Ids(vm).SequenceEqual(FirstPage));
+        Assert.Equal(18, app.Get<ISessionService>().SelectedAdministrationId);
+
+        page.FindByName<Button>("SearchByAdministrationButton").Command.Execute(null);
+        await AppWithServer.Until(() => vm.SearchItems.Count == 4 && vm.CurrentSearchItem is UserDTO);
+        Assert.False(app.Get<IUserPreferences>().IsSearchByAdministrationSelected);
+
+        page.FindByName<Entry>("SearchBarEntry").Text = "visser";
+        await AppWithServer.Until(() => vm.SearchItems.Count == 1 && !vm.IsBusy);
+        vm.SelectedSearchItem = vm.SearchItems[0];
+        await AppWithServer.Until(() => vm.CurrentSearchItem?.Title == "Daan Visser" && Ids(vm).SequenceEqual(FirstPage));
+        Assert.All(vm.Trips.SelectMany(g => g), trip => Assert.Equal(4, trip.DriverId));
+    }
+
+    // Select trips and set them to private: SetTripType per trip, and the list shows the new type.
+    [Fact]
+    public async Task SelectedTrips_SetToPrivate_AreSavedAndShown()
+    {
+        await using var app = await AppWithServer.StartLoggedInAsync();
+        var (page, vm) = await ShowTripsTab(app);
+        await SelectVehicle(vm, "V-982");
+        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage));
+        var trips = vm.Trips.SelectMany(g => g).Where(t => t.Id is 114 or 118).ToList();
+
+        foreach (var trip in trips)
+        {
+            Assert.True(vm.SetTripSelectedCommand.CanExecute(trip));
+            vm.SetTripSelectedCommand.Execute(trip);
+        }
+        Assert.True(vm.IsAnyTripSelected);
+        page.FindByName<Button>("PrivateTripButton").Command.Execute(null);
+
+        await AppWithServer.Until(() => trips.All(t => t.RideType == RideTypeDTO.Private && !t.IsSelected) && !vm.IsAnyTripSelected);
+        var api = app.Get<IApiManager>();
+        Assert.Equal(RideTypeDTO.Private, (await api.GetTrip(114, false)).RideType);
+        Assert.Equal(RideTypeDTO.Private, (await api.GetTrip(118, false)).RideType);
+    }
+
+    // A correction trip can't be selected.
+    [Fact]
+    public async Task CorrectionTrip_CannotBeSelected()
+    {
+        await using var app = await AppWithServer.StartLoggedInAsync();
+        var (page, vm) = await ShowTripsTab(app);
+        await SelectVehicle(vm, "V-982");
+        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage));
+        var response = await app.Get<IApiManager>().CreateCorrectionTrip(new CorrectionTripDTO { EquipmentId = 18, Timestamp = DateTime.Now, Mileage = 99000 });
+        Assert.True(response.IsSuccessStatusCode);
+
+        vm.RefreshCommand.Execute(null);
+        await AppWithServer.Until(() => vm.Trips.SelectMany(g => g).Any(t => t.IsCorrection));
+        var correction = vm.Trips.SelectMany(g => g).Single(t => t.IsCorrection);
+        vm.SetTripSelectedCommand.Execute(correction);
+
+        Assert.False(correction.IsSelected);
+        Assert.False(vm.IsAnyTripSelected);
+    }
+
+    // Open a trip: the trip detail page of that trip.
+    [Fact]
+    public async Task OpenTrip_ShowsTheTripDetailPage()
+    {
+        await using var app = await AppWithServer.StartLoggedInAsync();
+        var (_, vm) = await ShowTripsTab(app);
+        await SelectVehicle(vm, "V-982");
+        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage));
+
+        vm.OpenTripCommand.Execute(vm.Trips.SelectMany(g => g).Single(t => t.Id == 116));
+
+        var detail = await app.Host.WaitForPage<TripDetailPage>();
+        Assert.Equal(116, ((TripDetailViewModel)detail.BindingContext).TripId);
+    }
+
+    // Show the odometer: the choice is kept over a restart.
+    [Fact]
+    public async Task ShowMileage_IsKeptOverARestart()
+    {
+        await using var app = await AppWithServer.StartLoggedInAsync();
+        var (page, vm) = await ShowTripsTab(app);
+        Assert.False(vm.ShowOdometerInTripList);
+
+        page.FindByName<Button>("ShowMileageButton").Command.Execute(null);
+        Assert.True(vm.ShowOdometerInTripList);
+
+        app.Restart();
+        await app.WaitForMainTabs();
+        var (_, restarted) = await ShowTripsTab(app);
+        Assert.True(restarted.ShowOdometerInTripList);
+    }
+
+    // Annual overview of the selected driver: totals of this year, then of a year chosen from the list;
+    // with a vehicle selected it asks to select a driver.
+    [Fact]
+    public async Task AnnualOverview_ShowsTheDriversTotals_PerChosenYear()
+    {
+        await using var app = await AppWithServer.StartLoggedInAsync();
+        var (page, vm) = await ShowTripsTab(app);
+        var overviewButton = page.FindByName<Button>("AnnualOverviewButton");
+
+        overviewButton.Command.Execute(null);
+        await AppWithServer.Until(() => Snackbar.LastShown?.Text == AppResources.ResourceManager.GetString("SelectDriverToOpenTotals"));
+        Assert.IsType<TripsPage>(app.CurrentPage);
+
+        page.FindByName<Button>("SearchByAdministrationButton").Command.Execute(null);
+        await AppWithServer.Until(() => vm.CurrentSearchItem?.Title == "Anna de Vries" && vm.Trips.Count > 0 && !vm.IsBusy);
+        var year = DateTime.Now.Year;
+        var trips = vm.Trips.SelectMany(g => g).ToList();
+        decimal Km(int y, bool? isPrivate = null) => trips.Where(t => t.GetAnySortDate().Year == y && (isPrivate is null || (t.RideType == RideTypeDTO.Private) == isPrivate)).Sum(t => t.Distance);
+
+        overviewButton.Command.Execute(null);
+        var totalsPage = await app.Host.WaitForPage<AnnualTotalsPage>();
+        var totals = (AnnualTotalsViewModel)totalsPage.BindingContext;
+        await AppWithServer.Until(() => totals.MileageSeries != null);
+        Assert.Equal(year.ToString(), totals.SelectedYear);
+        Assert.Equal((int)Km(year), totals.TotalMileage);
+        Assert.Equal((int)Km(year, true), totals.PrivateMileage);
+        Assert.Equal((int)Km(year, false), totals.BusinessMileage);
+        Assert.Equal(500, totals.PrivateMileageQuota);
+
+        ActionSheets.Answer(app.Host.Window, sheet => sheet.Buttons.Single(b => b == (year - 1).ToString()));
+        totals.SelectYearCommand.Execute(null);
+        await AppWithServer.Until(() => totals.SelectedYear == (year - 1).ToString() && totals.TotalMileage == (int)Km(year - 1));
+        Assert.Equal((int)Km(year - 1, true), totals.PrivateMileage);
+    }
+
+    // A trip without a start time still makes a day group (it once threw), counted without a duration.
+    [Fact]
+    public void RideGroup_TripWithoutStartTime_IsGroupedByItsEnd()
+    {
+        var end = new DateTime(2026, 3, 7, 9, 30, 0);
+        var trips = new ObservableCollection<RideDTO>
+        {
+            new() { Id = 1, Distance = 12.5m, From = new FromToDTO(), To = new FromToDTO { DateTime = end } },
+            new() { Id = 2, Distance = 7.5m, From = new FromToDTO { DateTime = end.AddHours(1) }, To = new FromToDTO { DateTime = end.AddHours(1.5) } },
+        };
+
+        var group = new RideGroup(trips);
+
+        Assert.Equal(end.Date, group.DateGroup);
+        Assert.True(group.IsWeekend);
+        Assert.StartsWith("2 ", group.FooterText);
+        Assert.Contains("20 km · 00:30", group.FooterText);
+    }
+
+    // SetTripType gives null when every attempt failed: the trip keeps its type (it once crashed the app).
+    [Fact]
+    public async Task SetTripType_WithNoAnswer_KeepsTheType()
+    {
+        using var host = AppHost.Start();
+        await host.WaitForPage<LoginPage>();
+        var api = DispatchProxy.Create<IApiManager, NoAnswerApi>();
+        var vm = ActivatorUtilities.CreateInstance<TripsViewModel>(host.Services, api);
+        var trip = new RideDTO { Id = 7, RideType = RideTypeDTO.Business, From = new FromToDTO(), To = new FromToDTO() };
+
+        vm.SetTripSelectedCommand.Execute(trip);
+        vm.PrivateTripCommand.Execute(null);
+
+        await AppWithServer.Until(() => ((NoAnswerApi)(object)api).Calls == 1 && !trip.IsSelected);
+        Assert.Equal(RideTypeDTO.Business, trip.RideType);
+    }
+
+    private static async Task<(TripsPage Page, TripsViewModel ViewModel)> ShowTripsTab(AppWithServer app)
+    {
+        var page = app.Tabs.TabbedPages.OfType<TripsPage>().Single();
+        await MainThread.InvokeOnMainThreadAsync(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(tab => ((NavigationPage)tab).RootPage == page));
+        var vm = (TripsViewModel)page.BindingContext;
+        await AppWithServer.Until(() => vm.IsInitialized && vm.CurrentSearchItem != null && vm.Trips.Count > 0 && !vm.IsBusy);
+        return (page, vm);
+    }
+
+    private static async Task SelectVehicle(TripsViewModel vm, string query)
+    {
+        vm.SearchQuery = query;
+        await AppWithServer.Until(() => vm.SearchItems.Count == 1);
+        vm.SelectedSearchItem = vm.SearchItems[0];
+    }
+
+    private static IEnumerable<long> Ids(TripsViewModel vm) => vm.Trips.SelectMany(g => g).Select(t => t.Id).OrderBy(id => id);
+
+    /// <summary>An IApiManager whose SetTripType gets no answer (null, as ApiManager gives after its retries).</summary>
+    public class NoAnswerApi : DispatchProxy
+    {
+        public int Calls;
+
+        protected override object Invoke(MethodInfo method, object[] args)
+        {
+            if (method.Name != nameof(IApiManager.SetTripType))
+                throw new NotSupportedException(method.Name);
+            Calls++;
+            return Task.FromResult<HttpResponseMessage>(null);
+        }
+    }
+
+    /// <summary>Answers the action sheets the app shows in the window, in place of the platform's alert manager.</summary>
+    public class ActionSheets : DispatchProxy
+    {
+        private Func<ActionSheetArguments, string> _answer;
+
+        public static void Answer(Window window, Func<ActionSheetArguments, string> answer)
+        {
+            var alertManager = typeof(Window).Assembly.GetType("Microsoft.Maui.Controls.Platform.IAlertManager", true);
+            var proxy = (ActionSheets)DispatchProxy.Create(alertManager, typeof(ActionSheets));
+            proxy._answer = answer;
+            typeof(Window).GetProperty("AlertManager", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(window, proxy);
+            // As a platform handler does once the page is shown: requests go to the alert manager at once.
+            window.Page.IsPlatformEnabled = true;
+        }
+
+        protected override object Invoke(MethodInfo method, object[] args)
+        {
+            if (method.Name == "RequestActionSheet" && args[1] is ActionSheetArguments sheet)
+                sheet.SetResult(_answer(sheet));
+            return null;
+        }
+    }
+}
