@@ -296,10 +296,10 @@ public class MoreTests
     {
         var more = app.Tab<MoreNavigationViewModel>();
         await OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Cast<NavigationPage>().Single(c => c.RootPage.BindingContext == more));
-        await AppWithServer.Until(() => more.MenuItems?.Any(item => item.Page == viewModel) == true, null, () => "the More menu");
+        await AppWithServer.Until(() => more.MenuItems?.ToArray().Any(item => item?.Page == viewModel) == true, null, () => "the More menu");
         await OnMain(() => more.NavigateToCommand.Execute(viewModel));
         var page = await app.Host.WaitForPage<TPage>();
-        Dialogs.Enable(Application.Current.MainPage, page);
+        Dialogs.Enable(app.Host.Window.Page, page);
         return page;
     }
 
