@@ -63,6 +63,7 @@ IPlatformApplication.Current = platformApplication;
 var watcher = new PageWatcher();
 var app = (Application)mauiApp.Services.GetRequiredService<IApplication>();
 platformApplication.Application = app;
+MauiHost.Platform.Attach(app, mauiApp.Services);
 watcher.Watch(app);
 
 var window = (Window)((IApplication)app).CreateWindow(null);

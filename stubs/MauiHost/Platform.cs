@@ -12,7 +12,7 @@ using Microsoft.Maui.Storage;
 
 namespace MauiHost;
 
-public static class Platform
+public static partial class Platform
 {
     public static HostDispatcher Dispatcher { get; } = new();
 

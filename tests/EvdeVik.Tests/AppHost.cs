@@ -57,6 +57,7 @@ public sealed class AppHost : IDisposable, IPlatformApplication
         var host = new AppHost(dataDirectory, MauiProgram.CreateMauiApp(), ownsDataDirectory);
         IPlatformApplication.Current = host;
         host.App = (App)host.Services.GetRequiredService<IApplication>();
+        MauiHost.Platform.Attach(host.App, host.Services);
         host.Window = (Window)((IApplication)host.App).CreateWindow(null);
         return host;
     }
