@@ -140,7 +140,7 @@ public class AdministrationsTests
     [Fact]
     public async Task Detail_EditChooseDriverAndSave_StoresTheVehicle()
     {
-        await using var app = await AppWithServer.StartLoggedInAsync();
+        await using var app = await AppWithServer.StartLoggedInAsync(configure: StreamOnce);
         var (listPage, list) = await OpenAdministrationsTab(app);
         var (page, vm) = await OpenDetail(app, list, 11);
         await AppWithServer.Until(() => vm.CanEdit && vm.SaveCommand.CanExecute(null));
@@ -171,7 +171,7 @@ public class AdministrationsTests
     [Fact]
     public async Task Detail_ClearTheDriverAndSave_UnassignsTheDriver()
     {
-        await using var app = await AppWithServer.StartLoggedInAsync();
+        await using var app = await AppWithServer.StartLoggedInAsync(configure: StreamOnce);
         var (_, list) = await OpenAdministrationsTab(app);
         var (_, vm) = await OpenDetail(app, list, 11);
         await AppWithServer.Until(() => vm.CanEdit);
@@ -188,7 +188,7 @@ public class AdministrationsTests
     [Fact]
     public async Task Detail_CancelAfterAChange_AsksToDiscard()
     {
-        await using var app = await AppWithServer.StartLoggedInAsync();
+        await using var app = await AppWithServer.StartLoggedInAsync(configure: StreamOnce);
         var (listPage, list) = await OpenAdministrationsTab(app);
         var (page, vm) = await OpenDetail(app, list, 11);
         await AppWithServer.Until(() => vm.CanEdit);
@@ -253,6 +253,10 @@ public class AdministrationsTests
         await AppWithServer.Until(() => vm.AdministrationsList.Count > 0 && !vm.IsBusy, what: () => "the administrations");
         return (page, vm);
     }
+
+    // The vehicle stream sends once, at the start: an update arriving while Save or Cancel closes the detail page would meet
+    // its streams just disposed (on the device both run on the main thread; here dispatched work runs on the caller's thread).
+    static void StreamOnce(EvdeVikServer.ServerOptions options) => options.StreamInterval = TimeSpan.FromHours(1);
 
     static async Task<(AdministrationDetailPage Page, AdministrationDetailViewModel ViewModel)> OpenDetail(AppWithServer app, AdministrationsViewModel list, long id)
     {

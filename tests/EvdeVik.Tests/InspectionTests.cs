@@ -34,7 +34,8 @@ public class InspectionTests
         var (vm, _, start) = await OpenInspectionTab(app);
 
         await Choose(app, vm.FocusedAdministrationSearchCommand, Truck);
-        await AppWithServer.Until(() => start.SelectedAdministration?.LicensePlate == Truck && start.Mileage > 0);
+        await AppWithServer.Until(() => start.SelectedAdministration?.LicensePlate == Truck && start.Mileage > 0
+            && start.SelectedInspectionSheet?.Name == "Daily truck and trailer check" && !vm.IsBusy);
         Assert.True(vm.ShowExtraTrailerLicencePlateSwitch);
         Assert.Equal("Daily truck and trailer check", start.SelectedInspectionSheet.Name);
         await AppWithServer.Until(() => vm.IsCustomFieldEnteredValidationError);
@@ -49,9 +50,11 @@ public class InspectionTests
         Assert.Single(vm.ChecklistItems);
 
         await Choose(app, vm.FocusedTrailerSearchCommand, Trailer);
-        await AppWithServer.Until(() => start.SelectedTrailer?.LicensePlate == Trailer && !vm.IsTrailerMissingValidationError);
-
         var preferences = app.Get<IUserPreferences>();
+        // The choice reaches the preferences just after the view model (SetTrailer).
+        await AppWithServer.Until(() => start.SelectedTrailer?.LicensePlate == Trailer && !vm.IsTrailerMissingValidationError
+            && preferences.InspectionSelectedTrailerLicensePlate == Trailer);
+
         Assert.Equal((Truck, Trailer, 1L, true), (preferences.InspectionSelectedAdministrationLicensePlate,
             preferences.InspectionSelectedTrailerLicensePlate, preferences.SelectedInspectionSheetId, preferences.IsTrailerAdded));
 
@@ -115,7 +118,7 @@ public class InspectionTests
         var signed = Assert.Single(await api.GetLastVehicleInspectionResults(null, 0, 1, 13));
         Assert.Equal((VehicleInspectionConclusion.Passed, DateTime.Today), (signed.Conclusion, signed.SignedOn?.Date));
         var report = Encoding.Latin1.GetString((await api.GetInspectionReport(signed.Id)).ReportData);
-        Assert.Contains("Service brake: Passed", report);
+        Assert.True(report.Contains("Service brake: Passed"), report);
     }
 
     // A send that fails offers a retry (here the server no longer accepts the session); reset, once
@@ -228,7 +231,9 @@ public class InspectionTests
     {
         var (vm, page, start) = await OpenInspectionTab(app);
         await Choose(app, vm.FocusedAdministrationSearchCommand, Truck);
-        await AppWithServer.Until(() => start.SelectedAdministration?.LicensePlate == Truck && start.Mileage > 0);
+        // The truck's sheets replace the previous vehicle's just after it is chosen: start on the truck's sheet.
+        await AppWithServer.Until(() => start.SelectedAdministration?.LicensePlate == Truck && start.Mileage > 0
+            && start.SelectedInspectionSheet?.Name == "Daily truck and trailer check" && !vm.IsBusy);
         await OnMain(() => start.CustomFieldValue = 18000);
         await AppWithServer.Until(() => vm.StartCommand.CanExecute(start));
 
@@ -298,6 +303,7 @@ public class InspectionTests
     {
         await OnMain(() => open.Execute(null));
         var dialog = await TripDetailTests.WaitForDialog(app.Host);
+        await AppWithServer.Until(() => dialog.SearchItems.Any(x => x.Title == title), what: () => title + " in the selection dialog");
         await OnMain(() => dialog.SelectedSearchItem = dialog.SearchItems.Single(x => x.Title == title));
         await AppWithServer.Until(() => app.Host.Window.Navigation.ModalStack.Count == 0);
     }

@@ -160,8 +160,10 @@ public class MoreTests
         var version = await dialogs.Next<AlertArguments>();
         version.SetResult(true);
 
-        await AppWithServer.Until(() => !MauiHost.Platform.Opened.IsEmpty);
-        Assert.Equal(("Launcher", "market://details?id=EvdeVik"), (MauiHost.Platform.Opened.Single().By, MauiHost.Platform.Opened.Single().Target));
+        // Opened is process-wide: an earlier test's late open may land in it too, so look for the store page itself.
+        static bool IsStore(MauiHost.OpenedItem o) => (o.By, o.Target) == ("Launcher", "market://details?id=EvdeVik");
+        await AppWithServer.Until(() => MauiHost.Platform.Opened.Any(IsStore), what: () => "the store page, opened: " + string.Join("; ", MauiHost.Platform.Opened));
+        Assert.Single(MauiHost.Platform.Opened, IsStore);
         Assert.Equal(Text("DeviceInfo"), version.Title);
         Assert.Contains("User: " + AppWithServer.User, version.Message);
     }

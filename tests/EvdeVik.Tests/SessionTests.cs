@@ -60,7 +60,7 @@ public class SessionTests
 
         ((LoginPage)app.CurrentPage).FindByName<Entry>("FirstEntry").Text = AppWithServer.CodeUserCode;
 
-        await app.WaitForMainTabs();
+        await AppWithServer.Until(() => app.Tabs != null, what: () => $"the main tabs (code {login.FirstDigit}|{login.SecondDigit}|{login.ThirdDigit}|{login.FourthDigit}|{login.FifthDigit}|{login.SixthDigit}, dialog {login.IsOtpDialogVisible}, resetting {login.ResettingEntries}, snackbar {Snackbar.LastShown?.Text}, user {app.Get<ISessionService>().CurrentUser?.UserName})");
         Assert.Equal(AppWithServer.CodeUser, app.Get<ISessionService>().CurrentUser.UserName);
     }
 

@@ -150,7 +150,7 @@ public class TripDetailTests
         var picker = Field<Picker>(page, "AdministrationPicker");
         picker.SelectedItem = vm.Administrations.Single(a => a.Id == 12);
         var last = await app.Get<IApiManager>().GetLastTrip(12, default);
-        await AppWithServer.Until(() => vm.CorrectionTrip?.Id == last.Id && !vm.IsBusy);
+        await AppWithServer.Until(() => vm.CorrectionTrip?.Id == last.Id && !vm.IsBusy && Loaded(vm));
         Assert.Equal(decimal.Round(last.To.Odometer), vm.CurrentEndMileage); // the page shows it in whole km
         Assert.False(vm.SaveCommand.CanExecute(null));
 
@@ -183,7 +183,7 @@ public class TripDetailTests
         trips.OpenTripCommand.Execute(trips.Trips.SelectMany(g => g).Single(t => t.IsCorrection));
         var page = await app.Host.WaitForPage<CorrectionTripPage>();
         var vm = (CorrectionTripViewModel)page.BindingContext;
-        await AppWithServer.Until(() => vm.CorrectionTrip != null && vm.SelectedAdministration != null);
+        await AppWithServer.Until(() => vm.CorrectionTrip != null && vm.SelectedAdministration != null && Loaded(vm));
         Assert.True(vm.CorrectionTrip.IsCorrection);
         Assert.Equal(11, vm.SelectedAdministration.Id);
         Assert.Equal(30000, vm.CurrentEndMileage);
@@ -267,12 +267,16 @@ public class TripDetailTests
     {
         var page = app.Tabs.TabbedPages.OfType<TripsPage>().Single();
         await MainThread.InvokeOnMainThreadAsync(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(tab => ((NavigationPage)tab).RootPage == page));
-        ((TripsViewModel)page.BindingContext).OpenTripCommand.Execute(await app.Get<IApiManager>().GetTrip(tripId, false));
+        // As a user taps a trip only once the list has loaded (its start and first load are busy and may navigate).
+        var trips = (TripsViewModel)page.BindingContext;
+        await AppWithServer.Until(() => trips.IsInitialized && trips.CurrentSearchItem != null && trips.Trips.Count > 0 && !trips.IsBusy, what: () => "the trips list");
+        trips.OpenTripCommand.Execute(await app.Get<IApiManager>().GetTrip(tripId, false));
 
         var detail = await app.Host.WaitForPage<TripDetailPage>();
         var vm = (TripDetailViewModel)detail.BindingContext;
         await AppWithServer.Until(() => vm.TripKindOptions != null && vm.SaveCommand != null && vm.Trip?.Id == tripId);
-        await AppWithServer.Until(() => !vm.SaveCommand.CanExecute(null) && vm.CancelCommand.CanExecute(null));
+        await AppWithServer.Until(() => !vm.SaveCommand.CanExecute(null) && vm.CancelCommand.CanExecute(null),
+            what: () => $"the trip unchanged (save {vm.SaveCommand.CanExecute(null)}, cancel {vm.CancelCommand.CanExecute(null)}): trip {Fields(vm.Trip)} clone {Fields(typeof(TripDetailViewModel).GetField("_tripClone", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vm) as RideDTO)}");
         return (detail, vm);
     }
 
@@ -286,6 +290,15 @@ public class TripDetailTests
         await AppWithServer.Until(() => (dialog = Pending<T>(app.Host.Window.Page)) != null, what: () => "a " + typeof(T).Name);
         return dialog;
     }
+
+    /// <summary>The correction trip page has taken in its trip: the mileage shown and the copy that Save compares with come just after CorrectionTrip.</summary>
+    private static bool Loaded(CorrectionTripViewModel vm) =>
+        typeof(CorrectionTripViewModel).GetField("_correctionTripClone", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vm) is RideDTO clone && clone.Id == vm.CorrectionTrip?.Id;
+
+    private static string Fields(RideDTO trip) => trip == null ? "null" : string.Join(", ",
+        $"from {trip.From?.DateTime:o} {trip.From?.Address?.Address} {trip.From?.Odometer} to {trip.To?.DateTime:o} {trip.To?.Address?.Address} {trip.To?.Odometer}",
+        $"driver {trip.DriverId} {trip.DriverName}", $"distance {trip.Distance}", $"remarks '{trip.Remarks}' reason '{trip.Reason}' contact '{trip.Contact}' route '{trip.RouteDescription}'",
+        $"type {trip.TripTypeId} detour {trip.PrivateDetourKm} fixed {trip.FixedMileage} correction {trip.IsCorrection} {trip.CorrectionMileage}");
 
     private static T Pending<T>(Page page) where T : class
     {

@@ -30,7 +30,7 @@ public class TripsTests
         var (page, vm) = await ShowTripsTab(app);
         await SelectVehicle(vm, "V-982");
 
-        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage));
+        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage) && !vm.IsBusy);
         Assert.Same(vm.Trips, page.FindByName<CollectionView>("TripsList").ItemsSource);
         Assert.All(vm.Trips, group => Assert.Single(group.Select(trip => trip.GetAnySortDate().Date).Distinct()));
         Assert.Equal(vm.Trips.Select(g => g.DateGroup).OrderByDescending(d => d), vm.Trips.Select(g => g.DateGroup));
@@ -39,7 +39,7 @@ public class TripsTests
         await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage.Concat(new long[] { 125, 126 })));
 
         page.FindByName<RefreshView>("TripsRefreshView").Command.Execute(null);
-        await AppWithServer.Until(() => !vm.IsRefreshing && Ids(vm).SequenceEqual(FirstPage));
+        await AppWithServer.Until(() => !vm.IsRefreshing && Ids(vm).SequenceEqual(FirstPage) && !vm.IsBusy);
 
         var trip118 = vm.Trips.SelectMany(g => g).Single(t => t.Id == 118);
         page.FindByName<DatePicker>("EndDatePicker").Date = trip118.GetAnySortDate().Date;
@@ -57,7 +57,7 @@ public class TripsTests
         page.FindByName<Entry>("SearchBarEntry").Text = "V-982";
         await AppWithServer.Until(() => vm.SearchItems.Count == 1);
         vm.SelectedSearchItem = vm.SearchItems[0];
-        await AppWithServer.Until(() => vm.CurrentSearchItem?.Id == 18 && Ids(vm).SequenceEqual(FirstPage));
+        await AppWithServer.Until(() => vm.CurrentSearchItem?.Id == 18 && Ids(vm).SequenceEqual(FirstPage) && !vm.IsBusy);
         Assert.Equal(18, app.Get<ISessionService>().SelectedAdministrationId);
 
         page.FindByName<Button>("SearchByAdministrationButton").Command.Execute(null);
@@ -67,7 +67,7 @@ public class TripsTests
         page.FindByName<Entry>("SearchBarEntry").Text = "visser";
         await AppWithServer.Until(() => vm.SearchItems.Count == 1 && !vm.IsBusy);
         vm.SelectedSearchItem = vm.SearchItems[0];
-        await AppWithServer.Until(() => vm.CurrentSearchItem?.Title == "Daan Visser" && Ids(vm).SequenceEqual(FirstPage));
+        await AppWithServer.Until(() => vm.CurrentSearchItem?.Title == "Daan Visser" && Ids(vm).SequenceEqual(FirstPage) && !vm.IsBusy);
         Assert.All(vm.Trips.SelectMany(g => g), trip => Assert.Equal(4, trip.DriverId));
     }
 
@@ -78,7 +78,7 @@ public class TripsTests
         await using var app = await AppWithServer.StartLoggedInAsync();
         var (page, vm) = await ShowTripsTab(app);
         await SelectVehicle(vm, "V-982");
-        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage));
+        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage) && !vm.IsBusy);
         var trips = vm.Trips.SelectMany(g => g).Where(t => t.Id is 114 or 118).ToList();
 
         foreach (var trip in trips)
@@ -102,7 +102,7 @@ public class TripsTests
         await using var app = await AppWithServer.StartLoggedInAsync();
         var (page, vm) = await ShowTripsTab(app);
         await SelectVehicle(vm, "V-982");
-        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage));
+        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage) && !vm.IsBusy);
         var response = await app.Get<IApiManager>().CreateCorrectionTrip(new CorrectionTripDTO { EquipmentId = 18, Timestamp = DateTime.Now, Mileage = 99000 });
         Assert.True(response.IsSuccessStatusCode);
 
@@ -122,7 +122,7 @@ public class TripsTests
         await using var app = await AppWithServer.StartLoggedInAsync();
         var (_, vm) = await ShowTripsTab(app);
         await SelectVehicle(vm, "V-982");
-        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage));
+        await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage) && !vm.IsBusy);
 
         vm.OpenTripCommand.Execute(vm.Trips.SelectMany(g => g).Single(t => t.Id == 116));
 

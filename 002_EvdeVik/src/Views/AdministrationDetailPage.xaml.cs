@@ -59,6 +59,10 @@ public partial class AdministrationDetailPage : BaseContentPage
     {
         MainThread.BeginInvokeOnMainThread(async () =>
         {
+            // The page may be closing (its view model or the view model's vehicle already gone) when a position arrives.
+            var currentEquipment = _viewModel?.CurrentEquipment;
+            if (currentEquipment == null)
+                return;
             bool engineRunning = false;
             int angle = 0;
             if (administration is VehicleDTO vehicle)
@@ -74,8 +78,8 @@ public partial class AdministrationDetailPage : BaseContentPage
                 _administrationPin.HasAngle = engineRunning;
                 _administrationPin.Angle = angle;
                 _administrationPin.Position =
-                    new Position(_viewModel.CurrentEquipment.Location.LatitudeDouble,
-                        _viewModel.CurrentEquipment.Location.LongitudeDouble);
+                    new Position(currentEquipment.Location.LatitudeDouble,
+                        currentEquipment.Location.LongitudeDouble);
                 await AdministrationMap.MoveCamera(
                     CameraUpdateFactory.NewCameraPosition(
                         new CameraPosition(_administrationPin.Position, AdministrationMap.CameraPosition.Zoom)));
@@ -84,8 +88,8 @@ public partial class AdministrationDetailPage : BaseContentPage
             {
                 _administrationPin = new Maui.GoogleMaps.Pin
                 {
-                    Label = _viewModel.CurrentEquipment.Title,
-                    Tag = _viewModel.CurrentEquipment.Id
+                    Label = currentEquipment.Title,
+                    Tag = currentEquipment.Id
                 };
                 _administrationPin.Anchor = new Point(0.5, 0.5);
                 _administrationPin.HasAngle = engineRunning;

@@ -62,6 +62,7 @@ public partial class AdministrationsViewModel : BaseViewModel
     ICommand _openAssetCommand;
 
     Task _loadAdministrationsTask;
+    readonly object _sortLock = new();
     CancellationTokenSource _loadAdministrationsTaskCancellationTokenSource;
 
     IListItem _selectedSearchItem;
@@ -534,57 +535,61 @@ public partial class AdministrationsViewModel : BaseViewModel
     {
         Task.Run(() =>
         {
-            IEnumerable<EquipmentDTO> sortedAdministrations = AdministrationCollection;
-            IEnumerable<AssetDTO> assets = null;
+            // One sort at a time: the last one reads the latest filter and sorting (and the list is not replaced twice at once).
+            lock (_sortLock)
+            {
+                IEnumerable<EquipmentDTO> sortedAdministrations = AdministrationCollection;
+                IEnumerable<AssetDTO> assets = null;
 
-            if (IsShowAssetsSelected)
-            {
-                assets = AssetCollection.ToList();
-            }
-            else if (IsShowActiveSelected)
-            {
-                sortedAdministrations = sortedAdministrations.Where(x => x.EngineRunning && x.Latency <= 600);
-            }
-            else if (IsShowInactiveSelected)
-            {
-                sortedAdministrations = sortedAdministrations.Where(x => !x.EngineRunning || x.Latency > 600);
-            }
-
-            if (GroupCollection.Any(x => x.IsSelected))
-            {
                 if (IsShowAssetsSelected)
                 {
-                    assets = assets.Where(x => GroupCollection.Any(y => y.IsSelected && y.Id == x.Group.Id)).ToList();
+                    assets = AssetCollection.ToList();
                 }
-                else
+                else if (IsShowActiveSelected)
                 {
-                    sortedAdministrations = sortedAdministrations.Where(x => GroupCollection.Any(y => y.IsSelected && y.Id == x.Group.Id));
+                    sortedAdministrations = sortedAdministrations.Where(x => x.EngineRunning && x.Latency <= 600);
                 }
-            }
-
-            switch (SelectedSortingType)
-            {
-                case AdministrationSortingType.LastUpdated:
-                    sortedAdministrations = sortedAdministrations.OrderBy(x => x.EngineRunning && x.Latency > 600).ThenByDescending(x => x.EngineRunning).ThenBy(x => x.Latency);
-                    break;
-
-                case AdministrationSortingType.LicensePlate:
-                    sortedAdministrations = sortedAdministrations.OrderBy(x => x.ToString());
-                    break;
-
-                case AdministrationSortingType.Speed:
-                    sortedAdministrations = sortedAdministrations.OrderByDescending(x => x.Speed);
-                    break;
-            }
-
-            MainThread.BeginInvokeOnMainThread(() =>
-            {
-                if (assets is not null)
+                else if (IsShowInactiveSelected)
                 {
-                    AssetsList.ReplaceRange(assets);
+                    sortedAdministrations = sortedAdministrations.Where(x => !x.EngineRunning || x.Latency > 600);
                 }
-                AdministrationsList.ReplaceRange(sortedAdministrations);
-            });
+
+                if (GroupCollection.Any(x => x.IsSelected))
+                {
+                    if (IsShowAssetsSelected)
+                    {
+                        assets = assets.Where(x => GroupCollection.Any(y => y.IsSelected && y.Id == x.Group.Id)).ToList();
+                    }
+                    else
+                    {
+                        sortedAdministrations = sortedAdministrations.Where(x => GroupCollection.Any(y => y.IsSelected && y.Id == x.Group.Id));
+                    }
+                }
+
+                switch (SelectedSortingType)
+                {
+                    case AdministrationSortingType.LastUpdated:
+                        sortedAdministrations = sortedAdministrations.OrderBy(x => x.EngineRunning && x.Latency > 600).ThenByDescending(x => x.EngineRunning).ThenBy(x => x.Latency);
+                        break;
+
+                    case AdministrationSortingType.LicensePlate:
+                        sortedAdministrations = sortedAdministrations.OrderBy(x => x.ToString());
+                        break;
+
+                    case AdministrationSortingType.Speed:
+                        sortedAdministrations = sortedAdministrations.OrderByDescending(x => x.Speed);
+                        break;
+                }
+
+                MainThread.BeginInvokeOnMainThread(() =>
+                {
+                    if (assets is not null)
+                    {
+                        AssetsList.ReplaceRange(assets);
+                    }
+                    AdministrationsList.ReplaceRange(sortedAdministrations);
+                });
+            }
         }).SafeFireAndForget();
     }
 
