@@ -284,7 +284,6 @@ public class MapTests
 
         public static async Task<MapTab> OnTabs(AppWithServer app)
         {
-            Animations.Attach(app.Host.App);
             var page = await app.Host.WaitForPage<MapPage>();
             var map = new MapTab { App = app, Page = page };
             var expected = app.Server.Store.FleetSnapshot(null, null).Count;
@@ -293,28 +292,6 @@ public class MapTests
         }
 
         public ValueTask DisposeAsync() => App.DisposeAsync();
-    }
-
-    /// <summary>
-    /// The animation ticker that the Android host's MAUI context supplies (FadeTo, RotateTo): the app gets a
-    /// handler whose MAUI context holds the app's services, so MAUI finds its IAnimationManager there.
-    /// </summary>
-    private sealed class Animations(IMauiContext context) : IElementHandler
-    {
-        public static void Attach(Application app)
-        {
-            if (((IElement)app).Handler == null)
-                ((IElement)app).Handler = new Animations(new MauiContext(IPlatformApplication.Current.Services));
-        }
-
-        public object PlatformView => null;
-        public IElement VirtualView { get; private set; }
-        public IMauiContext MauiContext => context;
-        public void DisconnectHandler() { }
-        public void Invoke(string command, object args = null) { }
-        public void SetMauiContext(IMauiContext mauiContext) { }
-        public void SetVirtualView(IElement view) => VirtualView = view;
-        public void UpdateValue(string property) { }
     }
 
     /// <summary>The device's geocoder: every position is at Printerweg 20, Amersfoort (MauiHost's has no addresses).</summary>

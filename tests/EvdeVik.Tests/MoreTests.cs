@@ -282,9 +282,6 @@ public class MoreTests
 
     static async Task<AppWithServer> StartLoggedIn()
     {
-#pragma warning disable CS0612
-        DependencyService.Register<IFontNamedSizeService, AndroidFontSizes>();
-#pragma warning restore CS0612
         return await AppWithServer.StartLoggedInAsync();
     }
 
@@ -381,26 +378,6 @@ public class Dialogs : DispatchProxy
     }
 }
 
-// NamedSize and IFontNamedSizeService are obsolete in MAUI 10, but SettingsPage still calls Device.GetNamedSize.
-#pragma warning disable CS0612
-/// <summary>The named font sizes of MAUI on Android (Device.GetNamedSize asks the platform for them).</summary>
-public class AndroidFontSizes : IFontNamedSizeService
-{
-    public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
-    {
-        NamedSize.Micro => 10,
-        NamedSize.Small => 14,
-        NamedSize.Medium => 17,
-        NamedSize.Large => 22,
-        NamedSize.Body => 16,
-        NamedSize.Caption => 12,
-        NamedSize.Header => 96,
-        NamedSize.Subtitle => 16,
-        NamedSize.Title => 24,
-        _ => 14,
-    };
-}
-#pragma warning restore CS0612
 
 /// <summary>The requests the in-process server answered (ASP.NET Core's diagnostic events), with their results.</summary>
 public sealed class ServerRequests : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>, IDisposable
