@@ -142,6 +142,7 @@ namespace Android.Gms.Maps.Model
     public sealed class CircleOptions : Java.Lang.Object
     {
         internal CircleOptions(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public CircleOptions() { }
     }
 
     [Register("com/google/android/gms/maps/model/Polygon", DoNotGenerateAcw = true)]
@@ -154,6 +155,7 @@ namespace Android.Gms.Maps.Model
     public sealed class PolygonOptions : Java.Lang.Object
     {
         internal PolygonOptions(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public PolygonOptions() { }
     }
 
     [Register("com/google/android/gms/maps/model/Polyline", DoNotGenerateAcw = true)]
@@ -166,6 +168,7 @@ namespace Android.Gms.Maps.Model
     public sealed class PolylineOptions : Java.Lang.Object
     {
         internal PolylineOptions(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public PolylineOptions() { }
     }
 
     [Register("com/google/android/gms/maps/model/GroundOverlay", DoNotGenerateAcw = true)]
@@ -178,6 +181,7 @@ namespace Android.Gms.Maps.Model
     public sealed class GroundOverlayOptions : Java.Lang.Object
     {
         internal GroundOverlayOptions(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public GroundOverlayOptions() { }
     }
 
     [Register("com/google/android/gms/maps/model/BitmapDescriptor", DoNotGenerateAcw = true)]

@@ -76,7 +76,7 @@ namespace Android.StandIn
                 {
                     foreach (var m in c.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        var reg = m.GetCustomAttribute<RegisterAttribute>();
+                        var reg = m.GetCustomAttribute<RegisterAttribute>(inherit: false);
                         if (reg == null || reg.Name != name || reg.Signature != signature)
                             continue;
                         var connector = reg.Connector ?? "";

@@ -5,6 +5,7 @@ using Android.Content;
 using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using Android.Gms.Maps.Utils.Clustering;
+using Android.Gms.Maps.Utils.Clustering.View;
 using Android.Gms.Maps.Utils.Collections;
 using Android.Gms.Maps.Utils.Data;
 using Android.StandIn;
@@ -30,6 +31,8 @@ public class BindingCallTests
         var manager = new ClusterManager(context, map);
         var dam = new Place("Dam", 52.37, 4.89);
         var station = new Place("Station", 52.38, 4.90);
+        var renderer = new PlaceRenderer(context, map, manager);
+        manager.Renderer = renderer;
         manager.AddItem(dam);
         manager.AddItems(new[] { dam, station });
         manager.SetAnimation(false);
@@ -49,6 +52,12 @@ public class BindingCallTests
         Assert.Equal(new object[] { dam, station }, (IEnumerable<object?>)Assert.Single(addItems.Arguments)!);
         Assert.Equal(new object?[] { false }, Single("setAnimation").Arguments);
         Assert.Equal("()V", Single("cluster").Signature);
+        Assert.Same(renderer, Assert.Single(Single("setRenderer").Arguments));
+
+        // Java draws the dam's marker: it calls onBeforeClusterItemRendered, which the C# renderer overrides.
+        var options = new MarkerOptions();
+        JavaCalls.CallFromJava(renderer, "onBeforeClusterItemRendered", "(Lcom/google/maps/android/clustering/ClusterItem;Lcom/google/android/gms/maps/model/MarkerOptions;)V", dam, options);
+        Assert.Equal(new object?[] { dam, options }, renderer.Rendered);
     }
 
     [Fact]
@@ -81,7 +90,7 @@ public class BindingCallTests
     }
 
     [Fact]
-    public void Marker_collection_adds_markers_through_the_Java_collection()
+    public void Marker_and_circle_collections_add_through_the_Java_collections()
     {
         var markerManager = new MarkerManager(map);
         var collection = new MarkerManager.Collection(markerManager);
@@ -107,6 +116,13 @@ public class BindingCallTests
         Assert.Equal(new object[] { one, two }, (IEnumerable<object?>)addAll.Arguments[0]!);
         Assert.Equal(false, addAll.Arguments[1]);
         Assert.Equal("()V", Single("hideAll").Signature);
+
+        var circles = new CircleManager.Collection(new CircleManager(map));
+        var circle = new CircleOptions();
+        circles.AddCircle(circle);
+        var addCircle = Single("addCircle");
+        Assert.Equal(("com/google/maps/android/collections/CircleManager$Collection", circles), (addCircle.JavaClass, addCircle.Target));
+        Assert.Same(circle, Assert.Single(addCircle.Arguments));
     }
 
     [Fact]
@@ -143,5 +159,14 @@ public class BindingCallTests
         public LatLng? Position { get; }
         public string? Title { get; }
         public string? Snippet => null;
+    }
+
+    sealed class PlaceRenderer : DefaultClusterRenderer
+    {
+        public PlaceRenderer(Context context, GoogleMap map, ClusterManager manager) : base(context, map, manager) { }
+
+        public object?[] Rendered = Array.Empty<object?>();
+
+        protected override void OnBeforeClusterItemRendered(Java.Lang.Object? item, MarkerOptions? markerOptions) => Rendered = new object?[] { item, markerOptions };
     }
 }
