@@ -132,7 +132,7 @@ public class MoreTests
         var (page, _) = await OpenSettings(app);
         MauiHost.Platform.Opened.Clear();
 
-        foreach (var choice in new[] { Text("Email"), Text("LinkedIn") })
+        foreach (var choice in new[] { Text("Email"), Text("LinkedIn"), Text("Website") })
         {
             await OnMain(() => CommandCell(page, Text("FeedbackTitle")).Tap());
             var sheet = await dialogs.Next<ActionSheetArguments>();
@@ -140,9 +140,9 @@ public class MoreTests
             sheet.SetResult(choice);
         }
 
-        await AppWithServer.Until(() => MauiHost.Platform.Opened.Count == 2);
+        await AppWithServer.Until(() => MauiHost.Platform.Opened.Count == 3);
         Assert.Equal(
-            new[] { ("Email", "mailto:info@company.example?subject=Inquiry"), ("Browser", "https://www.linkedin.com/company/example-company/") },
+            new[] { ("Email", "mailto:info@company.example?subject=Inquiry"), ("Browser", "https://www.linkedin.com/company/example-company/"), ("Browser", "https://www.company.example/") },
             MauiHost.Platform.Opened.Select(o => (o.By, o.Target)));
     }
 
