@@ -184,7 +184,7 @@ public class AdministrationsTests
         Assert.Equal(0, (await app.Get<IApiManager>().GetAdministration(11)).EmployeeId);
     }
 
-    // Cancel after a change asks whether to discard: "Cancel" stays, "OK" closes without saving.
+    // Cancel after a change asks whether to discard: "Cancel" stays, "OK" closes without saving and the list keeps the server's vehicle.
     [Fact]
     public async Task Detail_CancelAfterAChange_AsksToDiscard()
     {
@@ -206,6 +206,7 @@ public class AdministrationsTests
         await cancelled;
         Assert.Same(listPage, app.CurrentPage);
         Assert.Equal("Volkswagen", (await app.Get<IApiManager>().GetEquipment(11)).EquipmentHeader.Make);
+        Assert.Equal("Volkswagen", list.AdministrationsList.Single(x => x.Id == 11).EquipmentHeader.Make);
     }
 
     // The inspection's "add a vehicle" opens the create dialog; the new vehicle comes from CreateVehicleWithoutDevice.

@@ -901,6 +901,20 @@ namespace EvdeVik.Views
 
             try
             {
+                // A discarded or failed edit puts the list's vehicle back as the clone holds it (after a save the clone is the vehicle).
+                if (_administrationClone is not null)
+                {
+                    CurrentEquipment.EquipmentHeader.SerialNumber = _administrationClone.EquipmentHeader.SerialNumber;
+                    CurrentEquipment.EquipmentHeader.VehicleNumber = _administrationClone.EquipmentHeader.VehicleNumber;
+                    CurrentEquipment.EquipmentHeader.Make = _administrationClone.EquipmentHeader.Make;
+                    CurrentEquipment.EquipmentHeader.Model = _administrationClone.EquipmentHeader.Model;
+                    CurrentEquipment.Description = _administrationClone.Description;
+                    CurrentEquipment.ExpenseAmountInCents = _administrationClone.ExpenseAmountInCents;
+                    CurrentEquipment.Odometer = _administrationClone.Odometer;
+                    CurrentEquipment.DriverId = _administrationClone.DriverId;
+                    CurrentEquipment.DriverName = _administrationClone.DriverName;
+                }
+
                 DisposeStreams();
                 var navigationContainer = _navigationService.GetNavigationContainer(NavigationContainer.MainTabs);
                 await navigationContainer.PopToRoot(true);
