@@ -8,7 +8,7 @@
 // The data folder (preferences, secure storage, app data) is --data, else $EVDEVIK_DATA, else ./.appdata.
 // --api URL does what choosing an API URL on the Settings page does (adds it to the preferences'
 // BaseApiUrls and selects it with SelectedApiIndex) before the app starts. --login fills in the login
-// page and runs its login command (and types the one-time code when the server asks for one). --tab
+// page and runs its login command (and pastes the one-time code into the code's first entry when the server asks for one). --tab
 // selects the main tab with that title once the main tabs are shown, as tapping it does.
 using EvdeVik;
 using EvdeVik.Services;
@@ -96,10 +96,13 @@ if (login != null)
             Console.WriteLine($"snackbar: {shown.Text}");
         if (loginViewModel.IsOtpDialogVisible && login.Length == 3 && login[2].Length == 6)
         {
-            Console.WriteLine("EvdeVik host: typing the one-time code");
-            var code = login[2];
-            (loginViewModel.FirstDigit, loginViewModel.SecondDigit, loginViewModel.ThirdDigit) = (code[..1], code[1..2], code[2..3]);
-            (loginViewModel.FourthDigit, loginViewModel.FifthDigit, loginViewModel.SixthDigit) = (code[3..4], code[4..5], code[5..]);
+            Console.WriteLine("EvdeVik host: pasting the one-time code");
+            var before = CommunityToolkit.Maui.Alerts.Snackbar.LastShown;
+            ((LoginPage)PageWatcher.Leaf(window.Page!)).FindByName<Entry>("FirstEntry").Text = login[2];
+            while (!stop.Task.IsCompleted && window.Page is not TabbedPage && CommunityToolkit.Maui.Alerts.Snackbar.LastShown == before)
+                await Task.Delay(50);
+            if (CommunityToolkit.Maui.Alerts.Snackbar.LastShown is { } codeShown && codeShown != before)
+                Console.WriteLine($"snackbar: {codeShown.Text}");
         }
     }
 }

@@ -57,8 +57,11 @@ public class SessionTests
         await login.LoginCommand.ExecuteAsync();
         Assert.True(login.IsOtpDialogVisible);
         Assert.Null(app.Tabs);
+        string codeAtTheSixthDigit = null; // what the login task that the sixth digit starts reads
+        login.PropertyChanged += (_, e) => codeAtTheSixthDigit ??= e.PropertyName == nameof(login.SixthDigit) ? $"{login.FirstDigit}{login.SecondDigit}{login.ThirdDigit}{login.FourthDigit}{login.FifthDigit}{login.SixthDigit}" : null;
 
         ((LoginPage)app.CurrentPage).FindByName<Entry>("FirstEntry").Text = AppWithServer.CodeUserCode;
+        Assert.Equal(AppWithServer.CodeUserCode, codeAtTheSixthDigit);
 
         await AppWithServer.Until(() => app.Tabs != null, what: () => $"the main tabs (code {login.FirstDigit}|{login.SecondDigit}|{login.ThirdDigit}|{login.FourthDigit}|{login.FifthDigit}|{login.SixthDigit}, dialog {login.IsOtpDialogVisible}, resetting {login.ResettingEntries}, snackbar {Snackbar.LastShown?.Text}, user {app.Get<ISessionService>().CurrentUser?.UserName})");
         Assert.Equal(AppWithServer.CodeUser, app.Get<ISessionService>().CurrentUser.UserName);

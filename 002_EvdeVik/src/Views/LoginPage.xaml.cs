@@ -126,12 +126,12 @@ public partial class LoginPage : BaseContentPage
         {
             if (e.NewTextValue?.Length == 6)
             {
-                FirstEntry.Text = e.NewTextValue[0].ToString();
-                SecondEntry.Text = e.NewTextValue[1].ToString();
-                ThirdEntry.Text = e.NewTextValue[2].ToString();
-                FourthEntry.Text = e.NewTextValue[3].ToString();
-                FifthEntry.Text = e.NewTextValue[4].ToString();
-                SixthEntry.Text = e.NewTextValue[5].ToString();
+                _viewModel.FirstDigit = e.NewTextValue[0].ToString();
+                _viewModel.SecondDigit = e.NewTextValue[1].ToString();
+                _viewModel.ThirdDigit = e.NewTextValue[2].ToString();
+                _viewModel.FourthDigit = e.NewTextValue[3].ToString();
+                _viewModel.FifthDigit = e.NewTextValue[4].ToString();
+                _viewModel.SixthDigit = e.NewTextValue[5].ToString();
             }
             else if (e.NewTextValue == string.Empty && e.OldTextValue != string.Empty)
             {
