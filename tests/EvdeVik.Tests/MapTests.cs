@@ -191,23 +191,38 @@ public class MapTests
         await AppWithServer.Until(() => !map.PlacePins.Any());
     }
 
-    // Group filter: the groups button opens the selection dialog; the chosen groups' vehicles keep their pins.
+    // Group filter: the groups button opens the selection dialog; the chosen groups' vehicles keep their pins, also after
+    // live updates, and the dialog opened again shows the chosen groups marked.
     [Fact]
     public async Task GroupFilter_ThroughTheSelectionDialog_ShowsOnlyTheChosenGroups()
     {
-        await using var map = await MapTab.OpenAsync();
+        await using var map = await MapTab.OpenAsync(TimeSpan.FromMilliseconds(300));
         map.ToggleMapOptions();
         await AppWithServer.Until(() => map.ViewModel.GroupCollection.Count == 3);
 
         map.Page.FindByName<Button>("GroupSelectionButton").SendClicked();
         var dialog = await TripDetailTests.WaitForDialog(map.App.Host);
         Assert.Equal(new[] { "Logistics", "Sales", "Service" }, dialog.ListItems.Select(x => x.Title).Order());
-        dialog.SelectedSearchItem = dialog.SearchItems.Single(x => x.Title == "Logistics");
-        await AppWithServer.Until(() => dialog.SelectedSearchItem == null);
+        foreach (var group in new[] { "Sales", "Logistics" })
+        {
+            dialog.SelectedSearchItem = dialog.SearchItems.Single(x => x.Title == group);
+            await AppWithServer.Until(() => dialog.SelectedSearchItem == null);
+        }
         ((SelectionListDialog)((ContentPage)map.App.Host.Window.Navigation.ModalStack.Last()).Content).Confirm();
 
-        await AppWithServer.Until(() => map.VehiclePins.Select(p => (long)p.Tag).Order().SequenceEqual(new long[] { 13, 14, 17 }));
-        Assert.True(map.ViewModel.GroupCollection.Single(g => g.Name == "Logistics").IsSelected);
+        long[] chosen = [11, 13, 14, 17];
+        await AppWithServer.Until(() => map.VehiclePins.Select(p => (long)p.Tag).Order().SequenceEqual(chosen));
+        // Two live updates later (the driving BX-78-LP moves twice) the other groups' vehicles are still without pins.
+        for (var i = 0; i < 2; i++)
+        {
+            var at = map.Pin(13).Position;
+            await AppWithServer.Until(() => map.Pin(13).Position != at);
+        }
+        Assert.Equal(chosen, map.VehiclePins.Select(p => (long)p.Tag).Order());
+
+        map.Page.FindByName<Button>("GroupSelectionButton").SendClicked();
+        dialog = await TripDetailTests.WaitForDialog(map.App.Host);
+        Assert.Equal(new[] { "Logistics", "Sales" }, dialog.ListItems.Where(x => x.IsSelected).Select(x => x.Title).Order());
     }
 
     // Navigate: the launcher is asked for the map app with the selected vehicle's (or place's) position.

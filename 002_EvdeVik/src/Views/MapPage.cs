@@ -99,13 +99,22 @@ namespace EvdeVik.Views
 
             var pinsToRemove = TrackingMap.Pins.Where(x => removeAdministrations.Select(a=>a.Id).Contains((long)x.Tag));
 
-            var administrations = _administrationsAll.Where(x => groupIds.Contains(x.Group.Id));
+            var administrations = _administrationsAll.Where(x => groupIds.Contains(x.Group.Id)).ToArray();
+            foreach (var a in administrations)
+            {
+                a.IsAdded = null;
+            }
 
             _ = UpdatePins(administrations);
 
             foreach (var pinToRemove in pinsToRemove.ToList())
             {
                 TrackingMap.Pins.Remove(pinToRemove);
+            }
+
+            foreach (var removeAdministration in removeAdministrations)
+            {
+                removeAdministration.IsAdded = false;
             }
         }
         private async Task UpdatePins(IEnumerable<EquipmentDTO> administrations)

@@ -929,7 +929,7 @@ public partial class MapViewModel : BaseViewModel
 
                 if (!string.IsNullOrEmpty(item.Name))
                 {
-                    groupList.Add(new ListItem(item.Id, item.Name, "✓", Color.FromArgb(item.Color), item.IsSelected));
+                    groupList.Add(new ListItem(item.Id, item.Name, "✓", Color.FromArgb(item.Color), GroupCollection.Any(x => x.Id == item.Id && x.IsSelected)));
                 }
             }
 
