@@ -17,10 +17,12 @@ namespace EvdeVik.Tests;
 
 // The Trips tab and the annual totals, from the app's start against the replacement server.
 // Seeded: the Ford Transit (vehicle 18, V-982-XJ) is driven by Daan Visser (employee 4), trips 114-126
-// over 20 days; anna.devries (user/employee 1) drives the Golf, with a private quota of 500 km.
+// over 20 days; anna.devries (user/employee 1) drives the Golf, with a private quota of 500 km; the DAF
+// (vehicle 13, BX-78-LP) has more trips than a page holds, private ones just before a window of the list.
 public class TripsTests
 {
     private static readonly long[] FirstPage = { 114, 115, 116, 117, 118, 119, 120, 121, 122, 123, 124 };
+    private static readonly long[] DafTrips = { 111, 112, 113, 127, 128, 129, 130, 131, 132, 133, 134, 135, 136, 137 };
 
     // List: the vehicle's trips per day up to the end date; further at the end of the list; pull to refresh; another end date.
     [Fact]
@@ -45,6 +47,24 @@ public class TripsTests
         page.FindByName<DatePicker>("EndDatePicker").Date = trip118.GetAnySortDate().Date;
         await AppWithServer.Until(() => Ids(vm).FirstOrDefault() == 118);
         Assert.Equal(vm.EndDate.Date, trip118.GetAnySortDate().Date);
+    }
+
+    // Paging through every trip of the DAF, across private trips at the edges of the loaded windows: each trip once.
+    [Fact]
+    public async Task Trips_PagedAcrossPrivateTripsAtAWindowsEdge_AreEachListedOnce()
+    {
+        await using var app = await AppWithServer.StartLoggedInAsync();
+        var (page, vm) = await ShowTripsTab(app);
+        await SelectVehicle(vm, "BX-78");
+        await AppWithServer.Until(() => vm.CurrentSearchItem?.Id == 13 && Ids(vm).Count() > 10 && !vm.IsBusy);
+
+        var more = page.FindByName<CollectionView>("TripsList").RemainingItemsThresholdReachedCommand;
+        await AppWithServer.Until(() =>
+        {
+            more.Execute(null); // at the end of the list, as the list view asks for more
+            return Ids(vm).Distinct().Count() == DafTrips.Length;
+        });
+        Assert.Equal(DafTrips, Ids(vm));
     }
 
     // Search and select a vehicle; switch to drivers (paged user search) and list a driver's trips.
@@ -147,8 +167,8 @@ public class TripsTests
         Assert.True(restarted.ShowOdometerInTripList);
     }
 
-    // Annual overview of the selected driver: totals of this year, then of a year chosen from the list;
-    // with a vehicle selected it asks to select a driver.
+    // Annual overview of the selected driver: totals of this year, then of a year chosen from the list; Cancel
+    // returns to the Trips tab; with a vehicle selected it asks to select a driver.
     [Fact]
     public async Task AnnualOverview_ShowsTheDriversTotals_PerChosenYear()
     {
@@ -180,6 +200,9 @@ public class TripsTests
         totals.SelectYearCommand.Execute(null);
         await AppWithServer.Until(() => totals.SelectedYear == (year - 1).ToString() && totals.TotalMileage == (int)Km(year - 1));
         Assert.Equal((int)Km(year - 1, true), totals.PrivateMileage);
+
+        await totals.CancelCommand.ExecuteAsync(null);
+        Assert.IsType<TripsPage>(app.CurrentPage);
     }
 
     // A trip without a start time still makes a day group (it once threw), counted without a duration.

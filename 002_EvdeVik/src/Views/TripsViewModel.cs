@@ -334,7 +334,7 @@ namespace EvdeVik.Views
                         _lastLoadedDate = lastTripDate.AddDays(-3).Date;
                         if (lastTrip.RideType == RideTypeDTO.Private)
                         {
-                            lastTripDate = lastTripDate.AddDays(1);
+                            lastTripDate = lastTripDate.Date.AddDays(1).AddSeconds(-1);
                         }
                         else
                         {
@@ -831,7 +831,7 @@ namespace EvdeVik.Views
             }
             else
             {
-                await NavigateToPage<AnnualTotalsViewModel>();
+                await NavigateToPage<AnnualTotalsViewModel>(true);
                 IsMenuVisible = false;
             }
         }
