@@ -56,7 +56,12 @@ public sealed class AppWithServer : IAsyncDisposable
     /// <summary>Starts the server and the app; the app ends on its login page (no saved session).</summary>
     public static async Task<AppWithServer> StartAsync(Action<ServerOptions> configure = null)
     {
-        var server = await EvdeVikServerHost.StartAsync(port: 0, seedPath: null, configure: configure);
+        // The seeded days count back from yesterday, so that they lie wholly in the past whatever the time of day.
+        var server = await EvdeVikServerHost.StartAsync(port: 0, seedPath: null, configure: options =>
+        {
+            options.AnchorDate = DateTime.Today.AddDays(-1);
+            configure?.Invoke(options);
+        });
         var app = new AppWithServer(server, Path.Combine(Path.GetTempPath(), "evdevik-tests-" + Guid.NewGuid().ToString("N")));
         app.StartApp();
         await app.Host.WaitForPage<LoginPage>();
