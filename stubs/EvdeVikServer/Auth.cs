@@ -1,5 +1,5 @@
 // Stand-in for the EvdeVik backend on net10.0: opaque bearer tokens (access and refresh) kept in
-// memory, issued at login, rotated on refresh, checked on every protected route. Not the backend's code.
+// memory, issued at login and on refresh, checked on every protected route. Not the backend's code.
 using System.Collections.Concurrent;
 using System.Security.Cryptography;
 
@@ -37,10 +37,11 @@ public sealed class TokenService
         return null;
     }
 
-    /// <summary>Trades a refresh token for a new pair; the old refresh token is then spent.</summary>
+    /// <summary>Trades a refresh token for a new pair; the old one stays valid until it expires, so that calls
+    /// that refresh at the same time each get a pair.</summary>
     public (string Access, string Refresh, double ExpiresIn)? Refresh(string? refreshToken, string? clientId)
     {
-        if (string.IsNullOrEmpty(refreshToken) || !_refresh.TryRemove(refreshToken, out var grant)) return null;
+        if (string.IsNullOrEmpty(refreshToken) || !_refresh.TryGetValue(refreshToken, out var grant)) return null;
         if (grant.ExpiresUtc <= UtcNow() || grant.ClientId != clientId) return null;
         return Issue(grant.UserId, grant.ClientId);
     }
