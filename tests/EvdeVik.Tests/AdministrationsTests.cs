@@ -54,9 +54,9 @@ public class AdministrationsTests
         var (page, vm) = await OpenAdministrationsTab(app);
         List<long> Shown() => vm.AdministrationsList.Select(x => x.Id).ToList();
 
-        // Pull to refresh brings a vehicle added on the server meanwhile.
+        // Pull to refresh (the pull sets IsRefreshing, which runs the command once) brings a vehicle added on the server meanwhile.
         var added = await app.Get<IApiManager>().CreateVehicleWithoutDevice(new Administration { LicensePlate = "AA-001-Z" });
-        page.FindByName<RefreshView>("ListRefreshView").Command.Execute(null);
+        page.FindByName<RefreshView>("ListRefreshView").IsRefreshing = true;
         await AppWithServer.Until(() => Shown().Contains(added.Id) && !vm.IsRefreshing);
 
         // Active: engine running (seed: 12 and 13); inactive: the others.
