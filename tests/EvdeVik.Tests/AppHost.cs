@@ -79,6 +79,10 @@ public sealed class AppHost : IDisposable, IPlatformApplication
 
     public void Dispose()
     {
+        // The app's start (a task in App's constructor) ends by setting Application.Current's page, which after
+        // Dispose is the next test's app (its login page, once the retries against a stopped server give up):
+        // let it end first.
+        SpinWait.SpinUntil(() => CurrentPage is not LoadingPage, TimeSpan.FromSeconds(30));
         MauiApp.Dispose();
         if (!_ownsDataDirectory)
             return;

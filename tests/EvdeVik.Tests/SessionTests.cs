@@ -112,7 +112,7 @@ public class SessionTests
 
         Assert.Equal(AppWithServer.User, user?.UserName);
         Assert.NotEqual(expired, settings.AuthAccessToken);
-        Assert.Contains(settings.AuthAccessToken, await SecureStorage.GetAsync(settings.ClientId));
+        Assert.DoesNotContain(expired, await SecureStorage.GetAsync(settings.ClientId)); // the app's other calls may refresh at once, each storing its own pair
     }
 
     // Settings' log-out command: session ended, login page shown, saved token gone, so the next start shows the login page.
