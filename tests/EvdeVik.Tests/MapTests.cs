@@ -223,6 +223,19 @@ public class MapTests
         map.Page.FindByName<Button>("GroupSelectionButton").SendClicked();
         dialog = await TripDetailTests.WaitForDialog(map.App.Host);
         Assert.Equal(new[] { "Logistics", "Sales" }, dialog.ListItems.Where(x => x.IsSelected).Select(x => x.Title).Order());
+
+        // A second, different choice after those updates: only Service's vehicles, also after a further update.
+        foreach (var group in new[] { "Sales", "Logistics", "Service" })
+        {
+            dialog.SelectedSearchItem = dialog.SearchItems.Single(x => x.Title == group);
+            await AppWithServer.Until(() => dialog.SelectedSearchItem == null);
+        }
+        ((SelectionListDialog)((ContentPage)map.App.Host.Window.Navigation.ModalStack.Last()).Content).Confirm();
+        long[] service = [12, 15, 16];
+        await AppWithServer.Until(() => service.All(id => map.VehiclePins.Any(p => (long)p.Tag == id)));
+        var before = map.ViewModel.AdministrationCollection.Single(x => x.Id == 13);
+        await AppWithServer.Until(() => map.ViewModel.AdministrationCollection.Single(x => x.Id == 13) != before);
+        Assert.Equal(service, map.VehiclePins.Select(p => (long)p.Tag).Order());
     }
 
     // Navigate: the launcher is asked for the map app with the selected vehicle's (or place's) position.

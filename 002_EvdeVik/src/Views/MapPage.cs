@@ -201,6 +201,8 @@ namespace EvdeVik.Views
                                 administrationPin.ZIndex = markerData.ZIndex;
                             }
                         });
+
+                        administration.IsAdded = true;
                     }
                 }
             }
