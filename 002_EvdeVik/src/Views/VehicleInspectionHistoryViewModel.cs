@@ -275,14 +275,14 @@ namespace EvdeVik.Views
                 }
             }
 
-            _loadInspectionResultsCancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(6));
+            var loadCancellationTokenSource = _loadInspectionResultsCancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(6));
             IsBusy = true;
 
             _loadInspectionResultsTask = Task.Run(async () =>
             {
                 // The task takes ownership of the source assigned just before it and disposes it
                 // when it ends.
-                using var cancellationTokenSource = _loadInspectionResultsCancellationTokenSource;
+                using var cancellationTokenSource = loadCancellationTokenSource;
                 try
                 {
                     // With no selection both values are null and all inspections load. An Id of 0
@@ -295,6 +295,8 @@ namespace EvdeVik.Views
                     var historyResults =
                         await _apiManager.GetLastVehicleInspectionResults(to: ToDate.Date.AddDays(1/*take includes same date so we will add 1 day to include end date*/), skip: _skip, take: Take,
                             administrationId, licensePlate);
+                    // A load cancelled meanwhile (a newer filter, or its six seconds) applies nothing.
+                    cancellationTokenSource.Token.ThrowIfCancellationRequested();
                     // The offset advances even when the result is null.
                     _skip += Take;
 
@@ -311,7 +313,7 @@ namespace EvdeVik.Views
                         });
                     }
                 }
-                catch (TaskCanceledException e)
+                catch (OperationCanceledException e)
                 {
                     // Cancellation is expected when filters change quickly, so it is logged as
                     // information and not rethrown.
@@ -326,9 +328,10 @@ namespace EvdeVik.Views
                 }
                 finally
                 {
-                    // Runs after success, cancellation or failure, so the busy indicator always
-                    // ends with the task.
-                    IsBusy = false;
+                    // Runs after success, cancellation or failure, so the busy indicator ends with
+                    // the task, unless a newer load has replaced it.
+                    if (_loadInspectionResultsCancellationTokenSource == cancellationTokenSource)
+                        IsBusy = false;
                 }
             });
         }
