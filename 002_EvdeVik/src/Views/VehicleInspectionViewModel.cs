@@ -1491,17 +1491,24 @@ namespace EvdeVik.Views
             var item = ChecklistItems[0];
             if (item is ChecklistAdministrationItem administrationItem)
             {
+                var administration = administrationItem.SelectedAdministration;
                 Task.Run(async () =>
                 {
                     try
                     {
-                        var result = await _apiManager.GetEquipment(administrationItem.SelectedAdministration.Id, 1);
+                        var result = await _apiManager.GetEquipment(administration.Id, 1);
+                        // Set at once on the main thread, and only while the vehicle is still the chosen one.
                         if (result != null)
                         {
-                            administrationItem.SetMileageAsKm(result.Odometer);
-                            administrationItem.EngineTotalHoursValue = result.EngineTotalHoursOfOperation;
+                            await MainThread.InvokeOnMainThreadAsync(() =>
+                            {
+                                if (administrationItem.SelectedAdministration?.Id != administration.Id)
+                                    return;
+                                administrationItem.SetMileageAsKm(result.Odometer);
+                                administrationItem.EngineTotalHoursValue = result.EngineTotalHoursOfOperation;
 
-                            administrationItem.CustomFieldValue = null;
+                                administrationItem.CustomFieldValue = null;
+                            });
                         }
                     }
                     catch (Exception)
