@@ -51,7 +51,7 @@ namespace EvdeVik.Views
         {
             _ = Task.Run(async () =>
             {
-                if (!IsSpeedDefsLoaded)
+                if (_viewModel.IsSpeedDefLoaded)
                 {
                     TripDetailVM_LoadedSpeedDefinitions(this, System.EventArgs.Empty);
                 }
@@ -82,7 +82,11 @@ namespace EvdeVik.Views
         void TripDetailVM_LoadedSpeedDefinitions(System.Object sender, System.EventArgs e)
         {
             _loggingService.LogInformation("SPEED DEFS LOADED -> adding speed route line to map!!");
-            IsSpeedDefsLoaded = true;
+            lock (_speedRouteSections)
+            {
+                if (IsSpeedDefsLoaded) return;
+                IsSpeedDefsLoaded = true;
+            }
 
 			if (_viewModel.Trip != null && _viewModel.Trip.Points.Count != 0)
 			{

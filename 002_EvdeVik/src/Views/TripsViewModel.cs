@@ -453,7 +453,8 @@ namespace EvdeVik.Views
                     _loadUsersTaskCancellationTokenSource?.Cancel();
                 }
             }
-            _loadUsersTaskCancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(5));
+            var cancellationTokenSource = _loadUsersTaskCancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(5));
+            var page = _currentUserPage++;
             SetBusy(true);
             _loadUsersTask = Task.Run(async () =>
             {
@@ -461,16 +462,16 @@ namespace EvdeVik.Views
                 {
                     if (!string.IsNullOrEmpty(searchQuery))
                     {
-                        await Task.Delay(TimeSpan.FromMilliseconds(350), _loadUsersTaskCancellationTokenSource.Token);
-                        if (_loadUsersTaskCancellationTokenSource.Token.IsCancellationRequested)
+                        await Task.Delay(TimeSpan.FromMilliseconds(350), cancellationTokenSource.Token);
+                        if (cancellationTokenSource.Token.IsCancellationRequested)
                         {
                             return;
                         }
-                        await LoadUsers(_loadUsersTaskCancellationTokenSource.Token, searchQuery);
+                        await LoadUsers(cancellationTokenSource.Token, searchQuery, page);
                     }
                     else
                     {
-                        await LoadUsers(_loadUsersTaskCancellationTokenSource.Token, string.Empty);
+                        await LoadUsers(cancellationTokenSource.Token, string.Empty, page);
                     }
                 }
                 catch (TaskCanceledException)
@@ -502,16 +503,16 @@ namespace EvdeVik.Views
             });
         }
 
-        private async Task LoadUsers(CancellationToken token, string searchQuery)
+        private async Task LoadUsers(CancellationToken token, string searchQuery, int page)
         {
             AsyncBulkheadPolicy policy = Policy.BulkheadAsync(1, int.MaxValue);
             var tasks = new List<Task<PolicyResult<List<UserDTO>>>>();
             tasks.Add(policy.ExecuteAndCaptureAsync(async () =>
             {
                 return await _apiManager.GetUsersPaged(searchQuery,
-                                             _currentUserPage++, 
+                                             page, 
                                              pageSize:20,
-                                             cancellationToken: _loadUsersTaskCancellationTokenSource.Token);
+                                             cancellationToken: token);
             }
             ));
 
