@@ -15,6 +15,7 @@ using EvdeVik.Services;
 using EvdeVik.Views;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;
+using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
 
 string? dataDirectory = Environment.GetEnvironmentVariable("EVDEVIK_DATA");
@@ -56,18 +57,24 @@ if (apiUrl != null)
     Console.WriteLine($"EvdeVik host: API URL {apiUrl} (SelectedApiIndex {preferences.SelectedApiIndex})");
 }
 
-var mauiApp = MauiProgram.CreateMauiApp();
-var platformApplication = new HostApplication(mauiApp.Services);
-IPlatformApplication.Current = platformApplication;
+// On the main thread, as Android's MauiApplication and main activity start the app; what a tap
+// runs below is handed to it too.
+var window = await MainThread.InvokeOnMainThreadAsync(() =>
+{
+    var mauiApp = MauiProgram.CreateMauiApp();
+    var platformApplication = new HostApplication(mauiApp.Services);
+    IPlatformApplication.Current = platformApplication;
 
-var watcher = new PageWatcher();
-var app = (Application)mauiApp.Services.GetRequiredService<IApplication>();
-platformApplication.Application = app;
-MauiHost.Platform.Attach(app, mauiApp.Services);
-watcher.Watch(app);
+    var watcher = new PageWatcher();
+    var app = (Application)mauiApp.Services.GetRequiredService<IApplication>();
+    platformApplication.Application = app;
+    MauiHost.Platform.Attach(app, mauiApp.Services);
+    watcher.Watch(app);
 
-var window = (Window)((IApplication)app).CreateWindow(null);
-watcher.Watch(window);
+    var window = (Window)((IApplication)app).CreateWindow(null);
+    watcher.Watch(window);
+    return window;
+});
 
 var stop = new TaskCompletionSource();
 Console.CancelKeyPress += (_, e) =>
@@ -90,15 +97,18 @@ if (login != null)
     if (loginViewModel != null)
     {
         Console.WriteLine($"EvdeVik host: logging in as {login[0]}");
-        (loginViewModel.Username, loginViewModel.Password) = (login[0], login[1]);
-        await loginViewModel.LoginCommand.ExecuteAsync();
+        await MainThread.InvokeOnMainThreadAsync(() =>
+        {
+            (loginViewModel.Username, loginViewModel.Password) = (login[0], login[1]);
+            return loginViewModel.LoginCommand.ExecuteAsync();
+        });
         if (CommunityToolkit.Maui.Alerts.Snackbar.LastShown is { } shown)
             Console.WriteLine($"snackbar: {shown.Text}");
         if (loginViewModel.IsOtpDialogVisible && login.Length == 3 && login[2].Length == 6)
         {
             Console.WriteLine("EvdeVik host: pasting the one-time code");
             var before = CommunityToolkit.Maui.Alerts.Snackbar.LastShown;
-            ((LoginPage)PageWatcher.Leaf(window.Page!)).FindByName<Entry>("FirstEntry").Text = login[2];
+            await MainThread.InvokeOnMainThreadAsync(() => ((LoginPage)PageWatcher.Leaf(window.Page!)).FindByName<Entry>("FirstEntry").Text = login[2]);
             while (!stop.Task.IsCompleted && window.Page is not TabbedPage && CommunityToolkit.Maui.Alerts.Snackbar.LastShown == before)
                 await Task.Delay(50);
             if (CommunityToolkit.Maui.Alerts.Snackbar.LastShown is { } codeShown && codeShown != before)
@@ -112,7 +122,7 @@ if (tab != null)
     while (!stop.Task.IsCompleted && window.Page is not TabbedPage)
         await Task.Delay(50);
     if (window.Page is TabbedPage tabs && tabs.Children.FirstOrDefault(child => child.Title == tab) is { } chosen)
-        tabs.CurrentPage = chosen;
+        await MainThread.InvokeOnMainThreadAsync(() => tabs.CurrentPage = chosen);
 }
 
 await stop.Task;

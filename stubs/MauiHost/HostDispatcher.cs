@@ -1,44 +1,75 @@
-// Stand-in for MAUI's platform dispatcher on net10.0: runs dispatched work at once on the calling
-// thread (no dispatch is ever required); delayed work and timers run on the thread pool.
+// Stand-in for MAUI's platform dispatcher on net10.0: what Android's main (UI) thread and its looper
+// are. One thread, started with the dispatcher, runs the dispatched work one item at a time in the
+// order it was dispatched, and is the synchronization context of what runs there, so an await in
+// main-thread code comes back to it. Delayed work and timer ticks are dispatched to it when due.
+using System.Collections.Concurrent;
 using Microsoft.Maui.Dispatching;
 
 namespace MauiHost;
 
 public sealed class HostDispatcher : IDispatcher, IDispatcherProvider
 {
-    public bool IsDispatchRequired => false;
+    private readonly BlockingCollection<Action> _queue = new();
+    private readonly Thread _thread;
+
+    public HostDispatcher()
+    {
+        _thread = new Thread(Loop) { Name = "main", IsBackground = true };
+        _thread.Start();
+    }
+
+    public bool IsDispatchRequired => Thread.CurrentThread != _thread;
 
     public IDispatcher? GetForCurrentThread() => this;
 
     public bool Dispatch(Action action)
     {
-        action();
+        _queue.Add(action);
         return true;
     }
 
     public bool DispatchDelayed(TimeSpan delay, Action action)
     {
-        Task.Delay(delay).ContinueWith(_ => Run(action), TaskScheduler.Default);
+        Task.Delay(delay).ContinueWith(_ => Dispatch(action), TaskScheduler.Default);
         return true;
     }
 
-    public IDispatcherTimer CreateTimer() => new HostDispatcherTimer();
+    public IDispatcherTimer CreateTimer() => new HostDispatcherTimer(this);
 
-    // Work that runs off the caller's stack must not end the process: its errors are kept.
-    internal static void Run(Action action)
+    // Work that fails on the main thread would end the app: its errors are kept.
+    private void Loop()
     {
-        try
+        SynchronizationContext.SetSynchronizationContext(new MainThreadContext(this));
+        foreach (var action in _queue.GetConsumingEnumerable())
         {
-            action();
+            try
+            {
+                action();
+            }
+            catch (Exception ex)
+            {
+                Platform.DispatchErrors.Enqueue(ex);
+            }
         }
-        catch (Exception ex)
+    }
+
+    private sealed class MainThreadContext(HostDispatcher dispatcher) : SynchronizationContext
+    {
+        public override void Post(SendOrPostCallback d, object? state) => dispatcher.Dispatch(() => d(state));
+
+        public override void Send(SendOrPostCallback d, object? state)
         {
-            Platform.DispatchErrors.Enqueue(ex);
+            if (!dispatcher.IsDispatchRequired)
+                d(state);
+            else
+                dispatcher.DispatchAsync(() => d(state)).GetAwaiter().GetResult();
         }
+
+        public override SynchronizationContext CreateCopy() => this;
     }
 }
 
-public sealed class HostDispatcherTimer : IDispatcherTimer
+public sealed class HostDispatcherTimer(HostDispatcher dispatcher) : IDispatcherTimer
 {
     private readonly object _gate = new();
     private Timer? _timer;
@@ -58,7 +89,7 @@ public sealed class HostDispatcherTimer : IDispatcherTimer
             _timer?.Dispose();
             IsRunning = true;
             var period = IsRepeating ? Interval : Timeout.InfiniteTimeSpan;
-            _timer = new Timer(_ => OnTick(), null, Interval, period);
+            _timer = new Timer(_ => dispatcher.Dispatch(OnTick), null, Interval, period);
         }
     }
 
@@ -78,6 +109,6 @@ public sealed class HostDispatcherTimer : IDispatcherTimer
             return;
         if (!IsRepeating)
             Stop();
-        HostDispatcher.Run(() => Tick?.Invoke(this, EventArgs.Empty));
+        Tick?.Invoke(this, EventArgs.Empty);
     }
 }

@@ -25,7 +25,7 @@ public static partial class Platform
     /// <summary>Everything the launcher, browser, map, mail and settings were asked to open.</summary>
     public static ConcurrentQueue<OpenedItem> Opened { get; } = new();
 
-    /// <summary>Errors thrown by delayed dispatcher work and timer ticks (they would end the app).</summary>
+    /// <summary>Errors thrown by work on the main thread (they would end the app).</summary>
     public static ConcurrentQueue<Exception> DispatchErrors { get; } = new();
 
     /// <summary>

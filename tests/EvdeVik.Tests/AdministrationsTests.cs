@@ -41,7 +41,7 @@ public class AdministrationsTests
         row.BindingContext = golf;
         Assert.Contains(row.GetVisualTreeDescendants().OfType<Label>(), label => label.Text == golf.LocationString);
 
-        vm.ShowAssetsCommand.Execute(null);
+        await AppWithServer.OnMain(() => vm.ShowAssetsCommand.Execute(null));
         await AppWithServer.Until(() => vm.AssetsList.Count == 1);
         Assert.Equal("Container 7", vm.AssetsList[0].Description);
         Assert.True(page.FindByName<CollectionView>("AssetsList").IsVisible);
@@ -56,34 +56,34 @@ public class AdministrationsTests
 
         // Pull to refresh (the pull sets IsRefreshing, which runs the command once) brings a vehicle added on the server meanwhile.
         var added = await app.Get<IApiManager>().CreateVehicleWithoutDevice(new Administration { LicensePlate = "AA-001-Z" });
-        page.FindByName<RefreshView>("ListRefreshView").IsRefreshing = true;
+        await AppWithServer.OnMain(() => page.FindByName<RefreshView>("ListRefreshView").IsRefreshing = true);
         await AppWithServer.Until(() => Shown().Contains(added.Id) && !vm.IsRefreshing);
 
         // Active: engine running (seed: 12 and 13); inactive: the others.
-        vm.ShowActiveCommand.Execute(null);
+        await AppWithServer.OnMain(() => vm.ShowActiveCommand.Execute(null));
         await AppWithServer.Until(() => Shown().Order().SequenceEqual([12, 13]));
-        vm.ShowInactiveCommand.Execute(null);
+        await AppWithServer.OnMain(() => vm.ShowInactiveCommand.Execute(null));
         await AppWithServer.Until(() => Shown().Count == 6 && !Shown().Contains(12));
-        vm.ShowAllCommand.Execute(null);
+        await AppWithServer.OnMain(() => vm.ShowAllCommand.Execute(null));
 
         // Sort with the panel's radio buttons.
-        page.FindByName<RadioButton>("SortLicensePlateRadioButton").IsChecked = true;
+        await AppWithServer.OnMain(() => page.FindByName<RadioButton>("SortLicensePlateRadioButton").IsChecked = true);
         Assert.Equal(AdministrationSortingType.LicensePlate, vm.SelectedSortingType);
         await AppWithServer.Until(() => vm.AdministrationsList.Select(x => x.ToString()).SequenceEqual(vm.AdministrationsList.Select(x => x.ToString()).Order()) && Shown().Count == 8);
-        page.FindByName<RadioButton>("SortSpeedRadioButton").IsChecked = true;
+        await AppWithServer.OnMain(() => page.FindByName<RadioButton>("SortSpeedRadioButton").IsChecked = true);
         await AppWithServer.Until(() => vm.AdministrationsList.Select(x => x.Speed).SequenceEqual(vm.AdministrationsList.Select(x => x.Speed).OrderDescending()));
 
         // Group "Sales" holds the Golf only.
-        vm.OpenGroupSelectionCommand.Execute(null);
+        await AppWithServer.OnMain(() => vm.OpenGroupSelectionCommand.Execute(null));
         Assert.True(page.FindByName<VerticalStackLayout>("GroupOptions").IsVisible);
-        vm.SelectGroupCommand.Execute(vm.GroupCollection.Single(g => g.Name == "Sales"));
+        await AppWithServer.OnMain(() => vm.SelectGroupCommand.Execute(vm.GroupCollection.Single(g => g.Name == "Sales")));
         await AppWithServer.Until(() => Shown().SequenceEqual([11]));
-        vm.SelectGroupCommand.Execute(vm.GroupCollection.Single(g => g.Name == "Sales"));
+        await AppWithServer.OnMain(() => vm.SelectGroupCommand.Execute(vm.GroupCollection.Single(g => g.Name == "Sales")));
 
         // Search (after the typing pause) on description, and cancel.
-        page.FindByName<SearchBar>("SearchBarEntry").Text = "corolla";
+        await AppWithServer.OnMain(() => page.FindByName<SearchBar>("SearchBarEntry").Text = "corolla");
         await AppWithServer.Until(() => Shown().SequenceEqual([12]));
-        vm.CancelSearchCommand.Execute(null);
+        await AppWithServer.OnMain(() => vm.CancelSearchCommand.Execute(null));
         await AppWithServer.Until(() => Shown().Count == 8);
     }
 
@@ -124,7 +124,7 @@ public class AdministrationsTests
             await using var app = await AppWithServer.StartLoggedInAsync(configure: o => o.SeedPath = seedPath);
             var (page, list) = await OpenAdministrationsTab(app);
 
-            list.SelectedAdministration = list.AdministrationsList.Single(x => x.Id == 11);
+            await AppWithServer.OnMain(() => list.SelectedAdministration = list.AdministrationsList.Single(x => x.Id == 11));
 
             var alert = await WaitForAlert(app);
             Assert.Equal("This user has no rights to view this administration.", alert.Message);
@@ -140,25 +140,28 @@ public class AdministrationsTests
     [Fact]
     public async Task Detail_EditChooseDriverAndSave_StoresTheVehicle()
     {
-        await using var app = await AppWithServer.StartLoggedInAsync(configure: StreamOnce);
+        await using var app = await AppWithServer.StartLoggedInAsync();
         var (listPage, list) = await OpenAdministrationsTab(app);
         var (page, vm) = await OpenDetail(app, list, 11);
         await AppWithServer.Until(() => vm.CanEdit && vm.SaveCommand.CanExecute(null));
 
-        page.FindByName<Entry>("LicensePlateEntry").Text = "GX-999-K";
-        page.FindByName<Entry>("CodeEntry").Text = "111";
-        page.FindByName<Entry>("MakeEntry").Text = "VW";
-        page.FindByName<Entry>("ModelEntry").Text = "Golf Variant";
-        page.FindByName<Entry>("DescriptionEntry").Text = "Pool car";
-        page.FindByName<Entry>("MileageEntry").Text = "30000";
+        await AppWithServer.OnMain(() =>
+        {
+            page.FindByName<Entry>("LicensePlateEntry").Text = "GX-999-K";
+            page.FindByName<Entry>("CodeEntry").Text = "111";
+            page.FindByName<Entry>("MakeEntry").Text = "VW";
+            page.FindByName<Entry>("ModelEntry").Text = "Golf Variant";
+            page.FindByName<Entry>("DescriptionEntry").Text = "Pool car";
+            page.FindByName<Entry>("MileageEntry").Text = "30000";
+        });
 
-        vm.DriverEntryFocusedCommand.Execute(null);
+        await AppWithServer.OnMain(() => vm.DriverEntryFocusedCommand.Execute(null));
         var dialog = await TripDetailTests.WaitForDialog(app.Host);
         await AppWithServer.Until(() => dialog.SearchItems.Any(x => x.Title == "Carla Peeters"));
-        dialog.SelectedSearchItem = dialog.SearchItems.First(x => x.Title == "Carla Peeters");
+        await AppWithServer.OnMain(() => dialog.SelectedSearchItem = dialog.SearchItems.First(x => x.Title == "Carla Peeters"));
         await AppWithServer.Until(() => vm.SelectedDriverString == "Carla Peeters");
 
-        await vm.SaveCommand.ExecuteAsync();
+        await AppWithServer.OnMain(() => vm.SaveCommand.ExecuteAsync());
 
         Assert.Same(listPage, app.CurrentPage);
         var api = app.Get<IApiManager>();
@@ -171,14 +174,14 @@ public class AdministrationsTests
     [Fact]
     public async Task Detail_ClearTheDriverAndSave_UnassignsTheDriver()
     {
-        await using var app = await AppWithServer.StartLoggedInAsync(configure: StreamOnce);
+        await using var app = await AppWithServer.StartLoggedInAsync();
         var (_, list) = await OpenAdministrationsTab(app);
         var (_, vm) = await OpenDetail(app, list, 11);
         await AppWithServer.Until(() => vm.CanEdit);
         Assert.Equal("Anna de Vries", vm.SelectedDriverString);
 
-        vm.DriverSelectionClearCommand.Execute(null);
-        await vm.SaveCommand.ExecuteAsync();
+        await AppWithServer.OnMain(() => vm.DriverSelectionClearCommand.Execute(null));
+        await AppWithServer.OnMain(() => vm.SaveCommand.ExecuteAsync());
 
         Assert.Null(vm.SelectedDriverString);
         Assert.Equal(0, (await app.Get<IApiManager>().GetAdministration(11)).EmployeeId);
@@ -188,21 +191,22 @@ public class AdministrationsTests
     [Fact]
     public async Task Detail_CancelAfterAChange_AsksToDiscard()
     {
-        await using var app = await AppWithServer.StartLoggedInAsync(configure: StreamOnce);
+        await using var app = await AppWithServer.StartLoggedInAsync();
         var (listPage, list) = await OpenAdministrationsTab(app);
         var (page, vm) = await OpenDetail(app, list, 11);
         await AppWithServer.Until(() => vm.CanEdit);
-        vm.Make = "Changed";
+        await AppWithServer.OnMain(() => vm.Make = "Changed");
 
-        var cancelled = vm.CancelCommand.ExecuteAsync();
+        var cancelled = AppWithServer.OnMain(() => vm.CancelCommand.ExecuteAsync());
         var question = await WaitForAlert(app);
         Assert.Equal(AppResources.ResourceManager.GetString("DiscardChanges"), question.Title);
-        question.SetResult(false);
+        await AppWithServer.OnMain(() => question.SetResult(false));
         await cancelled;
         Assert.Same(page, app.CurrentPage);
 
-        cancelled = vm.CancelCommand.ExecuteAsync();
-        (await WaitForAlert(app)).SetResult(true);
+        cancelled = AppWithServer.OnMain(() => vm.CancelCommand.ExecuteAsync());
+        var discard = await WaitForAlert(app);
+        await AppWithServer.OnMain(() => discard.SetResult(true));
         await cancelled;
         Assert.Same(listPage, app.CurrentPage);
         Assert.Equal("Volkswagen", (await app.Get<IApiManager>().GetEquipment(11)).EquipmentHeader.Make);
@@ -217,9 +221,12 @@ public class AdministrationsTests
         var vm = await OpenInspectionTab(app);
 
         var dialog = await ShowCreateDialog(app, vm);
-        dialog.FindByName<Entry>("LicensePlateEntry").Text = "NB-77-XY";
-        dialog.FindByName<Picker>("TypePicker").SelectedItem = AdministrationType.HeavyVehicle;
-        dialog.FindByName<Button>("AddButton").SendClicked();
+        await AppWithServer.OnMain(() =>
+        {
+            dialog.FindByName<Entry>("LicensePlateEntry").Text = "NB-77-XY";
+            dialog.FindByName<Picker>("TypePicker").SelectedItem = AdministrationType.HeavyVehicle;
+            dialog.FindByName<Button>("AddButton").SendClicked();
+        });
 
         await AppWithServer.Until(() => vm.AdministrationCollection.Any(x => x?.LicensePlate == "NB-77-XY"), what: () => "the new vehicle");
         var created = vm.AdministrationCollection.Single(x => x.LicensePlate == "NB-77-XY");
@@ -238,7 +245,7 @@ public class AdministrationsTests
         var before = vm.AdministrationCollection.ToList();
 
         var dialog = await ShowCreateDialog(app, vm);
-        dialog.Close(new Administration { LicensePlate = " " });
+        await AppWithServer.OnMain(() => dialog.Close(new Administration { LicensePlate = " " }));
 
         await AppWithServer.Until(() => failures.Messages.Any(m => m.Contains("<CreateVehicleWithoutDevice>")), what: () => "the refused create");
         Assert.Equal(before, vm.AdministrationCollection);
@@ -249,19 +256,15 @@ public class AdministrationsTests
     static async Task<(AdministrationsPage Page, AdministrationsViewModel ViewModel)> OpenAdministrationsTab(AppWithServer app)
     {
         var vm = app.Tab<AdministrationsViewModel>();
-        app.Tabs.CurrentPage = app.Tabs.Children.Cast<NavigationPage>().Single(c => c.RootPage.BindingContext == vm);
+        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Cast<NavigationPage>().Single(c => c.RootPage.BindingContext == vm));
         var page = await app.Host.WaitForPage<AdministrationsPage>();
         await AppWithServer.Until(() => vm.AdministrationsList.Count > 0 && !vm.IsBusy, what: () => "the administrations");
         return (page, vm);
     }
 
-    // The vehicle stream sends once, at the start: an update arriving while Save or Cancel closes the detail page would meet
-    // its streams just disposed (on the device both run on the main thread; here dispatched work runs on the caller's thread).
-    static void StreamOnce(EvdeVikServer.ServerOptions options) => options.StreamInterval = TimeSpan.FromHours(1);
-
     static async Task<(AdministrationDetailPage Page, AdministrationDetailViewModel ViewModel)> OpenDetail(AppWithServer app, AdministrationsViewModel list, long id)
     {
-        list.SelectedAdministration = list.AdministrationsList.Single(x => x.Id == id);
+        await AppWithServer.OnMain(() => list.SelectedAdministration = list.AdministrationsList.Single(x => x.Id == id));
         var page = await app.Host.WaitForPage<AdministrationDetailPage>();
         var vm = (AdministrationDetailViewModel)page.BindingContext;
         await AppWithServer.Until(() => vm.IsInitialized && vm.CurrentEquipment?.Id == id);
@@ -271,14 +274,14 @@ public class AdministrationsTests
     static async Task<VehicleInspectionViewModel> OpenInspectionTab(AppWithServer app)
     {
         var vm = app.Tab<VehicleInspectionViewModel>();
-        app.Tabs.CurrentPage = app.Tabs.Children.Cast<NavigationPage>().Single(c => c.RootPage.BindingContext == vm);
+        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Cast<NavigationPage>().Single(c => c.RootPage.BindingContext == vm));
         await AppWithServer.Until(() => vm.CreateAdministrationCommand.CanExecute(null) && vm.AdministrationCollection.Count > 0 && !vm.IsBusy, what: () => "the inspection tab");
         return vm;
     }
 
     static async Task<CreateAdministrationDialog> ShowCreateDialog(AppWithServer app, VehicleInspectionViewModel vm)
     {
-        vm.CreateAdministrationCommand.Execute(null);
+        await AppWithServer.OnMain(() => vm.CreateAdministrationCommand.Execute(null));
         await AppWithServer.Until(() => app.Host.Window.Navigation.ModalStack.LastOrDefault() is ContentPage { Content: CreateAdministrationDialog });
         var dialog = (CreateAdministrationDialog)((ContentPage)app.Host.Window.Navigation.ModalStack.Last()).Content;
         Assert.Equal(AppResources.ResourceManager.GetString("AddNewAdministration"), ((CreateAdministrationDialogViewModel)dialog.BindingContext).Title);

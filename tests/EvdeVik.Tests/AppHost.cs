@@ -54,12 +54,16 @@ public sealed class AppHost : IDisposable, IPlatformApplication
         MauiHost.Platform.Install(dataDirectory);
         beforeStart?.Invoke();
 
-        var host = new AppHost(dataDirectory, MauiProgram.CreateMauiApp(), ownsDataDirectory);
-        IPlatformApplication.Current = host;
-        host.App = (App)host.Services.GetRequiredService<IApplication>();
-        MauiHost.Platform.Attach(host.App, host.Services);
-        host.Window = (Window)((IApplication)host.App).CreateWindow(null);
-        return host;
+        // On the main thread, as Android's MauiApplication and activity start the app.
+        return MauiHost.Platform.Dispatcher.DispatchAsync(() =>
+        {
+            var host = new AppHost(dataDirectory, MauiProgram.CreateMauiApp(), ownsDataDirectory);
+            IPlatformApplication.Current = host;
+            host.App = (App)host.Services.GetRequiredService<IApplication>();
+            MauiHost.Platform.Attach(host.App, host.Services);
+            host.Window = (Window)((IApplication)host.App).CreateWindow(null);
+            return host;
+        }).GetAwaiter().GetResult();
     }
 
     public T Get<T>() => Services.GetRequiredService<T>();

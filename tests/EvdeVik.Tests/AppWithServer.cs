@@ -3,6 +3,7 @@ using EvdeVik.Views;
 using EvdeVikServer;
 using FreshMvvm.Maui;
 using Microsoft.Extensions.Logging.Abstractions;
+using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
 
 namespace EvdeVik.Tests;
@@ -85,7 +86,7 @@ public sealed class AppWithServer : IAsyncDisposable
         var login = await EnterCredentials(user, password);
         if (!login.LoginCommand.CanExecute(null))
             throw new InvalidOperationException("The login button is disabled.");
-        await login.LoginCommand.ExecuteAsync();
+        await OnMain(() => login.LoginCommand.ExecuteAsync());
         await WaitForMainTabs();
     }
 
@@ -96,10 +97,18 @@ public sealed class AppWithServer : IAsyncDisposable
         var login = (LoginViewModel)page.BindingContext;
         // As a user types only once the page has appeared: the view model's start fills in the saved user name.
         await Until(() => login.IsInitialized && login.Username != null, null, () => "the login page's view model to start");
-        login.Username = user;
-        login.Password = password;
+        await OnMain(() => (login.Username, login.Password) = (user, password));
         return login;
     }
+
+    /// <summary>
+    /// Runs what a tap runs (a command, a choice, text typed) on the app's main thread, as the platform's
+    /// UI does, and returns once it has run; the Func&lt;Task&gt; form once its task has ended.
+    /// </summary>
+    public static Task OnMain(Action tap) => MainThread.InvokeOnMainThreadAsync(tap);
+
+    /// <inheritdoc cref="OnMain(Action)"/>
+    public static Task OnMain(Func<Task> tap) => MainThread.InvokeOnMainThreadAsync(tap);
 
     /// <summary>Waits until the main tab container is the window's page and returns it.</summary>
     public async Task<FreshTabbedNavigationContainer> WaitForMainTabs(TimeSpan? timeout = null)

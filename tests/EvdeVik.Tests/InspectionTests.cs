@@ -41,11 +41,11 @@ public class InspectionTests
         await AppWithServer.Until(() => vm.IsCustomFieldEnteredValidationError);
         Assert.False(vm.StartCommand.CanExecute(start));
 
-        await OnMain(() => vm.SelectedInspectionSheetIndex = 0);
-        await OnMain(() => start.CustomFieldValue = 18000);
-        await OnMain(() => vm.IsTrailerAdded = true);
+        await AppWithServer.OnMain(() => vm.SelectedInspectionSheetIndex = 0);
+        await AppWithServer.OnMain(() => start.CustomFieldValue = 18000);
         await AppWithServer.Until(() => !vm.IsCustomFieldEnteredValidationError && vm.StartCommand.CanExecute(start));
-        await OnMain(() => vm.StartCommand.Execute(start));
+        await AppWithServer.OnMain(() => vm.IsTrailerAdded = true);
+        await AppWithServer.OnMain(() => vm.StartCommand.Execute(start));
         Assert.True(vm.IsTrailerMissingValidationError);
         Assert.Single(vm.ChecklistItems);
 
@@ -77,22 +77,22 @@ public class InspectionTests
         var cab = (VehicleInspectionSubitemsItem)vm.ChecklistItems[1];
         Assert.Equal(["Cabine en bediening", "Banden"], vm.ChecklistItems.OfType<VehicleInspectionSubitemsItem>().Select(x => x.Question));
         var lights = cab.SubItems[1];
-        await OnMain(() => lights.IsToggled = false);
+        await AppWithServer.OnMain(() => lights.IsToggled = false);
         Assert.Equal((VehicleInspectionConclusion.Failed, true), (lights.Conclusion, lights.IsCommentExpanded));
 
-        await OnMain(() => vm.PassCommand.Execute(cab));
+        await AppWithServer.OnMain(() => vm.PassCommand.Execute(cab));
         await AppWithServer.Until(() => lights.ValidationError == ChecklistValidationError.CommentRequired);
         Assert.DoesNotContain(cab.SubItems, x => x.IsSent);
 
-        lights.Comment = "Linker knipperlicht kapot";
-        await OnMain(() => vm.TakePictureCommand.Execute(lights));
-        await OnMain(() => vm.PickFromGalleryCommand.Execute(lights));
+        await AppWithServer.OnMain(() => lights.Comment = "Linker knipperlicht kapot");
+        await AppWithServer.OnMain(() => vm.TakePictureCommand.Execute(lights));
+        await AppWithServer.OnMain(() => vm.PickFromGalleryCommand.Execute(lights));
         await AppWithServer.Until(() => lights.Images.Count == 2);
         var removed = lights.Images[1];
-        await OnMain(() => lights.RemoveImageCommand.Execute(removed));
+        await AppWithServer.OnMain(() => lights.RemoveImageCommand.Execute(removed));
         Assert.False(File.Exists(removed));
 
-        await OnMain(() => vm.PassCommand.Execute(cab));
+        await AppWithServer.OnMain(() => vm.PassCommand.Execute(cab));
         await AppWithServer.Until(() => cab.SubItems.All(x => x.IsSent) && lights.UploadedImages.Count == 1);
         Assert.Equal(lights.Images, lights.UploadedImages);
     }
@@ -108,10 +108,10 @@ public class InspectionTests
         var (vm, page, _) = await StartTruckInspectionAndPassAll(app);
         var signatureView = await SignatureView(page);
         await Sign(page);
-        await OnMain(() => vm.SendInspectionCommand.Execute(vm.ChecklistItems.Last()));
+        await AppWithServer.OnMain(() => vm.SendInspectionCommand.Execute(vm.ChecklistItems.Last()));
         var success = await dialogs.Next<AlertArguments>();
         Assert.Equal(Text("InspectionSentSuccessfully"), success.Message);
-        success.SetResult(true);
+        await AppWithServer.OnMain(() => success.SetResult(true));
 
         await AppWithServer.Until(() => vm.ChecklistItems.Count == 1 && vm.SignatureLines.Count == 0 && !vm.IsBusy && !signatureView.IsVisible);
         var api = app.Get<IApiManager>();
@@ -134,20 +134,20 @@ public class InspectionTests
         await Sign(page);
 
         app.Server.Tokens.UtcNow = () => DateTime.UtcNow.AddYears(1);
-        await OnMain(() => vm.SendInspectionCommand.Execute(vm.ChecklistItems.Last()));
+        await AppWithServer.OnMain(() => vm.SendInspectionCommand.Execute(vm.ChecklistItems.Last()));
         var failed = await dialogs.Next<AlertArguments>();
         Assert.Equal(Text("SendingChecklistFailed"), failed.Message);
-        failed.SetResult(true);
+        await AppWithServer.OnMain(() => failed.SetResult(true));
         var failedAgain = await dialogs.Next<AlertArguments>();
         Assert.Equal(Text("SendingChecklistFailed"), failedAgain.Message);
-        failedAgain.SetResult(false);
+        await AppWithServer.OnMain(() => failedAgain.SetResult(false));
         await AppWithServer.Until(() => !vm.IsBusy);
         Assert.Equal(4, vm.ChecklistItems.Count);
 
-        await OnMain(() => vm.ResetInspectionCommand.Execute(null));
+        await AppWithServer.OnMain(() => vm.ResetInspectionCommand.Execute(null));
         var reset = await dialogs.Next<AlertArguments>();
         Assert.Equal(Text("ResetPage"), reset.Message);
-        reset.SetResult(true);
+        await AppWithServer.OnMain(() => reset.SetResult(true));
         await AppWithServer.Until(() => vm.ChecklistItems.Count == 1 && !signatureView.IsVisible);
     }
 
@@ -160,8 +160,8 @@ public class InspectionTests
         var (_, page, start) = await OpenInspectionTab(app);
         var sheets = start.InspectionSheetCollection;
 
-        await OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children[0]);
-        await OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(x => ((NavigationPage)x).RootPage == page));
+        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children[0]);
+        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(x => ((NavigationPage)x).RootPage == page));
 
         await AppWithServer.Until(() => start.InspectionSheetCollection != sheets && start.InspectionSheetCollection?.Count == 4);
     }
@@ -194,23 +194,25 @@ public class InspectionTests
             await api.SendInspectionSignature(created.Id, new UpdatedVehicleInspectionSignatureDto("c2lnbmVk"));
         }
         var (inspection, _, _) = await OpenInspectionTab(app);
-        await OnMain(() => inspection.ShowHistoryCommand.Execute(null));
+        await AppWithServer.OnMain(() => inspection.ShowHistoryCommand.Execute(null));
         var page = await app.Host.WaitForPage<VehicleInspectionHistoryPage>();
         var vm = (VehicleInspectionHistoryViewModel)page.BindingContext;
 
         await AppWithServer.Until(() => vm.FinishedInspections.Count == 40 && !vm.IsBusy);
-        await OnMain(() => vm.RemainingInspectionResultsThresholdReachedCommand.Execute(null));
+        await AppWithServer.OnMain(() => vm.RemainingInspectionResultsThresholdReachedCommand.Execute(null));
         await AppWithServer.Until(() => vm.FinishedInspections.Count > 40 && !vm.IsBusy);
 
+        // The choice first empties the list shown (in place); the truck's load then replaces it.
+        var all = vm.FinishedInspections;
         await Choose(app, vm.ShowAdministrationSearchCommand, Truck);
-        await AppWithServer.Until(() => !vm.IsBusy && vm.FinishedInspections.Count > 0 && vm.FinishedInspections.All(x => x.TruckRegistrationNumber == Truck));
+        await AppWithServer.Until(() => !vm.IsBusy && vm.FinishedInspections != all && vm.FinishedInspections.Count > 0 && vm.FinishedInspections.All(x => x.TruckRegistrationNumber == Truck));
         var truckInspection = Assert.Single(vm.FinishedInspections);
-        await OnMain(() => vm.ToDate = truckInspection.SignedOn.Value.AddDays(-1));
+        await AppWithServer.OnMain(() => vm.ToDate = truckInspection.SignedOn.Value.AddDays(-1));
         await AppWithServer.Until(() => !vm.IsBusy && vm.FinishedInspections.Count == 0);
-        await OnMain(() => vm.ToDate = DateTime.Now);
+        await AppWithServer.OnMain(() => vm.ToDate = DateTime.Now);
         await AppWithServer.Until(() => !vm.IsBusy && vm.FinishedInspections.Count == 1);
 
-        await OnMain(() => vm.DownloadReportCommand.Execute(truckInspection.Id));
+        await AppWithServer.OnMain(() => vm.DownloadReportCommand.Execute(truckInspection.Id));
         string path = null;
         await AppWithServer.Until(() => (path = MauiHost.Platform.Opened.LastOrDefault(x => x.By == "Launcher")?.Target)?.EndsWith($"_{truckInspection.Id}_{Truck}.pdf") == true);
         Assert.Equal(FileSystem.AppDataDirectory, Path.GetDirectoryName(path));
@@ -221,7 +223,7 @@ public class InspectionTests
     {
         var vm = app.Tab<VehicleInspectionViewModel>();
         var page = (VehicleInspectionPage)app.Tabs.TabbedPages.Single(x => x.BindingContext == vm);
-        await OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(x => ((NavigationPage)x).RootPage == page));
+        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(x => ((NavigationPage)x).RootPage == page));
         await AppWithServer.Until(() => vm.ChecklistItems.FirstOrDefault() is ChecklistAdministrationItem { SelectedAdministration: not null, SelectedInspectionSheet: not null } && !vm.IsBusy);
         return (vm, page, (ChecklistAdministrationItem)vm.ChecklistItems[0]);
     }
@@ -231,17 +233,17 @@ public class InspectionTests
     {
         var (vm, page, start) = await OpenInspectionTab(app);
         await Choose(app, vm.FocusedAdministrationSearchCommand, Truck);
-        // The truck's sheets replace the previous vehicle's just after it is chosen: start on the truck's sheet.
+        // The truck's mileage arrives just after it is chosen, and its sheet is chosen: start on that sheet.
         await AppWithServer.Until(() => start.SelectedAdministration?.LicensePlate == Truck && start.Mileage > 0
             && start.SelectedInspectionSheet?.Name == "Daily truck and trailer check" && !vm.IsBusy);
-        await OnMain(() => start.CustomFieldValue = 18000);
+        await AppWithServer.OnMain(() => start.CustomFieldValue = 18000);
         await AppWithServer.Until(() => vm.StartCommand.CanExecute(start));
 
         var userCulture = CultureInfo.DefaultThreadCurrentUICulture;
         CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo(culture);
         try
         {
-            await OnMain(() => vm.StartCommand.Execute(start));
+            await AppWithServer.OnMain(() => vm.StartCommand.Execute(start));
             await AppWithServer.Until(() => vm.ChecklistItems.LastOrDefault() is ChecklistSignSendItem && !vm.IsBusy);
         }
         finally
@@ -254,9 +256,9 @@ public class InspectionTests
     static async Task<(VehicleInspectionViewModel, VehicleInspectionPage, ChecklistAdministrationItem)> StartTruckInspectionAndPassAll(AppWithServer app)
     {
         var (vm, page, start) = await StartTruckInspection(app);
-        Animate(page, app.Host.Services);
+        await AppWithServer.OnMain(() => Animate(page, app.Host.Services));
         foreach (var item in vm.ChecklistItems.OfType<VehicleInspectionSubitemsItem>().ToList())
-            await OnMain(() => vm.PassCommand.Execute(item));
+            await AppWithServer.OnMain(() => vm.PassCommand.Execute(item));
         await AppWithServer.Until(() => vm.ChecklistItems.OfType<VehicleInspectionSubitemsItem>().All(x => x.SubItems.All(y => y.IsSent)));
         var signatureView = await SignatureView(page);
         await AppWithServer.Until(() => vm.IsOnSignSendPage && signatureView.IsVisible && signatureView.Opacity == 1);
@@ -276,7 +278,7 @@ public class InspectionTests
     static async Task Sign(VehicleInspectionPage page)
     {
         var signature = ((Grid)(await SignatureView(page)).Content).Children.OfType<CommunityToolkit.Maui.Views.DrawingView>().Single();
-        await OnMain(() => signature.CompleteLine([new PointF(10, 10), new PointF(80, 40), new PointF(120, 15)]));
+        await AppWithServer.OnMain(() => signature.CompleteLine([new PointF(10, 10), new PointF(80, 40), new PointF(120, 15)]));
         Assert.False(((VehicleInspectionViewModel)page.BindingContext).IsSignatureBlank);
     }
 
@@ -301,12 +303,10 @@ public class InspectionTests
     /// <summary>Runs the command that opens the selection dialog and taps the item with this title.</summary>
     static async Task Choose(AppWithServer app, System.Windows.Input.ICommand open, string title)
     {
-        await OnMain(() => open.Execute(null));
+        await AppWithServer.OnMain(() => open.Execute(null));
         var dialog = await TripDetailTests.WaitForDialog(app.Host);
         await AppWithServer.Until(() => dialog.SearchItems.Any(x => x.Title == title), what: () => title + " in the selection dialog");
-        await OnMain(() => dialog.SelectedSearchItem = dialog.SearchItems.Single(x => x.Title == title));
+        await AppWithServer.OnMain(() => dialog.SelectedSearchItem = dialog.SearchItems.Single(x => x.Title == title));
         await AppWithServer.Until(() => app.Host.Window.Navigation.ModalStack.Count == 0);
     }
-
-    static Task OnMain(Action action) => MainThread.InvokeOnMainThreadAsync(action);
 }

@@ -41,7 +41,7 @@ public class MapTests
         await using var map = await MapTab.OpenAsync();
         var cluster = new[] { map.Pin(13), map.Pin(14), map.Pin(16) };
 
-        map.Map.SendClusterClicked(cluster);
+        await AppWithServer.OnMain(() => map.Map.SendClusterClicked(cluster));
 
         var bounds = Maui.GoogleMaps.Bounds.FromPositions(cluster.Select(p => p.Position));
         await AppWithServer.Until(() => map.Map.CameraPosition.Target == bounds.Center);
@@ -56,7 +56,7 @@ public class MapTests
         await using var map = await MapTab.OpenAsync();
         TestGeocoding.Install();
 
-        map.Map.SendPinClicked(map.Pin(13));
+        await AppWithServer.OnMain(() => map.Map.SendPinClicked(map.Pin(13)));
 
         await AppWithServer.Until(() => map.ViewModel.SelectedAdministrationCityPostalCode != null);
         Assert.True(map.InfoPanel.IsVisible);
@@ -70,7 +70,7 @@ public class MapTests
         var today = TimeSpan.FromMinutes(Math.Max(0, 540 - heavy.DriverDrivingTime));
         Assert.Equal(((int)today.TotalHours, today.Minutes), (map.ViewModel.RemainingDrivingHoursToday, map.ViewModel.RemainingDrivingMinutesToday));
 
-        map.Map.SendMapClicked(new Position(52, 5));
+        await AppWithServer.OnMain(() => map.Map.SendMapClicked(new Position(52, 5)));
 
         Assert.False(map.InfoPanel.IsVisible);
         Assert.Null(map.ViewModel.SelectedAdministration);
@@ -84,24 +84,24 @@ public class MapTests
         await using var map = await MapTab.OpenAsync();
         var search = map.Page.FindByName<CollectionView>("AdministrationSearchList");
 
-        string[] Found(string query)
+        async Task<string[]> Found(string query)
         {
-            map.ViewModel.AdministrationQueryString = query;
+            await AppWithServer.OnMain(() => map.ViewModel.AdministrationQueryString = query);
             return map.ViewModel.AdministrationSearchList.Select(x => x.Title).ToArray();
         }
-        Assert.Equal(new[] { "GX-123-K" }, Found("gx-123"));
-        Assert.Equal(new[] { "BX-78-LP" }, Found("peeters"));
-        Assert.Equal(new[] { "GX-123-K" }, Found("golf"));
-        Assert.Equal(new[] { "WH-11-ZT" }, Found("16"));
+        Assert.Equal(new[] { "GX-123-K" }, await Found("gx-123"));
+        Assert.Equal(new[] { "BX-78-LP" }, await Found("peeters"));
+        Assert.Equal(new[] { "GX-123-K" }, await Found("golf"));
+        Assert.Equal(new[] { "WH-11-ZT" }, await Found("16"));
 
-        search.SelectedItem = map.ViewModel.AdministrationSearchList.Single();
+        await AppWithServer.OnMain(() => search.SelectedItem = map.ViewModel.AdministrationSearchList.Single());
 
         Assert.Equal(16, map.ViewModel.SelectedAdministration.Id);
         Assert.True(map.InfoPanel.IsVisible);
         Assert.False(search.IsVisible);
         await AppWithServer.Until(() => map.Map.CameraPosition.Target == map.Pin(16).Position);
 
-        map.Page.FindByName<Button>("ZoomToFleetButton").SendClicked();
+        await AppWithServer.OnMain(() => map.Page.FindByName<Button>("ZoomToFleetButton").SendClicked());
 
         Assert.Null(map.ViewModel.SelectedAdministration);
         await AppWithServer.Until(() => map.VehiclePins.All(pin => Shows(map.Map.VisibleRegion, pin.Position)));
@@ -117,20 +117,20 @@ public class MapTests
         var preferences = map.App.Get<IUserPreferences>();
 
         await AppWithServer.Until(() => map.ViewModel.IsTrafficLayerVisible);
-        map.ToggleMapOptions();
+        await map.ToggleMapOptions();
         Assert.True(traffic.IsVisible);
-        traffic.SendClicked();
+        await AppWithServer.OnMain(() => traffic.SendClicked());
         Assert.True(map.Map.IsTrafficEnabled);
         Assert.True(preferences.IsTrafficLayerEnabled);
 
         var types = new List<MapType>();
         for (var i = 0; i < 3; i++)
         {
-            satellite.SendClicked();
+            await AppWithServer.OnMain(() => satellite.SendClicked());
             types.Add(map.Map.MapType);
         }
         Assert.Equal(new[] { MapType.Satellite, MapType.Hybrid, MapType.Street }, types);
-        satellite.SendClicked();
+        await AppWithServer.OnMain(() => satellite.SendClicked());
         Assert.Equal((int)MapType.Satellite, preferences.SelectedMapType);
 
         map.App.Restart();
@@ -152,7 +152,7 @@ public class MapTests
         try
         {
             await using var map = await MapTab.OpenAsync(seedPath: seedPath);
-            map.ToggleMapOptions();
+            await map.ToggleMapOptions();
 
             Assert.False(await map.App.Get<IAuthorizationService>().AuthorizeSoftwareModule(AuthorizationSoftwareModule.GoogleMaps));
             Assert.False(map.ViewModel.IsTrafficLayerVisible);
@@ -170,10 +170,10 @@ public class MapTests
     {
         await using var map = await MapTab.OpenAsync();
         var places = Json(map.App.Server.Store.PoiDtos());
-        map.ToggleMapOptions();
+        await map.ToggleMapOptions();
         var button = map.Page.FindByName<Button>("LocationsButton");
 
-        button.SendClicked();
+        await AppWithServer.OnMain(() => button.SendClicked());
 
         await AppWithServer.Until(() => map.PlacePins.Count() == places.GetArrayLength());
         foreach (var place in places.EnumerateArray())
@@ -182,12 +182,12 @@ public class MapTests
             var location = place.GetProperty("location");
             Assert.Equal(new Position(location.GetProperty("latitude").GetDouble(), location.GetProperty("longitude").GetDouble()), pin.Position);
         }
-        map.Map.SendPinClicked(map.PlacePins.Single(p => (long)p.Tag == 2));
+        await AppWithServer.OnMain(() => map.Map.SendPinClicked(map.PlacePins.Single(p => (long)p.Tag == 2)));
         Assert.Equal("Depot Amersfoort (2)", map.ViewModel.SelectedAdministrationTitle);
         Assert.Equal("Printerweg 20 Amersfoort", map.ViewModel.SelectedAdministrationAddress);
         Assert.True(map.InfoPanel.IsVisible);
 
-        button.SendClicked();
+        await AppWithServer.OnMain(() => button.SendClicked());
         await AppWithServer.Until(() => !map.PlacePins.Any());
     }
 
@@ -197,18 +197,18 @@ public class MapTests
     public async Task GroupFilter_ThroughTheSelectionDialog_ShowsOnlyTheChosenGroups()
     {
         await using var map = await MapTab.OpenAsync(TimeSpan.FromMilliseconds(300));
-        map.ToggleMapOptions();
+        await map.ToggleMapOptions();
         await AppWithServer.Until(() => map.ViewModel.GroupCollection.Count == 3);
 
-        map.Page.FindByName<Button>("GroupSelectionButton").SendClicked();
+        await AppWithServer.OnMain(() => map.Page.FindByName<Button>("GroupSelectionButton").SendClicked());
         var dialog = await TripDetailTests.WaitForDialog(map.App.Host);
         Assert.Equal(new[] { "Logistics", "Sales", "Service" }, dialog.ListItems.Select(x => x.Title).Order());
         foreach (var group in new[] { "Sales", "Logistics" })
         {
-            dialog.SelectedSearchItem = dialog.SearchItems.Single(x => x.Title == group);
+            await AppWithServer.OnMain(() => dialog.SelectedSearchItem = dialog.SearchItems.Single(x => x.Title == group));
             await AppWithServer.Until(() => dialog.SelectedSearchItem == null);
         }
-        ((SelectionListDialog)((ContentPage)map.App.Host.Window.Navigation.ModalStack.Last()).Content).Confirm();
+        await AppWithServer.OnMain(() => ((SelectionListDialog)((ContentPage)map.App.Host.Window.Navigation.ModalStack.Last()).Content).Confirm());
 
         long[] chosen = [11, 13, 14, 17];
         await AppWithServer.Until(() => map.VehiclePins.Select(p => (long)p.Tag).Order().SequenceEqual(chosen));
@@ -220,17 +220,17 @@ public class MapTests
         }
         Assert.Equal(chosen, map.VehiclePins.Select(p => (long)p.Tag).Order());
 
-        map.Page.FindByName<Button>("GroupSelectionButton").SendClicked();
+        await AppWithServer.OnMain(() => map.Page.FindByName<Button>("GroupSelectionButton").SendClicked());
         dialog = await TripDetailTests.WaitForDialog(map.App.Host);
         Assert.Equal(new[] { "Logistics", "Sales" }, dialog.ListItems.Where(x => x.IsSelected).Select(x => x.Title).Order());
 
         // A second, different choice after those updates: only Service's vehicles, also after a further update.
         foreach (var group in new[] { "Sales", "Logistics", "Service" })
         {
-            dialog.SelectedSearchItem = dialog.SearchItems.Single(x => x.Title == group);
+            await AppWithServer.OnMain(() => dialog.SelectedSearchItem = dialog.SearchItems.Single(x => x.Title == group));
             await AppWithServer.Until(() => dialog.SelectedSearchItem == null);
         }
-        ((SelectionListDialog)((ContentPage)map.App.Host.Window.Navigation.ModalStack.Last()).Content).Confirm();
+        await AppWithServer.OnMain(() => ((SelectionListDialog)((ContentPage)map.App.Host.Window.Navigation.ModalStack.Last()).Content).Confirm());
         long[] service = [12, 15, 16];
         await AppWithServer.Until(() => service.All(id => map.VehiclePins.Any(p => (long)p.Tag == id)));
         var before = map.ViewModel.AdministrationCollection.Single(x => x.Id == 13);
@@ -246,13 +246,13 @@ public class MapTests
         var route = map.Page.FindByName<Button>("StartRouteButton");
         MauiHost.Platform.Opened.Clear();
 
-        map.Map.SendPinClicked(map.Pin(15));
-        route.SendClicked();
-        map.Map.SendMapClicked(new Position(52, 5));
-        map.Page.FindByName<Button>("LocationsButton").SendClicked();
+        await AppWithServer.OnMain(() => map.Map.SendPinClicked(map.Pin(15)));
+        await AppWithServer.OnMain(() => route.SendClicked());
+        await AppWithServer.OnMain(() => map.Map.SendMapClicked(new Position(52, 5)));
+        await AppWithServer.OnMain(() => map.Page.FindByName<Button>("LocationsButton").SendClicked());
         await AppWithServer.Until(() => map.PlacePins.Any(p => (long)p.Tag == 1));
-        map.Map.SendPinClicked(map.PlacePins.Single(p => (long)p.Tag == 1));
-        route.SendClicked();
+        await AppWithServer.OnMain(() => map.Map.SendPinClicked(map.PlacePins.Single(p => (long)p.Tag == 1)));
+        await AppWithServer.OnMain(() => route.SendClicked());
 
         await AppWithServer.Until(() => MauiHost.Platform.Opened.Count == 2);
         Assert.Equal(new[] { "Map geo:52.088,5.1115", "Map geo:52.0878,5.112" }, MauiHost.Platform.Opened.Select(x => $"{x.By} {x.Target}"));
@@ -265,11 +265,11 @@ public class MapTests
         await using var map = await MapTab.OpenAsync();
         Assert.Null(map.Map.MapStyle);
 
-        Application.Current.UserAppTheme = AppTheme.Dark;
+        await AppWithServer.OnMain(() => Application.Current.UserAppTheme = AppTheme.Dark);
         await AppWithServer.Until(() => map.Map.MapStyle != null);
         Assert.Contains("\"geometry\"", map.Map.MapStyle.JsonStyle);
 
-        Application.Current.UserAppTheme = AppTheme.Light;
+        await AppWithServer.OnMain(() => Application.Current.UserAppTheme = AppTheme.Light);
         await AppWithServer.Until(() => map.Map.MapStyle == null);
     }
 
@@ -297,7 +297,7 @@ public class MapTests
         public IEnumerable<Pin> PlacePins => Map.Pins.ToList().Where(p => p.Type == PinType.Place);
         public Pin Pin(long vehicleId) => VehiclePins.Single(p => (long)p.Tag == vehicleId);
 
-        public void ToggleMapOptions() => Page.FindByName<Button>("MapOptionsToggleButton").SendClicked();
+        public Task ToggleMapOptions() => AppWithServer.OnMain(() => Page.FindByName<Button>("MapOptionsToggleButton").SendClicked());
 
         /// <summary>Starts the server (its stream and movement every streamInterval, default: once; seeded from seedPath) and logs in.</summary>
         public static async Task<MapTab> OpenAsync(TimeSpan? streamInterval = null, string seedPath = null)

@@ -31,7 +31,7 @@ public class MoreTests
         await using var app = await StartLoggedIn();
         var (page, vm) = await OpenSettings(app);
 
-        await OnMain(() => Picker(page, vm.Themes).SelectedItem = Text("Dark"));
+        await AppWithServer.OnMain(() => Picker(page, vm.Themes).SelectedItem = Text("Dark"));
 
         Assert.Equal(AppTheme.Dark, Application.Current.UserAppTheme);
         await app.Host.WaitForPage<MoreNavigationPage>();
@@ -47,7 +47,7 @@ public class MoreTests
         var (page, vm) = await OpenSettings(app);
         var vehicle = vm.EquipmentItems[2];
 
-        await OnMain(() => Picker(page, vm.EquipmentItems).SelectedIndex = 2);
+        await AppWithServer.OnMain(() => Picker(page, vm.EquipmentItems).SelectedIndex = 2);
 
         var session = app.Get<ISessionService>();
         Assert.Equal(vehicle.Id, session.SelectedAdministrationId);
@@ -75,7 +75,7 @@ public class MoreTests
         {
             var cell = Cells(page).OfType<AiForms.Settings.SwitchCell>().Single(c => c.Title == title);
             var on = !cell.On;
-            await OnMain(() => cell.On = on);
+            await AppWithServer.OnMain(() => cell.On = on);
             Assert.Equal(on, kept());
         }
 
@@ -93,12 +93,12 @@ public class MoreTests
 
         await AddApiUrl(page, vm, dialogs, url + "/");
         var done = await dialogs.Next<AlertArguments>();
-        done.SetResult(true);
+        await AppWithServer.OnMain(() => done.SetResult(true));
 
         Assert.Equal("Succeeded", done.Title);
         Assert.Contains(url, app.Get<IUserPreferences>().BaseApiUrls.Split(','));
         Assert.Contains(url, vm.ApiItems);
-        await OnMain(() => Picker(page, vm.ApiItems).SelectedItem = url);
+        await AppWithServer.OnMain(() => Picker(page, vm.ApiItems).SelectedItem = url);
         Assert.Equal(url, app.Get<ISettingsService>().BaseApiUrl);
     }
 
@@ -113,10 +113,10 @@ public class MoreTests
 
         await AddApiUrl(page, vm, dialogs, app.Server.BaseAddress + "nothing");
         var failed = await dialogs.Next<AlertArguments>();
-        failed.SetResult(true);
+        await AppWithServer.OnMain(() => failed.SetResult(true));
         await AddApiUrl(page, vm, dialogs, app.Server.ApiUrl);
         var duplicate = await dialogs.Next<AlertArguments>();
-        duplicate.SetResult(true);
+        await AppWithServer.OnMain(() => duplicate.SetResult(true));
 
         Assert.Equal("Error Status", failed.Title);
         Assert.Equal("Duplicate", duplicate.Title);
@@ -134,10 +134,10 @@ public class MoreTests
 
         foreach (var choice in new[] { Text("Email"), Text("LinkedIn"), Text("Website") })
         {
-            await OnMain(() => CommandCell(page, Text("FeedbackTitle")).Tap());
+            await AppWithServer.OnMain(() => CommandCell(page, Text("FeedbackTitle")).Tap());
             var sheet = await dialogs.Next<ActionSheetArguments>();
             Assert.Equal(new[] { Text("Email"), Text("Telephone"), Text("LinkedIn"), Text("Facebook"), Text("Website") }, sheet.Buttons);
-            sheet.SetResult(choice);
+            await AppWithServer.OnMain(() => sheet.SetResult(choice));
         }
 
         await AppWithServer.Until(() => MauiHost.Platform.Opened.Count == 3);
@@ -155,10 +155,10 @@ public class MoreTests
         var (page, vm) = await OpenSettings(app);
         MauiHost.Platform.Opened.Clear();
 
-        await OnMain(() => CommandCell(page, Text("RateTitle")).Tap());
-        await OnMain(() => CommandCell(page, vm.VersionString).Tap());
+        await AppWithServer.OnMain(() => CommandCell(page, Text("RateTitle")).Tap());
+        await AppWithServer.OnMain(() => CommandCell(page, vm.VersionString).Tap());
         var version = await dialogs.Next<AlertArguments>();
-        version.SetResult(true);
+        await AppWithServer.OnMain(() => version.SetResult(true));
 
         // Opened is process-wide: an earlier test's late open may land in it too, so look for the store page itself.
         static bool IsStore(MauiHost.OpenedItem o) => (o.By, o.Target) == ("Launcher", "market://details?id=EvdeVik");
@@ -175,7 +175,7 @@ public class MoreTests
         await using var app = await StartLoggedIn();
         var (page, _) = await OpenSettings(app);
 
-        await OnMain(() => Cells(page).OfType<CommandCell>().Single(c => c.AutomationId == "Button_Logout").Tap());
+        await AppWithServer.OnMain(() => Cells(page).OfType<CommandCell>().Single(c => c.AutomationId == "Button_Logout").Tap());
 
         await app.Host.WaitForPage<LoginPage>();
         Assert.Null(app.Get<ISessionService>().CurrentUser);
@@ -247,10 +247,10 @@ public class MoreTests
 
         foreach (var answer in new[] { false, true })
         {
-            await OnMain(() => ((IButtonController)readAll).SendClicked());
+            await AppWithServer.OnMain(() => ((IButtonController)readAll).SendClicked());
             var question = await dialogs.Next<AlertArguments>();
             Assert.Equal(Text("AreYouSure"), question.Title);
-            question.SetResult(answer);
+            await AppWithServer.OnMain(() => question.SetResult(answer));
             await AppWithServer.Until(() => !vm.MarkAsReadCommand.IsRunning);
             Assert.Equal(answer ? 0 : unread, groups.SelectMany(g => g).Count(n => !n.IsRead));
         }
@@ -267,14 +267,14 @@ public class MoreTests
 
         foreach (var (target, tab) in new[] { ("Trips", typeof(TripsViewModel)), ("Administrations", typeof(AdministrationsViewModel)), ("Map", typeof(MapViewModel)) })
         {
-            CrossFirebaseCloudMessaging.Current.OnNotificationTapped(new FCMNotification(new Dictionary<string, string> { ["action_navigate"] = target }));
+            await AppWithServer.OnMain(() => CrossFirebaseCloudMessaging.Current.OnNotificationTapped(new FCMNotification(new Dictionary<string, string> { ["action_navigate"] = target })));
             await AppWithServer.Until(() => ((NavigationPage)tabs.CurrentPage).RootPage.BindingContext.GetType() == tab, null, () => "the tab of " + target);
         }
 
         Assert.All(tabs.Children.Cast<NavigationPage>(), tab => Assert.Single(tab.Navigation.NavigationStack));
 
         // "Inspection" names no tab of its own: it opens the inspection history on the current tab.
-        CrossFirebaseCloudMessaging.Current.OnNotificationTapped(new FCMNotification(new Dictionary<string, string> { ["action_navigate"] = "Inspection" }));
+        await AppWithServer.OnMain(() => CrossFirebaseCloudMessaging.Current.OnNotificationTapped(new FCMNotification(new Dictionary<string, string> { ["action_navigate"] = "Inspection" })));
         await app.Host.WaitForPage<VehicleInspectionHistoryPage>();
     }
 
@@ -288,15 +288,13 @@ public class MoreTests
     /// <summary>A text of the app's resources (most of AppResources' properties are internal).</summary>
     static string Text(string name) => AppResources.ResourceManager.GetString(name, AppResources.Culture);
 
-    static Task OnMain(Action action) => MainThread.InvokeOnMainThreadAsync(action);
-
     /// <summary>Switches to the More tab and runs its menu command for the page of the view model.</summary>
     static async Task<TPage> Open<TPage>(AppWithServer app, Type viewModel) where TPage : Page
     {
         var more = app.Tab<MoreNavigationViewModel>();
-        await OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Cast<NavigationPage>().Single(c => c.RootPage.BindingContext == more));
+        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Cast<NavigationPage>().Single(c => c.RootPage.BindingContext == more));
         await AppWithServer.Until(() => more.MenuItems?.ToArray().Any(item => item?.Page == viewModel) == true, null, () => "the More menu");
-        await OnMain(() => more.NavigateToCommand.Execute(viewModel));
+        await AppWithServer.OnMain(() => more.NavigateToCommand.Execute(viewModel));
         var page = await app.Host.WaitForPage<TPage>();
         Dialogs.Enable(app.Host.Window.Page, page);
         return page;
@@ -325,15 +323,16 @@ public class MoreTests
     static async Task AddApiUrl(SettingsPage page, SettingsViewModel vm, Dialogs dialogs, string url)
     {
         var add = CellViews(page).OfType<ImageButton>().Single(b => b.Command == vm.AddApiUrlCommand);
-        await OnMain(() => ((IButtonController)add).SendClicked());
-        (await dialogs.Next<PromptArguments>()).SetResult(url);
+        await AppWithServer.OnMain(() => ((IButtonController)add).SendClicked());
+        var prompt = await dialogs.Next<PromptArguments>();
+        await AppWithServer.OnMain(() => prompt.SetResult(url));
     }
 
     /// <summary>The web view starts to navigate to the URL (as the platform's web view reports it).</summary>
     static async Task<WebNavigatingEventArgs> Navigate(WebView webView, string url)
     {
         var args = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url);
-        await OnMain(() => ((IWebViewController)webView).SendNavigating(args));
+        await AppWithServer.OnMain(() => ((IWebViewController)webView).SendNavigating(args));
         return args;
     }
 }

@@ -39,7 +39,7 @@ public class SessionTests
         var shownBefore = Snackbar.LastShown;
 
         var login = await app.EnterCredentials(AppWithServer.User, "wrong");
-        await login.LoginCommand.ExecuteAsync();
+        await AppWithServer.OnMain(() => login.LoginCommand.ExecuteAsync());
 
         Assert.NotSame(shownBefore, Snackbar.LastShown);
         Assert.Equal(AppText("LoginFailed"), Snackbar.LastShown.Text);
@@ -54,13 +54,13 @@ public class SessionTests
         await using var app = await AppWithServer.StartAsync();
         var login = await app.EnterCredentials(AppWithServer.CodeUser, AppWithServer.CodeUserPassword);
 
-        await login.LoginCommand.ExecuteAsync();
+        await AppWithServer.OnMain(() => login.LoginCommand.ExecuteAsync());
         Assert.True(login.IsOtpDialogVisible);
         Assert.Null(app.Tabs);
         string codeAtTheSixthDigit = null; // what the login task that the sixth digit starts reads
         login.PropertyChanged += (_, e) => codeAtTheSixthDigit ??= e.PropertyName == nameof(login.SixthDigit) ? $"{login.FirstDigit}{login.SecondDigit}{login.ThirdDigit}{login.FourthDigit}{login.FifthDigit}{login.SixthDigit}" : null;
 
-        ((LoginPage)app.CurrentPage).FindByName<Entry>("FirstEntry").Text = AppWithServer.CodeUserCode;
+        await AppWithServer.OnMain(() => ((LoginPage)app.CurrentPage).FindByName<Entry>("FirstEntry").Text = AppWithServer.CodeUserCode);
         Assert.Equal(AppWithServer.CodeUserCode, codeAtTheSixthDigit);
 
         await AppWithServer.Until(() => app.Tabs != null, what: () => $"the main tabs (code {login.FirstDigit}|{login.SecondDigit}|{login.ThirdDigit}|{login.FourthDigit}|{login.FifthDigit}|{login.SixthDigit}, dialog {login.IsOtpDialogVisible}, resetting {login.ResettingEntries}, snackbar {Snackbar.LastShown?.Text}, user {app.Get<ISessionService>().CurrentUser?.UserName})");
@@ -72,11 +72,11 @@ public class SessionTests
     {
         await using var app = await AppWithServer.StartAsync();
         var login = await app.EnterCredentials(AppWithServer.CodeUser, AppWithServer.CodeUserPassword);
-        await login.LoginCommand.ExecuteAsync();
+        await AppWithServer.OnMain(() => login.LoginCommand.ExecuteAsync());
         var page = (LoginPage)app.CurrentPage;
         var shownBefore = Snackbar.LastShown;
 
-        page.FindByName<Entry>("FirstEntry").Text = "135790";
+        await AppWithServer.OnMain(() => page.FindByName<Entry>("FirstEntry").Text = "135790");
 
         await AppWithServer.Until(() => Snackbar.LastShown != shownBefore, what: () => "a snackbar");
         Assert.Equal(AppText("TotpCodeInvalid"), Snackbar.LastShown.Text);
@@ -122,7 +122,7 @@ public class SessionTests
         await using var app = await AppWithServer.StartLoggedInAsync();
         var settings = app.Get<ISettingsService>();
 
-        app.Get<SettingsViewModel>().LogoutCommand.Execute(null);
+        await AppWithServer.OnMain(() => app.Get<SettingsViewModel>().LogoutCommand.Execute(null));
 
         await app.Host.WaitForPage<LoginPage>();
         Assert.Null(app.Get<ISessionService>().CurrentUser);

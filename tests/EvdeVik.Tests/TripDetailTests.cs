@@ -8,7 +8,6 @@ using EvdeVik.Services;
 using EvdeVik.Views;
 using EvdeVik.Views.Dialogs;
 using Microsoft.Maui;
-using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Internals;
 using Xunit;
@@ -53,8 +52,8 @@ public class TripDetailTests
     {
         await using var app = await AppWithServer.StartAsync();
         var login = await app.EnterCredentials(AppWithServer.CodeUser, AppWithServer.CodeUserPassword);
-        await login.LoginCommand.ExecuteAsync();
-        ((LoginPage)app.CurrentPage).FindByName<Entry>("FirstEntry").Text = AppWithServer.CodeUserCode;
+        await AppWithServer.OnMain(() => login.LoginCommand.ExecuteAsync());
+        await AppWithServer.OnMain(() => ((LoginPage)app.CurrentPage).FindByName<Entry>("FirstEntry").Text = AppWithServer.CodeUserCode);
         await app.WaitForMainTabs();
 
         var (page, vm) = await OpenTrip(app, 107);
@@ -74,31 +73,32 @@ public class TripDetailTests
         var (page, vm) = await OpenTrip(app, 101);
         var api = app.Get<IApiManager>();
 
-        vm.SelectedTripKind = (int)RideTypeDTO.Business;
+        await AppWithServer.OnMain(() => vm.SelectedTripKind = (int)RideTypeDTO.Business);
         await AppWithServer.Until(() => api.GetTrip(101, false).Result.RideType == RideTypeDTO.Business);
 
-        vm.SelectTriptypeCommand.Execute(null);
-        (await WaitForAlert<ActionSheetArguments>(app)).SetResult("Training");
+        await AppWithServer.OnMain(() => vm.SelectTriptypeCommand.Execute(null));
+        var sheet = await WaitForAlert<ActionSheetArguments>(app);
+        await AppWithServer.OnMain(() => sheet.SetResult("Training"));
         await AppWithServer.Until(() => vm.SelectedTripType?.Id == 3);
 
-        page.FindByName<Editor>("EditableComment").Text = "Met the client";
-        page.FindByName<Entry>("EditableJourneyReason").Text = "Visit";
-        page.FindByName<Entry>("EditableDetours").Text = "2.5";
+        await AppWithServer.OnMain(() => page.FindByName<Editor>("EditableComment").Text = "Met the client");
+        await AppWithServer.OnMain(() => page.FindByName<Entry>("EditableJourneyReason").Text = "Visit");
+        await AppWithServer.OnMain(() => page.FindByName<Entry>("EditableDetours").Text = "2.5");
         var end = page.FindByName<TimePicker>("EditableTimeEnd");
         var newEnd = end.Time.Value.Add(TimeSpan.FromMinutes(10));
-        end.Time = newEnd;
-        page.FindByName<Entry>("EditableLocationNiveau").Text = "Stationsplein 1";
+        await AppWithServer.OnMain(() => end.Time = newEnd);
+        await AppWithServer.OnMain(() => page.FindByName<Entry>("EditableLocationNiveau").Text = "Stationsplein 1");
 
-        page.FindByName<Button>("EditableDriverName").Command.Execute(null);
+        await AppWithServer.OnMain(() => page.FindByName<Button>("EditableDriverName").Command.Execute(null));
         var dialog = await WaitForDialog(app);
         await AppWithServer.Until(() => dialog.SearchItems.Count == 4);
-        dialog.SearchQuery = "bram";
+        await AppWithServer.OnMain(() => dialog.SearchQuery = "bram");
         await AppWithServer.Until(() => dialog.SearchItems.Count == 1);
-        dialog.SelectedSearchItem = dialog.SearchItems[0];
+        await AppWithServer.OnMain(() => dialog.SelectedSearchItem = dialog.SearchItems[0]);
         await AppWithServer.Until(() => page.FindByName<Button>("EditableDriverName").Text == "Bram Jansen");
 
         Assert.True(page.FindByName<Button>("SaveButton").Command.CanExecute(null));
-        await vm.SaveCommand.ExecuteAsync();
+        await AppWithServer.OnMain(() => vm.SaveCommand.ExecuteAsync());
 
         Assert.IsType<TripsPage>(app.CurrentPage);
         var saved = await api.GetTrip(101, false);
@@ -116,20 +116,21 @@ public class TripDetailTests
         await using var app = await AppWithServer.StartLoggedInAsync();
         var (page, vm) = await OpenTrip(app, 104);
 
-        page.FindByName<Button>("DriverClearButton").Command.Execute(null);
+        await AppWithServer.OnMain(() => page.FindByName<Button>("DriverClearButton").Command.Execute(null));
         Assert.Null(vm.SelectedDriverString);
         Assert.True(vm.SaveCommand.CanExecute(null));
 
-        var cancel = vm.CancelCommand.ExecuteAsync();
+        var cancel = AppWithServer.OnMain(() => vm.CancelCommand.ExecuteAsync());
         var question = await WaitForAlert<AlertArguments>(app);
         Assert.Equal(AppResources.ResourceManager.GetString("DiscardChanges"), question.Title);
-        question.SetResult(false);
+        await AppWithServer.OnMain(() => question.SetResult(false));
         await cancel;
         Assert.Same(page, app.CurrentPage);
         Assert.True(vm.CancelCommand.CanExecute(null) && vm.SaveCommand.CanExecute(null));
 
-        cancel = vm.CancelCommand.ExecuteAsync();
-        (await WaitForAlert<AlertArguments>(app)).SetResult(true);
+        cancel = AppWithServer.OnMain(() => vm.CancelCommand.ExecuteAsync());
+        var discard = await WaitForAlert<AlertArguments>(app);
+        await AppWithServer.OnMain(() => discard.SetResult(true));
         await cancel;
         Assert.IsType<TripsPage>(app.CurrentPage);
         Assert.Equal(1, (await app.Get<IApiManager>().GetTrip(104, false)).DriverId);
@@ -142,27 +143,27 @@ public class TripDetailTests
         await using var app = await AppWithServer.StartLoggedInAsync();
         var trips = await ShowTripsOfTheGolf(app);
 
-        trips.NewCorrectionTripCommand.Execute(null);
+        await AppWithServer.OnMain(() => trips.NewCorrectionTripCommand.Execute(null));
         var page = await app.Host.WaitForPage<CorrectionTripPage>();
         var vm = (CorrectionTripViewModel)page.BindingContext;
         await AppWithServer.Until(() => vm.SelectedAdministration?.Id == 11 && vm.CorrectionTrip != null);
 
         var picker = Field<Picker>(page, "AdministrationPicker");
-        picker.SelectedItem = vm.Administrations.Single(a => a.Id == 12);
+        await AppWithServer.OnMain(() => picker.SelectedItem = vm.Administrations.Single(a => a.Id == 12));
         var last = await app.Get<IApiManager>().GetLastTrip(12, default);
         await AppWithServer.Until(() => vm.CorrectionTrip?.Id == last.Id && !vm.IsBusy && Loaded(vm));
         Assert.Equal(decimal.Round(last.To.Odometer), vm.CurrentEndMileage); // the page shows it in whole km
         Assert.False(vm.SaveCommand.CanExecute(null));
 
         var when = DateTime.Today.AddDays(-1).AddHours(21.5);
-        Field<DatePicker>(page, "CorrectionDatePicker").Date = when.Date;
-        Field<TimePicker>(page, "CorrectionTimePicker").Time = when.TimeOfDay;
+        await AppWithServer.OnMain(() => Field<DatePicker>(page, "CorrectionDatePicker").Date = when.Date);
+        await AppWithServer.OnMain(() => Field<TimePicker>(page, "CorrectionTimePicker").Time = when.TimeOfDay);
         var mileage = decimal.Round(last.To.Odometer) + 250;
-        TitleEntry(page, "Mileage").FindByName<Entry>("CustomNoBorderEntry").Text = mileage.ToString("f0");
-        TitleEntry(page, "Comment").FindByName<Entry>("CustomNoBorderEntry").Text = "Odometer read at the garage";
+        await AppWithServer.OnMain(() => TitleEntry(page, "Mileage").FindByName<Entry>("CustomNoBorderEntry").Text = mileage.ToString("f0"));
+        await AppWithServer.OnMain(() => TitleEntry(page, "Comment").FindByName<Entry>("CustomNoBorderEntry").Text = "Odometer read at the garage");
 
         Assert.True(vm.SaveCommand.CanExecute(null));
-        await vm.SaveCommand.ExecuteAsync();
+        await AppWithServer.OnMain(() => vm.SaveCommand.ExecuteAsync());
 
         Assert.IsType<TripsPage>(app.CurrentPage);
         var correction = await app.Get<IApiManager>().GetLastTrip(12, default);
@@ -180,7 +181,7 @@ public class TripDetailTests
         var trips = await ShowTripsOfTheGolf(app);
         await AppWithServer.Until(() => trips.Trips.SelectMany(g => g).Any(t => t.IsCorrection));
 
-        trips.OpenTripCommand.Execute(trips.Trips.SelectMany(g => g).Single(t => t.IsCorrection));
+        await AppWithServer.OnMain(() => trips.OpenTripCommand.Execute(trips.Trips.SelectMany(g => g).Single(t => t.IsCorrection)));
         var page = await app.Host.WaitForPage<CorrectionTripPage>();
         var vm = (CorrectionTripViewModel)page.BindingContext;
         await AppWithServer.Until(() => vm.CorrectionTrip != null && vm.SelectedAdministration != null && Loaded(vm));
@@ -188,11 +189,11 @@ public class TripDetailTests
         Assert.Equal(11, vm.SelectedAdministration.Id);
         Assert.Equal(30000, vm.CurrentEndMileage);
 
-        vm.CorrectionMileage = 20000;
-        var save = vm.SaveCommand.ExecuteAsync();
+        await AppWithServer.OnMain(() => vm.CorrectionMileage = 20000);
+        var save = AppWithServer.OnMain(() => vm.SaveCommand.ExecuteAsync());
         var refused = await WaitForAlert<AlertArguments>(app);
         Assert.Equal(AppResources.ResourceManager.GetString("MileageCorrectionTooBig"), refused.Message);
-        refused.SetResult(true);
+        await AppWithServer.OnMain(() => refused.SetResult(true));
         await save;
         Assert.Same(page, app.CurrentPage);
     }
@@ -204,12 +205,13 @@ public class TripDetailTests
         using var host = AppHost.Start();
         await host.WaitForPage<LoginPage>();
 
-        var shown = host.Get<IDialogService>().ShowPopupAsync<SelectionListDialogViewModel>(vm =>
-            vm.SetListItems(new List<IListItem> { new ListItem(1, "Alpha", ""), new ListItem(2, "Beta", "") }));
+        Task<object> shown = null;
+        await AppWithServer.OnMain(() => { shown = host.Get<IDialogService>().ShowPopupAsync<SelectionListDialogViewModel>(vm =>
+            vm.SetListItems(new List<IListItem> { new ListItem(1, "Alpha", ""), new ListItem(2, "Beta", "") })); });
         var dialog = await WaitForDialog(host);
 
-        dialog.SearchQuery = "be";
-        dialog.SelectedSearchItem = Assert.Single(dialog.SearchItems);
+        await AppWithServer.OnMain(() => dialog.SearchQuery = "be");
+        await AppWithServer.OnMain(() => dialog.SelectedSearchItem = Assert.Single(dialog.SearchItems));
 
         var chosen = Assert.IsAssignableFrom<IListItem>(await shown.WaitAsync(TimeSpan.FromSeconds(5)));
         Assert.Equal(2, chosen.Id);
@@ -223,17 +225,18 @@ public class TripDetailTests
         using var host = AppHost.Start();
         await host.WaitForPage<LoginPage>();
 
-        var shown = host.Get<IDialogService>().ShowPopupAsync<SelectionListDialogViewModel>(vm =>
+        Task<object> shown = null;
+        await AppWithServer.OnMain(() => { shown = host.Get<IDialogService>().ShowPopupAsync<SelectionListDialogViewModel>(vm =>
         {
             vm.IsMultiSelect = true;
             vm.SetListItems(new List<IListItem> { new ListItem(1, "Alpha", "", isSelected: true), new ListItem(2, "Beta", ""), new ListItem(3, "Gamma", "") });
-        });
+        }); });
         var dialog = await WaitForDialog(host);
 
-        dialog.SearchQuery = "gam";
-        dialog.SelectedSearchItem = Assert.Single(dialog.SearchItems);
+        await AppWithServer.OnMain(() => dialog.SearchQuery = "gam");
+        await AppWithServer.OnMain(() => dialog.SelectedSearchItem = Assert.Single(dialog.SearchItems));
         await AppWithServer.Until(() => dialog.ListItems[2].IsSelected && dialog.SelectedSearchItem == null);
-        ((SelectionListDialog)((ContentPage)host.Window.Navigation.ModalStack.Last()).Content).Confirm();
+        await AppWithServer.OnMain(() => ((SelectionListDialog)((ContentPage)host.Window.Navigation.ModalStack.Last()).Content).Confirm());
 
         var chosen = Assert.IsAssignableFrom<IEnumerable<IListItem>>(await shown.WaitAsync(TimeSpan.FromSeconds(5)));
         Assert.Equal(new long[] { 1, 3 }, chosen.Select(x => x.Id));
@@ -252,12 +255,12 @@ public class TripDetailTests
     private static async Task<TripsViewModel> ShowTripsOfTheGolf(AppWithServer app)
     {
         var page = app.Tabs.TabbedPages.OfType<TripsPage>().Single();
-        await MainThread.InvokeOnMainThreadAsync(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(tab => ((NavigationPage)tab).RootPage == page));
+        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(tab => ((NavigationPage)tab).RootPage == page));
         var vm = (TripsViewModel)page.BindingContext;
         await AppWithServer.Until(() => vm.IsInitialized && vm.CurrentSearchItem != null && vm.Trips.Count > 0 && !vm.IsBusy);
-        vm.SearchQuery = "GX-123-K";
+        await AppWithServer.OnMain(() => vm.SearchQuery = "GX-123-K");
         await AppWithServer.Until(() => vm.SearchItems.Count == 1);
-        vm.SelectedSearchItem = vm.SearchItems[0];
+        await AppWithServer.OnMain(() => vm.SelectedSearchItem = vm.SearchItems[0]);
         await AppWithServer.Until(() => vm.CurrentSearchItem?.Id == 11 && vm.Trips.Count > 0 && !vm.IsBusy);
         return vm;
     }
@@ -266,11 +269,12 @@ public class TripDetailTests
     private static async Task<(TripDetailPage Page, TripDetailViewModel ViewModel)> OpenTrip(AppWithServer app, long tripId)
     {
         var page = app.Tabs.TabbedPages.OfType<TripsPage>().Single();
-        await MainThread.InvokeOnMainThreadAsync(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(tab => ((NavigationPage)tab).RootPage == page));
+        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(tab => ((NavigationPage)tab).RootPage == page));
         // As a user taps a trip only once the list has loaded (its start and first load are busy and may navigate).
         var trips = (TripsViewModel)page.BindingContext;
         await AppWithServer.Until(() => trips.IsInitialized && trips.CurrentSearchItem != null && trips.Trips.Count > 0 && !trips.IsBusy, what: () => "the trips list");
-        trips.OpenTripCommand.Execute(await app.Get<IApiManager>().GetTrip(tripId, false));
+        var trip = await app.Get<IApiManager>().GetTrip(tripId, false);
+        await AppWithServer.OnMain(() => trips.OpenTripCommand.Execute(trip));
 
         var detail = await app.Host.WaitForPage<TripDetailPage>();
         var vm = (TripDetailViewModel)detail.BindingContext;

@@ -8,7 +8,6 @@ using EvdeVik.Resx;
 using EvdeVik.Services;
 using EvdeVik.Views;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Internals;
 using Xunit;
@@ -37,14 +36,14 @@ public class TripsTests
         Assert.All(vm.Trips, group => Assert.Single(group.Select(trip => trip.GetAnySortDate().Date).Distinct()));
         Assert.Equal(vm.Trips.Select(g => g.DateGroup).OrderByDescending(d => d), vm.Trips.Select(g => g.DateGroup));
 
-        page.FindByName<CollectionView>("TripsList").RemainingItemsThresholdReachedCommand.Execute(null);
+        await AppWithServer.OnMain(() => page.FindByName<CollectionView>("TripsList").RemainingItemsThresholdReachedCommand.Execute(null));
         await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage.Concat(new long[] { 125, 126 })));
 
-        page.FindByName<RefreshView>("TripsRefreshView").Command.Execute(null);
+        await AppWithServer.OnMain(() => page.FindByName<RefreshView>("TripsRefreshView").Command.Execute(null));
         await AppWithServer.Until(() => !vm.IsRefreshing && Ids(vm).SequenceEqual(FirstPage) && !vm.IsBusy);
 
         var trip118 = vm.Trips.SelectMany(g => g).Single(t => t.Id == 118);
-        page.FindByName<DatePicker>("EndDatePicker").Date = trip118.GetAnySortDate().Date;
+        await AppWithServer.OnMain(() => page.FindByName<DatePicker>("EndDatePicker").Date = trip118.GetAnySortDate().Date);
         await AppWithServer.Until(() => Ids(vm).FirstOrDefault() == 118);
         Assert.Equal(vm.EndDate.Date, trip118.GetAnySortDate().Date);
     }
@@ -61,7 +60,7 @@ public class TripsTests
         var more = page.FindByName<CollectionView>("TripsList").RemainingItemsThresholdReachedCommand;
         await AppWithServer.Until(() =>
         {
-            more.Execute(null); // at the end of the list, as the list view asks for more
+            _ = AppWithServer.OnMain(() => more.Execute(null)); // at the end of the list, as the list view asks for more
             return Ids(vm).Distinct().Count() == DafTrips.Length;
         });
         Assert.Equal(DafTrips, Ids(vm));
@@ -74,19 +73,19 @@ public class TripsTests
         await using var app = await AppWithServer.StartLoggedInAsync();
         var (page, vm) = await ShowTripsTab(app);
 
-        page.FindByName<Entry>("SearchBarEntry").Text = "V-982";
+        await AppWithServer.OnMain(() => page.FindByName<Entry>("SearchBarEntry").Text = "V-982");
         await AppWithServer.Until(() => vm.SearchItems.Count == 1);
-        vm.SelectedSearchItem = vm.SearchItems[0];
+        await AppWithServer.OnMain(() => vm.SelectedSearchItem = vm.SearchItems[0]);
         await AppWithServer.Until(() => vm.CurrentSearchItem?.Id == 18 && Ids(vm).SequenceEqual(FirstPage) && !vm.IsBusy);
         Assert.Equal(18, app.Get<ISessionService>().SelectedAdministrationId);
 
-        page.FindByName<Button>("SearchByAdministrationButton").Command.Execute(null);
+        await AppWithServer.OnMain(() => page.FindByName<Button>("SearchByAdministrationButton").Command.Execute(null));
         await AppWithServer.Until(() => vm.SearchItems.Count == 4 && vm.CurrentSearchItem is UserDTO);
         Assert.False(app.Get<IUserPreferences>().IsSearchByAdministrationSelected);
 
-        page.FindByName<Entry>("SearchBarEntry").Text = "visser";
+        await AppWithServer.OnMain(() => page.FindByName<Entry>("SearchBarEntry").Text = "visser");
         await AppWithServer.Until(() => vm.SearchItems.Count == 1 && !vm.IsBusy);
-        vm.SelectedSearchItem = vm.SearchItems[0];
+        await AppWithServer.OnMain(() => vm.SelectedSearchItem = vm.SearchItems[0]);
         await AppWithServer.Until(() => vm.CurrentSearchItem?.Title == "Daan Visser" && Ids(vm).SequenceEqual(FirstPage) && !vm.IsBusy);
         Assert.All(vm.Trips.SelectMany(g => g), trip => Assert.Equal(4, trip.DriverId));
     }
@@ -104,10 +103,10 @@ public class TripsTests
         foreach (var trip in trips)
         {
             Assert.True(vm.SetTripSelectedCommand.CanExecute(trip));
-            vm.SetTripSelectedCommand.Execute(trip);
+            await AppWithServer.OnMain(() => vm.SetTripSelectedCommand.Execute(trip));
         }
         Assert.True(vm.IsAnyTripSelected);
-        page.FindByName<Button>("PrivateTripButton").Command.Execute(null);
+        await AppWithServer.OnMain(() => page.FindByName<Button>("PrivateTripButton").Command.Execute(null));
 
         await AppWithServer.Until(() => trips.All(t => t.RideType == RideTypeDTO.Private && !t.IsSelected) && !vm.IsAnyTripSelected);
         var api = app.Get<IApiManager>();
@@ -126,10 +125,10 @@ public class TripsTests
         var response = await app.Get<IApiManager>().CreateCorrectionTrip(new CorrectionTripDTO { EquipmentId = 18, Timestamp = DateTime.Now, Mileage = 99000 });
         Assert.True(response.IsSuccessStatusCode);
 
-        vm.RefreshCommand.Execute(null);
+        await AppWithServer.OnMain(() => vm.RefreshCommand.Execute(null));
         await AppWithServer.Until(() => vm.Trips.SelectMany(g => g).Any(t => t.IsCorrection));
         var correction = vm.Trips.SelectMany(g => g).Single(t => t.IsCorrection);
-        vm.SetTripSelectedCommand.Execute(correction);
+        await AppWithServer.OnMain(() => vm.SetTripSelectedCommand.Execute(correction));
 
         Assert.False(correction.IsSelected);
         Assert.False(vm.IsAnyTripSelected);
@@ -144,7 +143,7 @@ public class TripsTests
         await SelectVehicle(vm, "V-982");
         await AppWithServer.Until(() => Ids(vm).SequenceEqual(FirstPage) && !vm.IsBusy);
 
-        vm.OpenTripCommand.Execute(vm.Trips.SelectMany(g => g).Single(t => t.Id == 116));
+        await AppWithServer.OnMain(() => vm.OpenTripCommand.Execute(vm.Trips.SelectMany(g => g).Single(t => t.Id == 116)));
 
         var detail = await app.Host.WaitForPage<TripDetailPage>();
         Assert.Equal(116, ((TripDetailViewModel)detail.BindingContext).TripId);
@@ -158,7 +157,7 @@ public class TripsTests
         var (page, vm) = await ShowTripsTab(app);
         Assert.False(vm.ShowOdometerInTripList);
 
-        page.FindByName<Button>("ShowMileageButton").Command.Execute(null);
+        await AppWithServer.OnMain(() => page.FindByName<Button>("ShowMileageButton").Command.Execute(null));
         Assert.True(vm.ShowOdometerInTripList);
 
         app.Restart();
@@ -176,17 +175,17 @@ public class TripsTests
         var (page, vm) = await ShowTripsTab(app);
         var overviewButton = page.FindByName<Button>("AnnualOverviewButton");
 
-        overviewButton.Command.Execute(null);
+        await AppWithServer.OnMain(() => overviewButton.Command.Execute(null));
         await AppWithServer.Until(() => Snackbar.LastShown?.Text == AppResources.ResourceManager.GetString("SelectDriverToOpenTotals"));
         Assert.IsType<TripsPage>(app.CurrentPage);
 
-        page.FindByName<Button>("SearchByAdministrationButton").Command.Execute(null);
+        await AppWithServer.OnMain(() => page.FindByName<Button>("SearchByAdministrationButton").Command.Execute(null));
         await AppWithServer.Until(() => vm.CurrentSearchItem?.Title == "Anna de Vries" && vm.Trips.Count > 0 && !vm.IsBusy);
         var year = DateTime.Now.Year;
         var trips = vm.Trips.SelectMany(g => g).ToList();
         decimal Km(int y, bool? isPrivate = null) => trips.Where(t => t.GetAnySortDate().Year == y && (isPrivate is null || (t.RideType == RideTypeDTO.Private) == isPrivate)).Sum(t => t.Distance);
 
-        overviewButton.Command.Execute(null);
+        await AppWithServer.OnMain(() => overviewButton.Command.Execute(null));
         var totalsPage = await app.Host.WaitForPage<AnnualTotalsPage>();
         var totals = (AnnualTotalsViewModel)totalsPage.BindingContext;
         await AppWithServer.Until(() => totals.MileageSeries != null);
@@ -196,12 +195,12 @@ public class TripsTests
         Assert.Equal((int)Km(year, false), totals.BusinessMileage);
         Assert.Equal(500, totals.PrivateMileageQuota);
 
-        ActionSheets.Answer(app.Host.Window, sheet => sheet.Buttons.Single(b => b == (year - 1).ToString()));
-        totals.SelectYearCommand.Execute(null);
+        await AppWithServer.OnMain(() => ActionSheets.Answer(app.Host.Window, sheet => sheet.Buttons.Single(b => b == (year - 1).ToString())));
+        await AppWithServer.OnMain(() => totals.SelectYearCommand.Execute(null));
         await AppWithServer.Until(() => totals.SelectedYear == (year - 1).ToString() && totals.TotalMileage == (int)Km(year - 1));
         Assert.Equal((int)Km(year - 1, true), totals.PrivateMileage);
 
-        await totals.CancelCommand.ExecuteAsync(null);
+        await AppWithServer.OnMain(() => totals.CancelCommand.ExecuteAsync(null));
         Assert.IsType<TripsPage>(app.CurrentPage);
     }
 
@@ -234,8 +233,8 @@ public class TripsTests
         var vm = ActivatorUtilities.CreateInstance<TripsViewModel>(host.Services, api);
         var trip = new RideDTO { Id = 7, RideType = RideTypeDTO.Business, From = new FromToDTO(), To = new FromToDTO() };
 
-        vm.SetTripSelectedCommand.Execute(trip);
-        vm.PrivateTripCommand.Execute(null);
+        await AppWithServer.OnMain(() => vm.SetTripSelectedCommand.Execute(trip));
+        await AppWithServer.OnMain(() => vm.PrivateTripCommand.Execute(null));
 
         await AppWithServer.Until(() => ((NoAnswerApi)(object)api).Calls == 1 && !trip.IsSelected);
         Assert.Equal(RideTypeDTO.Business, trip.RideType);
@@ -244,7 +243,7 @@ public class TripsTests
     private static async Task<(TripsPage Page, TripsViewModel ViewModel)> ShowTripsTab(AppWithServer app)
     {
         var page = app.Tabs.TabbedPages.OfType<TripsPage>().Single();
-        await MainThread.InvokeOnMainThreadAsync(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(tab => ((NavigationPage)tab).RootPage == page));
+        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(tab => ((NavigationPage)tab).RootPage == page));
         var vm = (TripsViewModel)page.BindingContext;
         await AppWithServer.Until(() => vm.IsInitialized && vm.CurrentSearchItem != null && vm.Trips.Count > 0 && !vm.IsBusy);
         return (page, vm);
@@ -252,9 +251,9 @@ public class TripsTests
 
     private static async Task SelectVehicle(TripsViewModel vm, string query)
     {
-        vm.SearchQuery = query;
+        await AppWithServer.OnMain(() => vm.SearchQuery = query);
         await AppWithServer.Until(() => vm.SearchItems.Count == 1);
-        vm.SelectedSearchItem = vm.SearchItems[0];
+        await AppWithServer.OnMain(() => vm.SelectedSearchItem = vm.SearchItems[0]);
     }
 
     private static IEnumerable<long> Ids(TripsViewModel vm) => vm.Trips.SelectMany(g => g).Select(t => t.Id).OrderBy(id => id);
