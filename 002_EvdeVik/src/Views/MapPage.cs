@@ -181,6 +181,8 @@ namespace EvdeVik.Views
 
                         await MainThread.InvokeOnMainThreadAsync(async () =>
                         {
+                            // A vehicle whose pin is (still) on the map is added; a group choice may have just removed it.
+                            administration.IsAdded = TrackingMap.Pins.Contains(administrationPin);
                             // Update existing marker properties
                             administrationPin.PinColor = deviceOnline ? _lightPrimaryColor: _grayColor;
                             administrationPin.GroupColor = (administration.Group?.Color is not null && _viewModel.ShowPinGroupColor)?Color.FromArgb(administration.Group.Color):null;
@@ -201,8 +203,6 @@ namespace EvdeVik.Views
                                 administrationPin.ZIndex = markerData.ZIndex;
                             }
                         });
-
-                        administration.IsAdded = true;
                     }
                 }
             }

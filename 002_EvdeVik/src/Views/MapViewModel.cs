@@ -621,10 +621,11 @@ public partial class MapViewModel : BaseViewModel
                         EquipmentDTO? oldEquipment = AdministrationCollection.FirstOrDefault(x => x.Id == equipment.Id);
                         EquipmentDTO? updatedAdministration = equipment.ToEquipmentDTO();
                         updatedAdministration.SignalLabel = oldEquipment?.SignalLabel;
-                        updatedAdministration.IsAdded = oldEquipment?.IsAdded ?? false;
 
                         await MainThread.InvokeOnMainThreadAsync(() =>
                         {
+                            // Copied on the main thread, where a group choice marks the vehicles.
+                            updatedAdministration.IsAdded = oldEquipment?.IsAdded ?? false;
                             lock (AdministrationCollection)
                             {
                                 if (oldEquipment is not null && AdministrationCollection.Count > 0)
