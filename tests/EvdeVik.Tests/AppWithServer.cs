@@ -126,25 +126,27 @@ public sealed class AppWithServer : IAsyncDisposable
 
     /// <summary>
     /// Polls until the condition holds (or throws TimeoutException, 20 s by default: on a slow machine,
-    /// with ApiManager's retries waiting 2/4/8 s). The app fills its collections on other threads, so a
-    /// condition reading one while it is being replaced may throw: that counts as "not yet".
+    /// with ApiManager's retries waiting 2/4/8 s). The condition is read on the main thread, as the UI
+    /// reads: between the main thread's blocks, never in a list it is filling item by item. The app fills
+    /// some collections on other threads, so a condition reading one while it is being replaced may
+    /// throw: that counts as "not yet".
     /// </summary>
     public static async Task Until(Func<bool> condition, TimeSpan? timeout = null, Func<string> what = null)
     {
         var deadline = DateTime.UtcNow + (timeout ?? TimeSpan.FromSeconds(20));
         Exception last = null;
-        while (!Holds())
+        while (!await Holds())
         {
             if (DateTime.UtcNow > deadline)
                 throw new TimeoutException("Waited in vain for " + (what?.Invoke() ?? "the condition") + ".", last);
             await Task.Delay(20);
         }
 
-        bool Holds()
+        async Task<bool> Holds()
         {
             try
             {
-                return condition();
+                return await MainThread.InvokeOnMainThreadAsync(condition);
             }
             catch (Exception ex) when (ex is InvalidOperationException or ArgumentException or IndexOutOfRangeException or NullReferenceException)
             {

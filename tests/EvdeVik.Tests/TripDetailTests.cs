@@ -74,7 +74,7 @@ public class TripDetailTests
         var api = app.Get<IApiManager>();
 
         await AppWithServer.OnMain(() => vm.SelectedTripKind = (int)RideTypeDTO.Business);
-        await AppWithServer.Until(() => api.GetTrip(101, false).Result.RideType == RideTypeDTO.Business);
+        await AppWithServer.Until(() => Task.Run(() => api.GetTrip(101, false)).Result.RideType == RideTypeDTO.Business);
 
         await AppWithServer.OnMain(() => vm.SelectTriptypeCommand.Execute(null));
         var sheet = await WaitForAlert<ActionSheetArguments>(app);
