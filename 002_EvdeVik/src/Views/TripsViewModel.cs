@@ -483,7 +483,7 @@ namespace EvdeVik.Views
                     _loggingService.LogInformation($"LoadUsers Task generated exception: {ex}");
                     throw;
                 }
-            }, _loadUsersTaskCancellationTokenSource.Token).ContinueWith(task =>
+            }, cancellationTokenSource.Token).ContinueWith(task =>
             {
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
