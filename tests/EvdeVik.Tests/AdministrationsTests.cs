@@ -256,7 +256,7 @@ public class AdministrationsTests
     static async Task<(AdministrationsPage Page, AdministrationsViewModel ViewModel)> OpenAdministrationsTab(AppWithServer app)
     {
         var vm = app.Tab<AdministrationsViewModel>();
-        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Cast<NavigationPage>().Single(c => c.RootPage.BindingContext == vm));
+        await app.ShowTab(vm);
         var page = await app.Host.WaitForPage<AdministrationsPage>();
         await AppWithServer.Until(() => vm.AdministrationsList.Count > 0 && !vm.IsBusy, what: () => "the administrations");
         return (page, vm);
@@ -274,7 +274,7 @@ public class AdministrationsTests
     static async Task<VehicleInspectionViewModel> OpenInspectionTab(AppWithServer app)
     {
         var vm = app.Tab<VehicleInspectionViewModel>();
-        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Cast<NavigationPage>().Single(c => c.RootPage.BindingContext == vm));
+        await app.ShowTab(vm);
         await AppWithServer.Until(() => vm.CreateAdministrationCommand.CanExecute(null) && vm.AdministrationCollection.Count > 0 && !vm.IsBusy, what: () => "the inspection tab");
         return vm;
     }

@@ -54,6 +54,10 @@ public sealed class AppWithServer : IAsyncDisposable
     public TViewModel Tab<TViewModel>() where TViewModel : class =>
         Tabs?.TabbedPages.Select(page => page.BindingContext).OfType<TViewModel>().FirstOrDefault();
 
+    /// <summary>Makes the tab whose root page is bound to the view model the current tab, as a tap on the tab does.</summary>
+    public Task ShowTab(object viewModel) =>
+        OnMain(() => Tabs.CurrentPage = Tabs.Children.Cast<NavigationPage>().Single(tab => tab.RootPage.BindingContext == viewModel));
+
     /// <summary>Starts the server and the app; the app ends on its login page (no saved session).</summary>
     public static async Task<AppWithServer> StartAsync(Action<ServerOptions> configure = null)
     {

@@ -161,7 +161,7 @@ public class InspectionTests
         var sheets = start.InspectionSheetCollection;
 
         await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children[0]);
-        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(x => ((NavigationPage)x).RootPage == page));
+        await app.ShowTab(page.BindingContext);
 
         await AppWithServer.Until(() => start.InspectionSheetCollection != sheets && start.InspectionSheetCollection?.Count == 4);
     }
@@ -223,7 +223,7 @@ public class InspectionTests
     {
         var vm = app.Tab<VehicleInspectionViewModel>();
         var page = (VehicleInspectionPage)app.Tabs.TabbedPages.Single(x => x.BindingContext == vm);
-        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(x => ((NavigationPage)x).RootPage == page));
+        await app.ShowTab(vm);
         await AppWithServer.Until(() => vm.ChecklistItems.FirstOrDefault() is ChecklistAdministrationItem { SelectedAdministration: not null, SelectedInspectionSheet: not null } && !vm.IsBusy);
         return (vm, page, (ChecklistAdministrationItem)vm.ChecklistItems[0]);
     }

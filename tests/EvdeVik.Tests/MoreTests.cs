@@ -292,7 +292,7 @@ public class MoreTests
     static async Task<TPage> Open<TPage>(AppWithServer app, Type viewModel) where TPage : Page
     {
         var more = app.Tab<MoreNavigationViewModel>();
-        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Cast<NavigationPage>().Single(c => c.RootPage.BindingContext == more));
+        await app.ShowTab(more);
         await AppWithServer.Until(() => more.MenuItems?.ToArray().Any(item => item?.Page == viewModel) == true, null, () => "the More menu");
         await AppWithServer.OnMain(() => more.NavigateToCommand.Execute(viewModel));
         var page = await app.Host.WaitForPage<TPage>();

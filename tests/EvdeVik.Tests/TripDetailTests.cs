@@ -255,7 +255,7 @@ public class TripDetailTests
     private static async Task<TripsViewModel> ShowTripsOfTheGolf(AppWithServer app)
     {
         var page = app.Tabs.TabbedPages.OfType<TripsPage>().Single();
-        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(tab => ((NavigationPage)tab).RootPage == page));
+        await app.ShowTab(page.BindingContext);
         var vm = (TripsViewModel)page.BindingContext;
         await AppWithServer.Until(() => vm.IsInitialized && vm.CurrentSearchItem != null && vm.Trips.Count > 0 && !vm.IsBusy);
         await AppWithServer.OnMain(() => vm.SearchQuery = "GX-123-K");
@@ -269,7 +269,7 @@ public class TripDetailTests
     private static async Task<(TripDetailPage Page, TripDetailViewModel ViewModel)> OpenTrip(AppWithServer app, long tripId)
     {
         var page = app.Tabs.TabbedPages.OfType<TripsPage>().Single();
-        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(tab => ((NavigationPage)tab).RootPage == page));
+        await app.ShowTab(page.BindingContext);
         // As a user taps a trip only once the list has loaded (its start and first load are busy and may navigate).
         var trips = (TripsViewModel)page.BindingContext;
         await AppWithServer.Until(() => trips.IsInitialized && trips.CurrentSearchItem != null && trips.Trips.Count > 0 && !trips.IsBusy, what: () => "the trips list");

@@ -243,7 +243,7 @@ public class TripsTests
     private static async Task<(TripsPage Page, TripsViewModel ViewModel)> ShowTripsTab(AppWithServer app)
     {
         var page = app.Tabs.TabbedPages.OfType<TripsPage>().Single();
-        await AppWithServer.OnMain(() => app.Tabs.CurrentPage = app.Tabs.Children.Single(tab => ((NavigationPage)tab).RootPage == page));
+        await app.ShowTab(page.BindingContext);
         var vm = (TripsViewModel)page.BindingContext;
         await AppWithServer.Until(() => vm.IsInitialized && vm.CurrentSearchItem != null && vm.Trips.Count > 0 && !vm.IsBusy);
         return (page, vm);
