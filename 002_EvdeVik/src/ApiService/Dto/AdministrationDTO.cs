@@ -107,9 +107,11 @@ public class BaseAdministrationDTO : IAdministrationDTO
             Description = Description,
             Latency = Latency,
             Group = Group,            
-            RegisteredVehicleType = ToAdministrationType(Type),
             EquipmentHeader = new()
         };        
+
+        if (Type != AdministrationTypeDTO.Unknown)
+            equipment.RegisteredVehicleType = ToAdministrationType(Type);
 
         switch (Type)
         {
