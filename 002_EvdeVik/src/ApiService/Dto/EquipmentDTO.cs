@@ -181,6 +181,7 @@ public class EquipmentDTO : BaseViewModel, IListItem
 			{
 				equipmentType = value;
 
+				IconGlyph = equipmentType.GetVehicleIcon().Item1;
 				RaisePropertyChanged(nameof(Glyph));
 				RaisePropertyChanged(nameof(EquipmentType));
 			}
@@ -1002,7 +1003,7 @@ public class EquipmentDTO : BaseViewModel, IListItem
 	#region -- HasLocation(p) ---
 
 	[JsonIgnore]
-	public bool HasLocation => Location?.Latitude != default(decimal) || Location?.Longitude != default(decimal);
+	public bool HasLocation => Location is not null && (Location.Latitude != default(decimal) || Location.Longitude != default(decimal));
 
 	#endregion
 
