@@ -22,8 +22,17 @@ namespace EvdeVik.ApiService.Dto
         [XmlElement("Altitude")]
         public decimal Altitude { get; set; }
 
-        [XmlAttribute("datetime")]
+        [XmlIgnore]
         public DateTime? DateTime { get; set; }
+
+        [XmlAttribute("datetime"), JsonIgnore, Newtonsoft.Json.JsonIgnore]
+        public System.DateTime DateTimeXml
+        {
+            get => DateTime.GetValueOrDefault();
+            set => DateTime = value;
+        }
+
+        public bool ShouldSerializeDateTimeXml() => DateTime.HasValue;
 
         [XmlAttribute("Remarks")]
         public string Remarks { get; set; }
