@@ -4,8 +4,8 @@ namespace EvdeVik.ApiService.Dto
     {
         public long Id { get; set; }
 
-        public string Type { private get; set; }
+        public string Type { get; set; }
 
-        public string Url { private get; set; }
+        public string Url { get; set; }
     }
 }
