@@ -969,7 +969,7 @@ namespace EvdeVik.ApiService.Dto
             {
                 return !this.From.DateTime.HasValue || !this.To.DateTime.HasValue || this.From.DateTime.Value > this.To.DateTime.Value
                     ? "?"
-                     : new DateTime(this.To.DateTime.Value.Ticks - this.From.DateTime.Value.Ticks).ToString("HH:mm", System.Globalization.CultureInfo.CurrentCulture);
+                     : string.Format(System.Globalization.CultureInfo.CurrentCulture, "{0:00}:{1:mm}", (int)(this.To.DateTime.Value - this.From.DateTime.Value).TotalHours, this.To.DateTime.Value - this.From.DateTime.Value);
             }
         }
 
@@ -983,7 +983,7 @@ namespace EvdeVik.ApiService.Dto
                 }
 
                 var addressLength = this.FromAddress.Count();
-                var cityLength = this.FromCity.Count();
+                var cityLength = (this.FromCity ?? string.Empty).Count();
 
                 if (addressLength + cityLength > _max_address_length && addressLength > _max_street_length)
                 {
@@ -1013,7 +1013,7 @@ namespace EvdeVik.ApiService.Dto
                 }
 
                 var addressLength = this.ToAddress.Count();
-                var cityLength = this.ToCity.Count();
+                var cityLength = (this.ToCity ?? string.Empty).Count();
 
                 if (addressLength + cityLength > _max_address_length && addressLength > _max_street_length)
                 {
