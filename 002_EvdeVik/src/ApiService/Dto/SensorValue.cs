@@ -19,7 +19,7 @@ public class SensorValue
     [DataMember]
     public long SignalId { get; set; }
 
-    [XmlAttribute("SignalId")]
+    [XmlAttribute("Value")]
     [DataMember]
     public double Value { get; set; }
 
@@ -27,7 +27,7 @@ public class SensorValue
     [DataMember(EmitDefaultValue = false)]
     public byte[] ByteValue { get; set; }
 
-    [XmlAttribute(AttributeName = "BLEPackets")]
+    [XmlArray(ElementName = "BLEPackets")]
     [DataMember(EmitDefaultValue = false)]
     public List<BLEPacketDTO> BLEPackets { get; set; }
 
