@@ -38,6 +38,9 @@ namespace EvdeVik.ApiService.Dto
             if(SignalId != other.SignalId)
                 return false;
 
+            if(Data == null || other.Data == null)
+                return Data == null && other.Data == null;
+
             if(Data.Count != other.Data.Count)
                 return false;
 
