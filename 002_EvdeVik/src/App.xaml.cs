@@ -80,7 +80,14 @@ public partial class App : Application
 			if (Connectivity.NetworkAccess == NetworkAccess.Internet)
 			{
 				_loggingService.LogWarning("[LOGIN] [STARTUP] Authentication start, trying to get Session user...");
-				user = await _sessionService.GetSessionUser();
+				try
+				{
+					user = await _sessionService.GetSessionUser();
+				}
+				catch (Exception ex)
+				{
+					_loggingService.LogError(ex, "[LOGIN] [STARTUP] Could not get Session user.");
+				}
 			}
 
 			if (user != null)
