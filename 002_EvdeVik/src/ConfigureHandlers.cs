@@ -79,35 +79,25 @@ public static class ConfigureHandlers
 		});
 
 		// Subscribes inside the mapping so that every later IsVisible change maps the button's
-		// IButton visibility straight to the Android view's Visibility through
+		// visibility straight to the Android view's Visibility through
 		// ToPlatformVisibility.
 		Microsoft.Maui.Handlers.ButtonHandler.Mapper.AppendToMapping("FixButtonNotVisible", (handler, view) =>
 		{
 			if (view is Button button)
-				button.PropertyChanged += (sender, args) =>
-				{
-					if (args.PropertyName == nameof(VisualElement.IsVisible))
-					{
-						// This is the fix. Set the Visibility manually rather than letting
-						// the MAUI handler set it which has different and incorrect default behaviour
-						handler.PlatformView.Visibility = ((IButton)view).Visibility.ToPlatformVisibility();
-					}
-				};
+			{
+				button.PropertyChanged -= OnVisibilityPropertyChanged;
+				button.PropertyChanged += OnVisibilityPropertyChanged;
+			}
 		});
 
 		// Applies the same IsVisible handling to Border, reading visibility through IView.
 		Microsoft.Maui.Handlers.BorderHandler.Mapper.AppendToMapping("FixBorderNotVisible", (handler, view) =>
 		{
 			if (view is Border border)
-				border.PropertyChanged += (button, args) =>
-				{
-					if (args.PropertyName == nameof(VisualElement.IsVisible))
-					{
-						// This is the fix. Set the Visibility manually rather than letting
-						// the MAUI handler set it which has different and incorrect default behaviour
-						handler.PlatformView.Visibility = ((IView)view).Visibility.ToPlatformVisibility();
-					}
-				};
+			{
+				border.PropertyChanged -= OnVisibilityPropertyChanged;
+				border.PropertyChanged += OnVisibilityPropertyChanged;
+			}
 		});
 
 		// Date pickers get the same treatment as pickers, and it applies only when the view is
@@ -167,4 +157,15 @@ public static class ConfigureHandlers
 			Android.Content.Res.ColorStateList.ValueOf(Microsoft.Maui.Graphics.Colors.Transparent.ToPlatform());
 		});
     }
+
+	private static void OnVisibilityPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args)
+	{
+		if (args.PropertyName == nameof(VisualElement.IsVisible) && sender is VisualElement element
+			&& element.Handler?.PlatformView is Android.Views.View platformView)
+		{
+			// This is the fix. Set the Visibility manually rather than letting
+			// the MAUI handler set it which has different and incorrect default behaviour
+			platformView.Visibility = ((IView)element).Visibility.ToPlatformVisibility();
+		}
+	}
 }
