@@ -54,7 +54,7 @@ public class DropDownAnimationBehavior : BaseAnimation
             view.IsVisible = true;
             view.TranslationY = -12;
             _ = view.FadeTo(Fade, 150, Easing.CubicOut);
-            await view.TranslateTo(0, 12, 150, Easing.CubicOut);
+            await view.TranslateTo(0, 0, 150, Easing.CubicOut);
         }
         else
         {
