@@ -11,6 +11,9 @@ namespace EvdeVik.Helpers.Behaviors
 {
     public class NumericValidationBehavior : Behavior<Entry>
     {
+        Color _validTextColor;
+        bool _isMarkedInvalid;
+
         public static BindableProperty AllowDecimalProperty = BindableProperty.Create(propertyName: "AllowDecimal", returnType: typeof(bool), declaringType: typeof(NumericValidationBehavior), defaultValue: true);
 
         public static BindableProperty MaxDecimalPlacesProperty = BindableProperty.Create(propertyName: "MaxDecimalPlaces", returnType: typeof(int), declaringType: typeof(NumericValidationBehavior), defaultValue: 2);
@@ -109,10 +112,18 @@ namespace EvdeVik.Helpers.Behaviors
                 isValid = long.TryParse(args.NewTextValue, out result);
             }
 
-            // Only the invalid case changes TextColor.
+            // Invalid text is painted in InvalidColor; the earlier colour returns once the text is valid.
             if (!isValid)
             {
+                if (!_isMarkedInvalid)
+                    _validTextColor = ((Entry)sender).TextColor;
+                _isMarkedInvalid = true;
                 ((Entry)sender).TextColor = InvalidColor;
+            }
+            else if (_isMarkedInvalid)
+            {
+                _isMarkedInvalid = false;
+                ((Entry)sender).TextColor = _validTextColor;
             }
         }
 
