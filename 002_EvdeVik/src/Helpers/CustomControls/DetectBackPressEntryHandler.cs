@@ -29,9 +29,9 @@ namespace EvdeVik.Helpers.CustomControls
                 if (e.Event.Action == KeyEventActions.Down && e.KeyCode == Keycode.Del) //This is a hack to get around the weird behaviour of the 'delete' button not registering a keypress
                 {
                     virtualViewHandle?.OnBackPressed();
-                    // Only key-down counts, so each press raises the event once, and marking it
-                    // handled stops the native view from processing the delete.
-                    e.Handled = true;
+                    // Only key-down counts, so each press raises the event once, and leaving it
+                    // unhandled lets the native view process the delete.
+                    e.Handled = false;
                 }
             };
         }
