@@ -7,7 +7,11 @@ namespace EvdeVik.Helpers.CustomControls;
 public partial class SwitchEntryBoxViewForVehicleInspection : StackLayout
 {
     #region Properties
-    public object ParentContext { get; set; }
+    public object ParentContext
+    {
+        get => GetValue(ParentContextProperty);
+        set => SetValue(ParentContextProperty, value);
+    }
     public static readonly BindableProperty ParentContextProperty = BindableProperty.Create(
     nameof(ParentContext),
     typeof(object),
