@@ -219,13 +219,13 @@ public class ToggleButton : ContentView
     Image _toggleImage;
 
     /// <summary>
-    /// Each time the control gets a parent, it shows UnCheckedImage again and sets the image back
-    /// as its content.
+    /// Each time the control gets a parent, it shows the image for the current Checked value again
+    /// and sets the image back as its content.
     /// </summary>
     protected override void OnParentSet()
     {
         base.OnParentSet();
-        _toggleImage.Source = UnCheckedImage;
+        CheckedChanged(this, null, Checked);
         Content = _toggleImage;
     }
 }
