@@ -195,5 +195,5 @@ public static class ConvertExtensions
     public static int ConvertMilesToKm(this int miles) => (int)(miles / 0.621371192);
 
     public static double ConvertLiterToGallon(this double liters) => liters / 4.54609;
-    public static double ConvertLiKmToGalMile(this double litersPerKm) => litersPerKm * 2.82481;
+    public static double ConvertLiKmToGalMile(this double litersPerKm) => litersPerKm / 2.82481;
 }
