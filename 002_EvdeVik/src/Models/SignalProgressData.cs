@@ -48,7 +48,7 @@ namespace EvdeVik.Models
             MaxValue = signalDefinition.HysteresisHighValue.HasValue ?(double) signalDefinition.HysteresisHighValue.Value : 1;
 
             Title = signalDefinition.DisplayName;
-            Progress = CurrentValue / MaxValue;
+            Progress = MaxValue != 0 ? CurrentValue / MaxValue : 0;
 
             Category = SignalDefinition.Category;
             SignalColorRanges = signalDefinition.Ranges?.ToList();
