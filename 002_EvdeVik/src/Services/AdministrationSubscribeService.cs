@@ -60,20 +60,19 @@ public class AdministrationSubscribeService : IAdministrationSubscibeService
     private void StopStreamReader()
     {
         if (_cancellationToken is { IsCancellationRequested: false })
-            if (_streamReaderTask is { IsCanceled: false })
-                if (_streamReaderTask is { IsCompleted: false })
-                    try
-                    {
-                        _cancellationToken?.Cancel();
-                        _streamReaderTask?.Wait();
-                        _webClient?.CancelAsync();
-                        _webClient?.Dispose();
-                        _webClient = null;
-                    }
-                    catch (Exception e)
-                    {
-                        _loggingService.LogError(e, "[AdministrationSubscribeService] Error while stopping streamreader.");
-                    }
+            try
+            {
+                _cancellationToken?.Cancel();
+                _webClient?.CancelAsync();
+                if (_streamReaderTask is { IsCanceled: false, IsCompleted: false })
+                    _streamReaderTask?.Wait();
+                _webClient?.Dispose();
+                _webClient = null;
+            }
+            catch (Exception e)
+            {
+                _loggingService.LogError(e, "[AdministrationSubscribeService] Error while stopping streamreader.");
+            }
     }
 
     /// <summary>
@@ -165,8 +164,8 @@ public class AdministrationSubscribeService : IAdministrationSubscibeService
                 _cancellationToken = new CancellationTokenSource();
                 _webClient = new WebClient();
                 _webClient.Headers[HttpRequestHeader.Authorization] = "Bearer " + _settingsService.AuthAccessToken;
-                _webClient.OpenReadAsync(new Uri($"{_settingsService.BaseApiUrl}/equipment/SubscribeAdministrations?groupId=0&vehicleCategoryId=0&driverCategoryId=0&equipmentId={equipmentId ?? 0}"));
                 _webClient.OpenReadCompleted += OnOpenReadCompleted;
+                _webClient.OpenReadAsync(new Uri($"{_settingsService.BaseApiUrl}/equipment/SubscribeAdministrations?groupId=0&vehicleCategoryId=0&driverCategoryId=0&equipmentId={equipmentId ?? 0}"));
             }
         }
         catch (Exception e)
