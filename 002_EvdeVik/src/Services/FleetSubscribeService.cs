@@ -49,6 +49,7 @@ public class FleetSubscribeService : IFleetSubscibeService
             InitializeEventStream(equipmentId);
 
             _equipmentId = equipmentId;
+            _lastHeatBeatReceived = DateTime.Now;
             _keepAliveCancellationToken = new CancellationTokenSource();
             _keepAliveTask = KeepAliveTask(_keepAliveCancellationToken.Token);
         })
@@ -75,18 +76,21 @@ public class FleetSubscribeService : IFleetSubscibeService
                 _streamReader.Close();
 
                 _streamReaderTask?.Wait();
-
-                if (_webClient is not null)
-                {
-                    _webClient.OpenReadCompleted -= OnOpenReadCompleted;
-                    _webClient?.CancelAsync();
-                    _webClient?.Dispose();
-                    _webClient = null;
-                }
             }
             catch (Exception ex)
             {
                 _loggingService.LogError(ex, "[FleetSubscribeService] Error while stopping streamreader.");
+            }
+        }
+
+        lock (_webClientLock)
+        {
+            if (_webClient is not null)
+            {
+                _webClient.OpenReadCompleted -= OnOpenReadCompleted;
+                _webClient?.CancelAsync();
+                _webClient?.Dispose();
+                _webClient = null;
             }
         }
     }
