@@ -123,6 +123,7 @@ namespace EvdeVik.Services
                 var page = FreshPageModelResolver.ResolvePageModel<LoadingViewModel>();
                 FreshNavigationContainer loadingPageContainer = new FreshNavigationContainer(page);
 
+                _navigationContainers.Remove(NavigationContainer.Loading);
                 AddNavigationContainer(NavigationContainer.Loading, loadingPageContainer);
 
                 MainThread.BeginInvokeOnMainThread(() =>
@@ -135,6 +136,7 @@ namespace EvdeVik.Services
                 var page = FreshPageModelResolver.ResolvePageModel<LoginViewModel>();
                 FreshNavigationContainer loginNavContainer = new FreshNavigationContainer(page);
 
+                _navigationContainers.Remove(NavigationContainer.Login);
                 AddNavigationContainer(NavigationContainer.Login, loginNavContainer);
 
                 MainThread.BeginInvokeOnMainThread(() =>
