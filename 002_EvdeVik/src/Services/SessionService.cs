@@ -153,6 +153,8 @@ namespace EvdeVik.Services
                 // Update session
                 string serialisedToken = JsonConvert.SerializeObject(loginResult);
                 await SecureStorage.SetAsync(_settingsService.ClientId, serialisedToken);
+                _settingsService.AuthAccessToken = loginResult.AccessToken;
+                _settingsService.AuthRefreshToken = loginResult.RefreshToken;
                 return true;
             }
 
@@ -257,7 +259,7 @@ namespace EvdeVik.Services
                 _ = Task.Run(async () =>
                 {
                     // Update session user
-                    await _apiManager.GetSessionUser();
+                    CurrentUser = await _apiManager.GetSessionUser() ?? CurrentUser;
 
                     // Notify
                     this.AppWillResume?.Invoke(this, EventArgs.Empty);
