@@ -21,7 +21,7 @@ namespace EvdeVik.Services
         #region Shared
         public long TrackingVehicleId
         {
-            get => Microsoft.Maui.Storage.Preferences.Get("gpsTrackingVehicle", -1);
+            get => Microsoft.Maui.Storage.Preferences.Get("gpsTrackingVehicle", -1L);
             set => Microsoft.Maui.Storage.Preferences.Set("gpsTrackingVehicle", value);
         }
 
@@ -144,13 +144,13 @@ namespace EvdeVik.Services
 
         public long FacebookTokenExpirationCount
         {
-            get => Microsoft.Maui.Storage.Preferences.Get("facebookTokenExpirationCount", 0);
+            get => Microsoft.Maui.Storage.Preferences.Get("facebookTokenExpirationCount", 0L);
             set => Microsoft.Maui.Storage.Preferences.Set("facebookTokenExpirationCount", value);
         }
 
         public long FacebookUserId
         {
-            get => Microsoft.Maui.Storage.Preferences.Get("facebookUserId", 0);
+            get => Microsoft.Maui.Storage.Preferences.Get("facebookUserId", 0L);
             set => Microsoft.Maui.Storage.Preferences.Set("facebookUserId", value);
         }
 
