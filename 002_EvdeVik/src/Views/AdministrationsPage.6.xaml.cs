@@ -82,7 +82,7 @@ public partial class AdministrationsPage : BaseContentPage
                                 async () =>
                                 {
                                     await DeactivateScreenAsync();
-                                    Navigation.PopModalAsync(animated: true);
+                                    await Navigation.PopModalAsync(animated: true);
                                     await ActivateScreenAsync();
                                 };
 
