@@ -29,7 +29,9 @@ public partial class CorrectionTripPage : BaseContentPage
 
         if (DeviceInfo.Current.Platform == DevicePlatform.iOS)
         {
-            iOSSpec.Page.SafeAreaInsets(On<Microsoft.Maui.Controls.PlatformConfiguration.iOS>());
+            Thickness safeAreaInsets = iOSSpec.Page.SafeAreaInsets(On<Microsoft.Maui.Controls.PlatformConfiguration.iOS>());
+
+            RootLayout.Margin = new Thickness(RootLayout.Margin.Left, RootLayout.Margin.Top, RootLayout.Margin.Right, safeAreaInsets.Bottom);
         }
         else if (DeviceInfo.Current.Platform == DevicePlatform.Android)
         {
