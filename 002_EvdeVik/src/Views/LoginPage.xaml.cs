@@ -253,7 +253,7 @@ public partial class LoginPage : BaseContentPage
 
     void ShakeEntries()
     {
-        Task.Run(async () =>
+        MainThread.BeginInvokeOnMainThread(async () =>
         {
             await EntriesLayout.TranslateTo(-15, 0, 50);
             await EntriesLayout.TranslateTo(15, 0, 50);
