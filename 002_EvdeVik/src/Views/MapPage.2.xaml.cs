@@ -208,20 +208,23 @@ public partial class MapPage : BaseContentPage
 
                     MainThread.BeginInvokeOnMainThread(() =>
                     {
-                        TrackingMap.Pins.Add(pin);
+                        if (_viewModel.LocationsVisible)
+                        {
+                            TrackingMap.Pins.Add(pin);
+                        }
                     });
                 }
             }
         }
         else
         {
-            foreach (Pin pin in TrackingMap.Pins.Where(x => x.Type == PinType.Place).ToList())
+            MainThread.BeginInvokeOnMainThread(() =>
             {
-                MainThread.BeginInvokeOnMainThread(() =>
+                foreach (Pin pin in TrackingMap.Pins.Where(x => x.Type == PinType.Place).ToList())
                 {
                     TrackingMap.Pins.Remove(pin);
-                });
-            }
+                }
+            });
         }
     });
 }
