@@ -54,6 +54,7 @@ namespace EvdeVik.Views
                 if (!isPinVisible)
                 {
                     await MainThread.InvokeOnMainThreadAsync(async () => await TrackingMap.AnimateCamera(CameraUpdateFactory.NewPositionZoom(selectedPin.Position, 17)));
+                    isPinVisible = await ShowInfoForPin(selectedPin);
                 }
                 if (!isPinVisible)
                 {
@@ -121,6 +122,8 @@ namespace EvdeVik.Views
         {
             _mapLoadedResetEvent.WaitOne();
             await _semaphoreUpdateAdministrations.WaitAsync();
+            try
+            {
 #if DEBUG
             _logger.LogTrace("Semaphore Update Administrations Acquired");
 #endif
@@ -214,7 +217,11 @@ namespace EvdeVik.Views
                 _viewModel.OnMapPinsLoaded();
                 MainThread.BeginInvokeOnMainThread(() => TrackingMap.Cluster());
             }
-            _semaphoreUpdateAdministrations.Release();
+            }
+            finally
+            {
+                _semaphoreUpdateAdministrations.Release();
+            }
 #if DEBUG
             _logger.LogTrace("Semaphore Update Administrations Released");
 #endif
