@@ -164,6 +164,13 @@ public partial class MapViewModel : BaseViewModel
 
     public override async Task InitializeAsync()
     {
+        _sessionService.LoggingOut -= _sessionService_LoggingOut;
+        _sessionService.AppWillStop -= _sessionService_AppWillStop;
+        _sessionService.AppWillResume -= _sessionService_AppWillResume;
+        _sessionService.LoggingOut += _sessionService_LoggingOut;
+        _sessionService.AppWillStop += _sessionService_AppWillStop;
+        _sessionService.AppWillResume += _sessionService_AppWillResume;
+
         _fleetSubscribeService.DataReceived += AdministrationSubscribeService_DataReceived;
         _fleetSubscribeService.StartListening();
 
@@ -376,6 +383,14 @@ public partial class MapViewModel : BaseViewModel
                     {
                         SelectedAdministrationAddress = (!string.IsNullOrEmpty(Street) ? $"{Street} {StreetNumber}, " : string.Empty);
                         SelectedAdministrationCityPostalCode = (!string.IsNullOrEmpty(PostalCode) ? $"{PostalCode} " : string.Empty) + $"{City}, {CountryCode}";
+                    });
+                }
+                else
+                {
+                    MainThread.BeginInvokeOnMainThread(() =>
+                    {
+                        SelectedAdministrationAddress = string.Empty;
+                        SelectedAdministrationCityPostalCode = string.Empty;
                     });
                 }
             }
@@ -687,9 +702,9 @@ public partial class MapViewModel : BaseViewModel
                     });
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
-                // ignored
+                _loggingService.LogError(exception, "Error while processing received administrations.");
             }
             finally
             {
