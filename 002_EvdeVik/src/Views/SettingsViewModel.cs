@@ -539,8 +539,8 @@ public partial class SettingsViewModel : BaseViewModel
                 "application/json");
 
             // Make API call
-            var httpClient = new HttpClient();
-            var response = await httpClient.PostAsync(apiUrl + "/apps/GetVersionValid", content);
+            using var httpClient = new HttpClient();
+            using var response = await httpClient.PostAsync(apiUrl + "/apps/GetVersionValid", content);
 
             // Check if the response is successful
             if (response.StatusCode == HttpStatusCode.OK)
