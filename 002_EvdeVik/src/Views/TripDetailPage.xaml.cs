@@ -159,11 +159,11 @@ namespace EvdeVik.Views
                         }
                     });
                 }
+
+                LoadMapObjects();
             });
 
             t.SafeFireAndForget();
-
-            MainThread.BeginInvokeOnMainThread(LoadMapObjects);
 		}
 
 		protected override void OnSizeAllocated(double width, double height)
@@ -192,17 +192,7 @@ namespace EvdeVik.Views
 			TripMap.UiSettings.ZoomControlsEnabled = false;
 			TripMap.UiSettings.MapToolbarEnabled = true;
 
-			Application.Current.RequestedThemeChanged += (s, a) =>
-			{
-				if (Application.Current.RequestedTheme == AppTheme.Dark)
-				{
-					SetMapStyleToDark();
-				}
-				else
-				{
-					TripMap.MapStyle = null;
-				}
-			};
+			Application.Current.RequestedThemeChanged += Current_RequestedThemeChanged;
 
 			if (Application.Current.RequestedTheme == AppTheme.Dark)
 			{
@@ -213,6 +203,19 @@ namespace EvdeVik.Views
 		protected override void OnDisappearing()
 		{
 			base.OnDisappearing();
+			Application.Current.RequestedThemeChanged -= Current_RequestedThemeChanged;
+		}
+
+		private void Current_RequestedThemeChanged(object s, AppThemeChangedEventArgs a)
+		{
+			if (Application.Current.RequestedTheme == AppTheme.Dark)
+			{
+				SetMapStyleToDark();
+			}
+			else
+			{
+				TripMap.MapStyle = null;
+			}
 		}
 
         void LoadMapObjects()
