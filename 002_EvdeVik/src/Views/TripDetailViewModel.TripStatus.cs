@@ -253,6 +253,11 @@ public partial class TripDetailViewModel
             TripTypes.Select(x => x.Description).ToArray()
             );
 
+        if (result == null || result == AppResources.Cancel)
+        {
+            return;
+        }
+
         SelectedTripType = TripTypes.FirstOrDefault((x) => x.Description == result);
     }
 
