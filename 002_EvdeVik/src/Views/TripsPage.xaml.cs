@@ -35,8 +35,11 @@ public partial class TripsPage : BaseContentPage
     {
         base.OnSizeAllocated(width, height);
 
-        SearchList.IsVisible = false;
-        SearchBox.IsVisible = false;
+        if (!SearchBarEntry.IsFocused)
+        {
+            SearchList.IsVisible = false;
+            SearchBox.IsVisible = false;
+        }
 
         if (DeviceInfo.Current.Platform == DevicePlatform.Android)
         {
