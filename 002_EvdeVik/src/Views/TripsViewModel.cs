@@ -123,8 +123,10 @@ namespace EvdeVik.Views
         {
             DeselectTrips(delay: false);
             IsSearchByAdministrationSelected = _userPreferences.IsSearchByAdministrationSelected;
+            _sessionService.LoggingOut -= _sessionService_LoggingOut;
+            _sessionService.LoggingOut += _sessionService_LoggingOut;
             IsPrivateTripVisible = await _authorizationManager.AuthorizeView(AuthorizationViewRight.PrivateTrips);
-            UserId = _sessionService?.CurrentUser.Id ?? 0;
+            UserId = _sessionService?.CurrentUser?.Id ?? 0;
             ShowOdometerInTripList = _userPreferences.ShowOdometerInRideList;
             SetSelectedAdministration();
             MainThread.BeginInvokeOnMainThread(async () =>
@@ -271,16 +273,17 @@ namespace EvdeVik.Views
                     return;
                 }
             }
-            _loadTripsTaskCancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(6));
+            var loadTripsCancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(6));
+            _loadTripsTaskCancellationTokenSource = loadTripsCancellationTokenSource;
 
             SetBusy(true);
             _loadTripsTask = Task.Run(async () =>
             {
-                using (_loadTripsTaskCancellationTokenSource)
+                using (loadTripsCancellationTokenSource)
                 {
                     try
                     {
-                        await LoadTrips(_loadTripsTaskCancellationTokenSource.Token, loadExtra);
+                        await LoadTrips(loadTripsCancellationTokenSource.Token, loadExtra);
                     }
                     catch (TaskCanceledException t)
                     {
@@ -858,7 +861,7 @@ namespace EvdeVik.Views
         {
             if (!IsSearchByAdministrationSelected)
             {
-                ExecuteLoadUsers(true, setIsSearchByUserSelected: false);
+                ExecuteLoadUsers(true, SearchQuery, setIsSearchByUserSelected: false);
             }
         }
 
@@ -1011,7 +1014,7 @@ namespace EvdeVik.Views
         }
 
         private ICommand _setTripSelectedCommand;
-        public ICommand SetTripSelectedCommand => _setTripSelectedCommand ?? (_setTripSelectedCommand = new Command<RideDTO>(ExecuteSetTripSelectedCommand, ride => ride.RideType != RideTypeDTO.Private || UserId == ride.DriverId));
+        public ICommand SetTripSelectedCommand => _setTripSelectedCommand ?? (_setTripSelectedCommand = new Command<RideDTO>(ExecuteSetTripSelectedCommand, ride => ride != null && (ride.RideType != RideTypeDTO.Private || UserId == ride.DriverId)));
 
         private void ExecuteSetTripSelectedCommand(RideDTO param)
         {
