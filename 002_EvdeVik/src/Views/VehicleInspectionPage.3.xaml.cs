@@ -89,7 +89,7 @@ public partial class VehicleInspectionPage : BaseContentPage
 
 			foreach (var photo in photos)
 			{
-				var stream = photo.GetStream();
+				using var stream = photo.GetStream();
 				var photoByte = StreamToByteArray(stream);
 
 				var photoItem = new TakenPhoto(Path.GetFileName(photo.Path), photoByte);
@@ -135,7 +135,7 @@ public partial class VehicleInspectionPage : BaseContentPage
 					if (photos == null)
 						return;
 
-					var stream = await photos.OpenReadAsync();
+					using var stream = await photos.OpenReadAsync();
 
 					var photoByte = StreamToByteArray(stream);
 
