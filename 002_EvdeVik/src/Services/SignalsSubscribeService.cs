@@ -61,16 +61,15 @@ namespace EvdeVik.Services
 
         private void StopStreamReader()
         {
-            if (_cancellationToken?.IsCancellationRequested == false
-                && _streamReaderTask?.IsCanceled == false
-                && _streamReaderTask?.IsCompleted == false)
+            if (_cancellationToken?.IsCancellationRequested == false)
             {
                 try
                 {
                     _cancellationToken?.Cancel();
-                    _streamReaderTask?.Wait();
-
                     _webClient?.CancelAsync();
+                    if (_streamReaderTask is { IsCanceled: false, IsCompleted: false })
+                        _streamReaderTask?.Wait();
+
                     _webClient?.Dispose();
                     _webClient = null;
                 }
@@ -197,8 +196,8 @@ namespace EvdeVik.Services
                 _cancellationToken = new CancellationTokenSource();
                 _webClient = new WebClient();
                 _webClient.Headers[HttpRequestHeader.Authorization] = $"Bearer {_settingsService.AuthAccessToken}";
-                _webClient.OpenReadAsync(new Uri($"{_settingsService.BaseApiUrl}/signal/subscribe?"));
                 _webClient.OpenReadCompleted += OnOpenReadCompleted;                
+                _webClient.OpenReadAsync(new Uri($"{_settingsService.BaseApiUrl}/signal/subscribe?"));
             }
         }
     }
