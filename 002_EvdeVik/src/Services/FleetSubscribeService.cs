@@ -210,8 +210,8 @@ public class FleetSubscribeService : IFleetSubscibeService
                 _cancellationToken = new CancellationTokenSource();
                 _webClient = new WebClient();
                 _webClient.Headers[HttpRequestHeader.Authorization] = $"Bearer {_settingsService.AuthAccessToken}";
-                _webClient.OpenReadAsync(new Uri(_settingsService.BaseApiUrl + $"/equipment/SubscribeAdministrations?groupId=0&vehicleCategoryId=0&driverCategoryId=0&equipmentId={(equipmentId.HasValue ? equipmentId : 0)}"));
                 _webClient.OpenReadCompleted += OnOpenReadCompleted;
+                _webClient.OpenReadAsync(new Uri(_settingsService.BaseApiUrl + $"/equipment/SubscribeAdministrations?groupId=0&vehicleCategoryId=0&driverCategoryId=0&equipmentId={(equipmentId.HasValue ? equipmentId : 0)}"));
             }
         }
         catch (Exception ex)
