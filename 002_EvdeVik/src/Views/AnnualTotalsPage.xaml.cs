@@ -21,7 +21,9 @@ public partial class AnnualTotalsPage : BaseContentPage
 
 		if (DeviceInfo.Current.Platform == DevicePlatform.iOS)
 		{
-			this.On<Microsoft.Maui.Controls.PlatformConfiguration.iOS>().SafeAreaInsets();
+			var safeAreaInsets = this.On<Microsoft.Maui.Controls.PlatformConfiguration.iOS>().SafeAreaInsets();
+
+			RootLayout.Margin = new Microsoft.Maui.Thickness(RootLayout.Margin.Left, RootLayout.Margin.Top, RootLayout.Margin.Right, safeAreaInsets.Bottom);
 		}
 		else if (DeviceInfo.Current.Platform == DevicePlatform.Android)
 		{
