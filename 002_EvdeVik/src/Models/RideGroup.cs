@@ -70,7 +70,7 @@ namespace EvdeVik.Models
             // Calculate total distance
             var KMAverage = trips.Sum(x => x.Distance);
 
-            FooterText = $"{trips.Count} {(trips.Count == 1 ? Resx.AppResources.Trip : Resx.AppResources.Trips)} · {trips.Sum(x => x.Distance):0.##} km · {timeTotal.ToString(@"hh\:mm", System.Globalization.CultureInfo.CurrentCulture)} {Resx.AppResources.Hour}{(FuelSaved != 0 ? " · " + string.Format("{0:0.##}", ((double)KMAverage / FuelSaved)) + " km/l" : "")}";
+            FooterText = $"{trips.Count} {(trips.Count == 1 ? Resx.AppResources.Trip : Resx.AppResources.Trips)} · {trips.Sum(x => x.Distance):0.##} km · {string.Format(System.Globalization.CultureInfo.CurrentCulture, "{0:00}:{1:mm}", (int)timeTotal.TotalHours, timeTotal)} {Resx.AppResources.Hour}{(FuelSaved != 0 ? " · " + string.Format("{0:0.##}", ((double)KMAverage / FuelSaved)) + " km/l" : "")}";
         }
 
         public string HeaderText
