@@ -29,6 +29,13 @@ public class ConvertExtensionsTests
         Assert.Empty(ConvertExtensions.DecodeLine(null, false));
     }
 
+    // An imperial user's fuel use: 2.82481 litres per km is one (imperial) gallon per mile.
+    [Fact]
+    public void ConvertLiKmToGalMile_GivesGallonsPerMile()
+    {
+        Assert.Equal(1, 2.82481.ConvertLiKmToGalMile(), 5);
+    }
+
     [Fact]
     public void EncodeLine_IsReadBackByDecodeLine()
     {

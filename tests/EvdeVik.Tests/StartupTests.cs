@@ -33,4 +33,13 @@ public class StartupTests
         Assert.Equal("AB-12-CD", vehicle.LicensePlate);
         Assert.Equal(52.1m, vehicle.Location.Latitude);
     }
+
+    // A vehicle streamed with no location gets no place on the map.
+    [Fact]
+    public void BaseAdministrationJson_WithNoLocation_HasNoLocation()
+    {
+        var administrations = JsonConvert.DeserializeObject<List<BaseAdministrationDTO>>("[{\"type\":\"LightVehicle\",\"id\":17,\"location\":null}]");
+
+        Assert.False(Assert.Single(administrations).ToEquipmentDTO().HasLocation);
+    }
 }

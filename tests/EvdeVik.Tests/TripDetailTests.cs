@@ -64,7 +64,7 @@ public class TripDetailTests
         Assert.False(vm.CanEditDateTime);
     }
 
-    // Edit a trip: kind (sent at once), type (action sheet), remarks, reason, detour, end time, address and the
+    // Edit a trip: kind (sent at once), type (action sheet; cancelling it keeps the type), remarks, reason, detour, end time, address and the
     // driver through the selection dialog (paged user search); Save stores it and the list shows the new remark.
     [Fact]
     public async Task EditTrip_AndSave_StoresTheChanges_AndTheListShowsThem()
@@ -80,6 +80,9 @@ public class TripDetailTests
         var sheet = await WaitForAlert<ActionSheetArguments>(app);
         await AppWithServer.OnMain(() => sheet.SetResult("Training"));
         await AppWithServer.Until(() => vm.SelectedTripType?.Id == 3);
+        await AppWithServer.OnMain(() => vm.SelectTriptypeCommand.Execute(null));
+        sheet = await WaitForAlert<ActionSheetArguments>(app);
+        await AppWithServer.OnMain(() => sheet.SetResult(sheet.Cancel));
 
         await AppWithServer.OnMain(() => page.FindByName<Editor>("EditableComment").Text = "Met the client");
         await AppWithServer.OnMain(() => page.FindByName<Entry>("EditableJourneyReason").Text = "Visit");

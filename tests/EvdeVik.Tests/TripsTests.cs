@@ -223,6 +223,19 @@ public class TripsTests
         Assert.Contains("20 km · 00:30", group.FooterText);
     }
 
+    // A trip of a day or more keeps its hours, in the list and in its day's total; an address without a city
+    // still shows.
+    [Fact]
+    public void TripOfADayOrMore_KeepsItsHours_AndAnAddressWithoutACityShows()
+    {
+        var start = new DateTime(2026, 3, 7, 8, 0, 0);
+        var trip = new RideDTO { Id = 1, Distance = 900m, From = new FromToDTO { DateTime = start }, To = new FromToDTO { DateTime = start.AddHours(25.5) } };
+
+        Assert.Equal("25:30", trip.Duration);
+        Assert.Contains("900 km · 25:30", new RideGroup(new ObservableCollection<RideDTO> { trip }).FooterText);
+        Assert.Equal(("?, ", "?, "), (trip.DepartedString, trip.ArrivedString));
+    }
+
     // SetTripType gives null when every attempt failed: the trip keeps its type (it once crashed the app).
     [Fact]
     public async Task SetTripType_WithNoAnswer_KeepsTheType()
