@@ -1,5 +1,5 @@
 // Replacement for the EvdeVik backend on net10.0: an ASP.NET Core minimal API on 127.0.0.1 that serves,
-// under /api, every route of ApiService/DataAccess/IEvdeVikApi.2.cs, the two live streams, apps/GetVersionValid
+// under /api, every route of ApiService/DataAccess/IEvdeVikApi.cs, the two live streams, apps/GetVersionValid
 // and logon/TokenLogOn, from in-memory state seeded by seed.json. Not the backend's code.
 //
 // Command line: dotnet run --project stubs/EvdeVikServer -- --urls http://127.0.0.1:5080
@@ -260,7 +260,7 @@ static class Routes
             c.L("employeeId") is not { } id || c.D("to") is not { } before
                 ? Bad("employeeId and to are required")
                 : Json(store.LastTripBefore(null, id, before, c.B("includeCorrectionTrips") ?? true)));
-        // Served as the app calls it once IEvdeVikApi.2.cs:106 is mended: ?adminIds=1,2 (or repeated) &minDate=.
+        // The app's query: ?adminIds=1,2 (or repeated) &minDate=.
         secured.MapGet("/Trips/GetLastTripOfAdministrations", (HttpContext c) =>
         {
             var ids = new List<long>();

@@ -1,148 +1,189 @@
+using EvdeVik.ApiService.Dto.Signals;
 using EvdeVik.ApiService.Dto;
 using EvdeVik.Models;
 using EvdeVik.Models.VehicleInspection;
 using Refit;
+using System;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using EvdeVik.ApiService.Dto.Session;
+using static System.Net.WebRequestMethods;
+using System.Collections.Generic;
 
 namespace EvdeVik.ApiService.DataAccess
 {
     public interface IEvdeVikApi
     {
-        [Get("/version")]
-        public Task<string> GetVersion();
+        [Get("/version/info")]
+        Task<string> GetVersion();
 
-        [Get("/Validation/appversion")]
-        public Task<HttpResponseMessage> GetAppVersionValid(AppVersionDTO appVersion);
+        [Post("/Apps/GetVersionValid")]
+        Task<HttpResponseMessage> GetAppVersionValid([Body] AppVersionDTO appVersion);
 
-        [Post("/login")]
-        public Task<HttpResponseMessage> LoginWithCredentials(LoginCredentialsDTO loginCredentials);
+        [Post("/session/login")]
+        public Task<HttpResponseMessage> LoginWithCredentials([Body] LoginCredentialsDTO loginCredentials);
 
-        [Post("/login/Token")]
-        public Task<HttpResponseMessage> LoginWithToken(LoginRefreshTokenDTO loginRefreshToken);
+        [Post("/session/token")]
+        public Task<HttpResponseMessage> LoginWithToken([Body] LoginRefreshTokenDTO loginRefreshToken);
 
-        [Get("/GetSessionUser")]
-        public Task<HttpResponseMessage> GetSessionUser();
+        [Get("/users/GetSessionUser")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetSessionUser();
 
-        [Get("/users/{userId}")]
-        public Task<HttpResponseMessage> GetUser(long userId);
+        [Get("/Users/Get/{userId}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetUser(long userId);
 
-        [Get("/Employees/{employeeId}")]
-        public Task<HttpResponseMessage> GetEmployee(long employeeId);
+        [Get("/Employee/Get/{employeeId}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetEmployee(long employeeId);
 
-        [Get("/Employees")]
-        public Task<HttpResponseMessage> GetEmployees();
+        [Get("/Employee/GetEmployees")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetEmployees();
 
-        [Get("/Rights")]
-        public Task<HttpResponseMessage> GetMobileRights();
+        [Get("/authorization/GetMobileRights")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetMobileRights();
 
-        [Get("/Rights/{objectType}/{objectId}")]
-        public Task<HttpResponseMessage> GetMobileObjectRights(string objectType, long? objectId);
+        [Get("/authorization/GetMobileRights?objectType={objectType}&objectId={objectId}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetMobileObjectRights(string objectType = null, long? objectId = null);
 
-        [Get("/Modules/{objectType}/{objectId}")]
-        public Task<HttpResponseMessage> GetActiveSoftwareModules(string objectType, long? objectId);
+        [Get("/authorization/GetActiveSoftwareModules?objectType={objectType}&objectId={objectId}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetActiveSoftwareModules(string objectType = null, long? objectId = null);
 
-        [Get("/Signals/{accountId}/Definitions")]
-        public Task<HttpResponseMessage> GetSignalDefinitions(int accountId);
+        [Get("/Signal/Get?accountId={accountId}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetSignalDefinitions(int accountId = 0);
 
-        // Fleet
-        [Get("/groups/{groupId}/Fleet")]
-        public Task<HttpResponseMessage> GetFleet(long groupId, bool hasDeviceOnly);
+        [Get("/equipment/GetFleet?groupId={groupId}&hasDeviceOnly={hasDeviceOnly}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetFleet(long groupId, bool hasDeviceOnly);
 
-        // Equipments
-        [Get("/Equipments/{equipmentId}")]
-        public Task<HttpResponseMessage> GetEquipment(long equipmentId);
+        [Get("/equipment/GetEquipment?equipmentId={equipmentId}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetEquipment(long equipmentId);
 
-        // Equipments
-        [Get("/groups/{groupId}/Equipments?$filter=HasDevice eq {mustHaveDevice}")]
-        public Task<HttpResponseMessage> GetEquipments(long groupId, bool mustHaveDevice);
+        [Get("/equipment/GetEquipments?groupId={groupId}&hasDeviceOnly={mustHaveDevice}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetEquipments(long groupId, bool mustHaveDevice);
 
-        // Administrations
-        [Get("/groups/{groupId}/Administrations/Base?$filter=HasDevice eq {mustHaveDevice} and AccountId eq {accountId} and Type eq '{administrationType}'")]
-        Task<HttpResponseMessage> GetBaseAdministrations(long groupId, bool mustHaveDevice, long accountId, AdministrationTypeDTO administrationType);
+        [Get("/equipment/GetAdministrations?groupId={groupId}&hasDeviceOnly={mustHaveDevice}&accountId={accountId}&administrationTypes={administrationType}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetBaseAdministrations(long groupId, bool mustHaveDevice,long accountId, AdministrationTypeDTO administrationType);
 
-        // Trips
-        [Get("/Administrations/{administrationId}/Trips/Last?lastLoadedDate={lastLoadedDate}&includeCorrectionTrips={includeCorrectionTrips}")]
-        public Task<HttpResponseMessage> GetLastTripBeforeDate(long administrationId, DateTime lastLoadedDate, bool? includeCorrectionTrips, CancellationToken cancellationToken);
+        [Get("/trips/GetLastTripBeforeDate?equipmentId={administrationId}&beforeDate={lastLoadedDate}&includeCorrectionTrips={includeCorrectionTrips}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetLastTripBeforeDate(long administrationId, DateTime lastLoadedDate, bool? includeCorrectionTrips, CancellationToken cancellationToken);
 
-        [Get("/Trips/{id}?extendedInfo={extendedInfo}")]
-        public Task<HttpResponseMessage> GetTrip(long id, bool extendedInfo);
+        [Get("/trips/Get?id={id}&extendedInfo={extendedInfo}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetTrip(long id, bool extendedInfo);
 
-        [Get("/Administrations/{id}/Trips?from={from}&to={to}&extendedInfo={extendedInfo}")]
-        public Task<HttpResponseMessage> GetAdministrationTrips(long id, DateTime from, DateTime to, bool extendedInfo, CancellationToken cancellationToken);
+        [Get("/trips/GetTrips?equipmentId={id}&from={from}&to={to}&extendedInfo={extendedInfo}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetAdministrationTrips(long id, DateTime from, DateTime to, bool extendedInfo, CancellationToken cancellationToken);
 
-        [Get("/Employees/{id}/Trips?from={from}&to={to}&extendedInfo={extendedInfo}")]
-        public Task<HttpResponseMessage> GetEmployeeTrips(long id, DateTime from, DateTime to, bool extendedInfo, CancellationToken cancellationToken);
+        [Get("/trips/GetEmployeeTrips?employeeId={id}&from={from}&to={to}&extendedInfo={extendedInfo}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetEmployeeTrips(long id, DateTime from, DateTime to, bool extendedInfo, CancellationToken cancellationToken);
 
-        [Post("/Employees/{employeeId}/Trips/Last?to={to}&includeCorrectionTrips={includeCorrectionTrips}")]
-        public Task<HttpResponseMessage> GetLastEmployeeTripBeforeDate(long employeeId, DateTime to, bool? includeCorrectionTrips, CancellationToken cancellationToken);
+        [Get("/Trips/GetLastEmployeeTripBeforeDate?employeeId={employeeId}&to={to}&includeCorrectionTrips={includeCorrectionTrips}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetLastEmployeeTripBeforeDate(long employeeId, DateTime to, bool? includeCorrectionTrips, CancellationToken cancellationToken);
 
-        [Get("/Trips/Types")]
-        public Task<HttpResponseMessage> GetTripTypes();
+        [Get("/trips/GetTripTypes")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetTripTypes();
 
-        [Post("/Trips/Types")]
-        public Task<HttpResponseMessage> SetTripType(SetTripTypeDto rideTypeDto);
+        [Put("/Trips/SetTripType")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> SetTripType([Body] SetTripTypeDto rideTypeDto);
 
-        [Get("/Administrations/Trips/Last?minDate={minDate}&adminIds={adminIds}")]
-        public Task<HttpResponseMessage> GetLastTripOfAdministrations(IEnumerable<long> adminIds, DateTime? minDate);
+        [Get("/Trips/GetLastTripOfAdministrations")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetLastTripOfAdministrations(IEnumerable<long> adminIds, DateTime? minDate = null);
 
-        [Get("/Users/Paged?query={query}&page={page}&pageSize={pageSize}")]
-        public Task<HttpResponseMessage> GetUsersPaged(string query, int page, int pageSize, CancellationToken token);
+        [Get("/Users/GetUsersPaged?searchQuery={query}&page={page}&pageSize={pageSize}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetUsersPaged(string query, int page, int pageSize, CancellationToken token);
 
-        [Post("/Trips/Save")]
-        public Task<HttpResponseMessage> SaveTrip(RideDTO ride);
+        [Put("/trips/")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> SaveTrip([Body] RideDTO ride);
 
-        [Post("/MobileTrips")]
-        public Task<HttpResponseMessage> CreateCorrectionTrip(CorrectionTripDTO ride);
+        [Post("/trips/CreateCorrectionTrip")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> CreateCorrectionTrip([Body] CorrectionTripDTO ride);
 
-        [Get("/Equipments/{equipmentId}/TotalDistance/{year}")]
-        public Task<HttpResponseMessage> GetEquipmentTotalDistance(int year, long equipmentId);
+        [Get("/trips/GetEquipmentTotalDistance?year={year}&equipmentId={equipmentId}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetEquipmentTotalDistance(int year, long equipmentId);
 
-        [Get("/Employees/{employeeId}/TotalDistance/{year}")]
-        public Task<HttpResponseMessage> GetEmployeeTotalDistance(int year, long employeeId);
+        [Get("/trips/GetEmployeeTotalDistance?year={year}&employeeId={employeeId}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetEmployeeTotalDistance(int year, long employeeId);
 
-        // Administrations
-        [Get("/groups/{groupId}/Administrations?$filter=HasDevice eq {hasDeviceOnly}")]
-        public Task<HttpResponseMessage> GetAdministrations(long groupId, bool hasDeviceOnly, CancellationToken? cancellationToken);
+        [Get("/Administration/GetAdministrations?groupId={groupId}&hasDeviceOnly={hasDeviceOnly}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetAdministrations(long groupId, bool hasDeviceOnly, CancellationToken? cancellationToken);
 
-        [Get("/Administrations/{id}")]
-        public Task<HttpResponseMessage> GetAdministration(long id);
+        [Get("/Administration/GetAdministration?id={id}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetAdministration(long id);
 
-        [Post("/Administrations?newDevice=false")] // the newDevice parameter is asking if the device must be sent to configuration
-        public Task<HttpResponseMessage> SaveAdministration(Administration administration);
+        [Put("/Administration/")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> SaveAdministration([Body] Administration administration);
 
-        [Post("/Equipments")]
-        public Task<HttpResponseMessage> SaveNewEquipment(EquipmentDTO equipment);
+        [Post("/Equipment/")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> SaveNewEquipment(EquipmentDTO equipment);
 
-        [Put("/Equipments")]
-        public Task<HttpResponseMessage> UpdateEquipment(EquipmentDTO equipment);
+        [Put("/Equipment/")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> UpdateEquipment(EquipmentDTO equipment);
 
-        [Post("/VehicleInspections")]
-        public Task<HttpResponseMessage> NewVehicleInspection(NewVehicleInspectionDto newVehicleInspection);
+        [Post("/VehicleInspections/")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> NewVehicleInspection([Body] NewVehicleInspectionDto newVehicleInspection);
 
-        [Get("/VehicleInspections/CustomSheets?accountId={accountId}&vehicleTypes={vehicleTypes}")]
-        public Task<HttpResponseMessage> GetVehicleInspectionCustomSheets(long accountId, VehicleInspectionSheetApplicableVehicleType[] vehicleTypes);
+        [Get("/VehicleInspections/GetVehicleInspectionCustomSheets")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetVehicleInspectionCustomSheets(long accountId, [Query(CollectionFormat.Multi)] VehicleInspectionSheetApplicableVehicleType[] vehicleTypes);
 
-        [Get("/VehicleInspections/{inspectionId}/items?culture={culture}")]
-        public Task<HttpResponseMessage> GetInspectionItems(long inspectionId, string culture);
+        [Get("/VehicleInspectionItemResults/Get?inspectionId={inspectionId}&culture={culture}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetInspectionItems(long inspectionId, string culture = null);
 
-        [Put("/VehicleInspections")]
-        public Task<HttpResponseMessage> UpdateInspectionItem(UpdatedVehicleInspectionItemResultDto updatedVehicleInspectionItemResultDto);
+        [Patch("/VehicleInspectionItemResults/Patch")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> UpdateInspectionItem([Body] UpdatedVehicleInspectionItemResultDto updatedVehicleInspectionItemResultDto);
 
-        [Post("/VehicleInspections/Items/Attachments")]
-        public Task<HttpResponseMessage> UploadInspectionItemAttachments(VehicleInspectionItemResultAttachmentsDto inpectionItemResultAttachments);
+        [Post("/VehicleInspectionItemResults/AddAttachmentsToInspectionItem")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> UploadInspectionItemAttachments([Body] VehicleInspectionItemResultAttachmentsDto inpectionItemResultAttachments);
 
-        [Post("/VehicleInspections/{inspectionId}/Signature")]
-        public Task<HttpResponseMessage> SendInspectionSignature(long inspectionId, UpdatedVehicleInspectionSignatureDto signature);
+        [Patch("/VehicleInspections/Patch?id={inspectionId}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> SendInspectionSignature(long inspectionId, [Body] UpdatedVehicleInspectionSignatureDto signature);
 
-        [Get("/VehicleInspections?signedOnOrBeforeDate={signedOnOrBeforeDate}&skip={skip}&take={take}&administrationId={administrationId}&administrationRegistrationNumber={administrationRegistrationNumber}")]
-        public Task<HttpResponseMessage> GetLastVehicleInspectionResults(DateTime? signedOnOrBeforeDate, int skip, int take, long? administrationId, string administrationRegistrationNumber);
+        [Get("/VehicleInspections/GetLastVehicleInspectionResults?signedOnOrBeforeDate={signedOnOrBeforeDate}&skip={skip}&take={take}&administrationId={administrationId}&administrationRegistrationNumber={administrationRegistrationNumber}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetLastVehicleInspectionResults(DateTime? signedOnOrBeforeDate, int skip, int take, long? administrationId = null, string administrationRegistrationNumber = null);
+        [Get("/VehicleInspections/CreateVehicleInspectionReport?vehicleInspectionId={id}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetInspectionReport(long id);
 
-        [Get("/VehicleInspections/{id}/Report")]
-        public Task<HttpResponseMessage> GetInspectionReport(long id);
+        [Post("/Administration/CreateVehicleWithoutDevice")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> CreateVehicleWithoutDevice([Body] Administration administration);
 
-        [Post("/Administrations/Equipments")]
-        public Task<HttpResponseMessage> CreateVehicleWithoutDevice(Administration administration);
-
-        [Get("/Accounts/{accountId}/PointsOfInterest")]
-        public Task<HttpResponseMessage> GetPointsOfInterest(long accountId);
+        [Get("/PointsOfInterest/GetPointsOfInterest?accountId={accountId}")]
+        [Headers("Authorization: Bearer")]
+        Task<HttpResponseMessage> GetPointsOfInterest(long accountId);
     }
 }

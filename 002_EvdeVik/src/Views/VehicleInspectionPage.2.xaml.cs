@@ -1,5 +1,0 @@
-namespace EvdeVik.Views;
-
-public partial class VehicleInspectionPage : BaseContentPage
-{
-}
