@@ -27,15 +27,14 @@ public static class MapDistanceCalculation
 	public static double GetDistanceKm(double longitude, double latitude,
         double otherLongitude, double otherLatitude)
     {
-        // Converts degrees to radians; num2 is the longitude difference and d3 is the haversine
-        // term, which Atan2 turns into a central angle that is then multiplied by the earth
-        // radius.
-        var d1 = latitude * (Math.PI / 180.0);
-        var num1 = longitude * (Math.PI / 180.0);
-        var d2 = otherLatitude * (Math.PI / 180.0);
-        var num2 = otherLongitude * (Math.PI / 180.0) - num1;
-        var d3 = Math.Pow(Math.Sin((d2 - d1) / 2.0), 2.0) + Math.Cos(d1) * Math.Cos(d2) * Math.Pow(Math.Sin(num2 / 2.0), 2.0);
-        return EarthRadiusInKilometers * (2.0 * Math.Atan2(Math.Sqrt(d3), Math.Sqrt(1.0 - d3)));
+        // Converts degrees to radians; Atan2 turns the haversine term into a central angle that is
+        // then multiplied by the earth radius.
+        var lat1 = latitude * (Math.PI / 180.0);
+        var lon1 = longitude * (Math.PI / 180.0);
+        var lat2 = otherLatitude * (Math.PI / 180.0);
+        var deltaLon = otherLongitude * (Math.PI / 180.0) - lon1;
+        var haversine = Math.Pow(Math.Sin((lat2 - lat1) / 2.0), 2.0) + Math.Cos(lat1) * Math.Cos(lat2) * Math.Pow(Math.Sin(deltaLon / 2.0), 2.0);
+        return EarthRadiusInKilometers * (2.0 * Math.Atan2(Math.Sqrt(haversine), Math.Sqrt(1.0 - haversine)));
     }
 
     #region GetRegionAndZoom
@@ -64,18 +63,17 @@ public static class MapDistanceCalculation
             // Get the outside lat/lng bounds
             var southLat = lats.Min();
             var northLat = lats.Max();
-            // eastLng holds the smallest longitude and westLng the largest.
-            var eastLng = lngs.Min();
-            var westLng = lngs.Max();
+            var westLng = lngs.Min();
+            var eastLng = lngs.Max();
 
             // Then Get the midpoint between those two extremes 
             var latCenter = (southLat + northLat) / 2;
-            var lngCenter = (eastLng + westLng) / 2;
+            var lngCenter = (westLng + eastLng) / 2;
 
             // Distance from the box corner with the smallest latitude and longitude to the corner
             // with the largest; used as the radius, it makes the view reach a full diagonal out
             // from the center.
-            var longDist = GetDistanceKm(eastLng, southLat, westLng, northLat);
+            var longDist = GetDistanceKm(westLng, southLat, eastLng, northLat);
             // limits the scale to cement the viewing window.
 
             var calcDistance = Math.Max(minimumSpanKm, longDist * adjustedZoom);
@@ -109,14 +107,14 @@ public static class MapDistanceCalculation
             // Get the outside lat/lng bounds
             var southLat = lats.Min();
             var northLat = lats.Max();
-            var eastLng = lngs.Min();
-            var westLng = lngs.Max();
+            var westLng = lngs.Min();
+            var eastLng = lngs.Max();
 
             // Then Get the mid point between those two extremes 
             var latCenter = (southLat + northLat) / 2;
-            var lngCenter = (eastLng + westLng) / 2;
+            var lngCenter = (westLng + eastLng) / 2;
 
-            var longDist = GetDistanceKm(eastLng, southLat, westLng, northLat);
+            var longDist = GetDistanceKm(westLng, southLat, eastLng, northLat);
             // limits the scale to cement the viewing window.
 
             var calcDistance = Math.Max(minimumSpanKm, longDist * adjustedZoom);
