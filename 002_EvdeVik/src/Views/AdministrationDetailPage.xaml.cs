@@ -135,14 +135,14 @@ public partial class AdministrationDetailPage : BaseContentPage
     {
         base.OnAppearing();
 
-        Application.Current.Resources.TryGetValue("FaSolid", out var fa1);
-        _fontIconFamilySolid = fa1 as OnPlatform<string>;
+        Application.Current.Resources.TryGetValue("FaSolid", out var faSolid);
+        _fontIconFamilySolid = faSolid as OnPlatform<string>;
 
-        Application.Current.Resources.TryGetValue("LightPrimaryColor", out var c1);
-        _LightPrimaryColor = (Color) c1;
+        Application.Current.Resources.TryGetValue("LightPrimaryColor", out var lightPrimaryColor);
+        _LightPrimaryColor = (Color) lightPrimaryColor;
 
-        Application.Current.Resources.TryGetValue("Gray", out var bg);
-        _grayColor = (Color) bg;
+        Application.Current.Resources.TryGetValue("Gray", out var gray);
+        _grayColor = (Color) gray;
 
 
         // Добавляем стандартные жесты
