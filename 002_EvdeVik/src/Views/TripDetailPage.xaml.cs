@@ -90,7 +90,7 @@ namespace EvdeVik.Views
 
 			if (_viewModel.Trip != null && _viewModel.Trip.Points.Count != 0)
 			{
-                var t = Task.Run(async () =>
+                Task.Run(async () =>
                 {
                     LoadSpeedSections();
 
@@ -111,9 +111,7 @@ namespace EvdeVik.Views
 					});
                     TripDetailVM_LoadedTripExtended(this, System.EventArgs.Empty);
 
-				});
-
-                t.SafeFireAndForget();
+				}).SafeFireAndForget();
 			}
 		}
 
@@ -124,7 +122,7 @@ namespace EvdeVik.Views
 
 			IsTripLoaded = true;
 
-            var t = Task.Run(() => {
+            Task.Run(() => {
                 if (_viewModel.Trip.Events?.Count() > 0)
                 {
                     foreach (var _event in _viewModel.Trip.Events)
@@ -161,9 +159,7 @@ namespace EvdeVik.Views
                 }
 
                 LoadMapObjects();
-            });
-
-            t.SafeFireAndForget();
+            }).SafeFireAndForget();
 		}
 
 		protected override void OnSizeAllocated(double width, double height)
@@ -239,11 +235,8 @@ namespace EvdeVik.Views
                 _endPin.ZIndex = 4;
                 _endPin.Position = new Position(_viewModel.Trip.Points.Last().Lat, _viewModel.Trip.Points.Last().Lon);
 
-                BitmapDescriptor markeriocn_start = BitmapDescriptorFactory.FromBundle("marker_start");
-                BitmapDescriptor markeriocn_end = BitmapDescriptorFactory.FromBundle("marker_end");
-
-                _startPin.Icon = markeriocn_start;
-                _endPin.Icon = markeriocn_end;
+                _startPin.Icon = BitmapDescriptorFactory.FromBundle("marker_start");
+                _endPin.Icon = BitmapDescriptorFactory.FromBundle("marker_end");
 
                 foreach (var _eventPin in _eventPins)
                 {
