@@ -319,7 +319,7 @@ static class Routes
         {
             var o = await J.ReadObject(c.Request);
             if (o.Long("inspectionId") is not { } inspectionId || o.Long("itemId") is not { } itemId) return Bad("inspectionId and itemId are required");
-            var conclusion = o.Get("conclusion") is null ? (InspectionConclusion?)null : o.Enum<InspectionConclusion>("conclusion");
+            var conclusion = o.Get("conclusion") is null ? null : o.Enum<InspectionConclusion>("conclusion");
             if (o.Get("conclusion") is not null && conclusion is null) return Bad("Unknown conclusion");
             return Edited(store.UpdateItem(inspectionId, itemId, (int?)conclusion, o.Str("comment")));
         });

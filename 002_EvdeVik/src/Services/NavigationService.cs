@@ -128,7 +128,7 @@ namespace EvdeVik.Services
 
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
-                    Application.Current.MainPage = (Page)loadingPageContainer;
+                    Application.Current.MainPage = loadingPageContainer;
                 });
             }
             else if (container == NavigationContainer.Login)
@@ -141,7 +141,7 @@ namespace EvdeVik.Services
 
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
-                    Application.Current.MainPage = (Page)loginNavContainer;
+                    Application.Current.MainPage = loginNavContainer;
                 });
             }
             else if (container == NavigationContainer.MainTabs)
@@ -200,7 +200,7 @@ namespace EvdeVik.Services
 
                     SetTabbedNavigationStyle(_tabbedNavigation);
 
-                    Application.Current.MainPage = (Page)_tabbedNavigation;
+                    Application.Current.MainPage = _tabbedNavigation;
                 });
             }
         }

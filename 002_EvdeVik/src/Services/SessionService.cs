@@ -127,7 +127,7 @@ namespace EvdeVik.Services
                     case LoginResultType.TokenRequired:
                     case LoginResultType.NewPasswordRequired:
                     case LoginResultType.MFAMustBeConfigured:
-                        return (LoginResultType)(loginResult.LoginResultType ?? LoginResultType.None);
+                        return loginResult.LoginResultType ?? LoginResultType.None;
                     case LoginResultType.MicrosoftAuthenticationRequired:
                         return LoginResultType.MicrosoftAuthenticationRequired;
                 }

@@ -500,7 +500,7 @@ namespace EvdeVik.Views
 
                 if (IsImperialSystem)
                 {
-                    CurrentEquipment.Odometer = (decimal)value.ConvertMilesToKm();
+                    CurrentEquipment.Odometer = value.ConvertMilesToKm();
                 }
                 else
                 {

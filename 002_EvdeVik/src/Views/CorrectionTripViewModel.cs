@@ -410,7 +410,7 @@ public partial class CorrectionTripViewModel : BaseViewModel
 
             var nav = _navigationService.GetNavigationContainer(NavigationContainer.MainTabs);
             await nav.PopToRoot();
-            await CoreMethods.PopPageModel((object)true, true, true);
+            await CoreMethods.PopPageModel(true, true, true);
         }
         else
         {

@@ -158,7 +158,7 @@ namespace EvdeVik.Views
 #endif
                             PinColor = deviceOnline ? _lightPrimaryColor: _grayColor,
                             GroupColor = (administration.Group?.Color is not null && _viewModel.ShowPinGroupColor)?Color.FromArgb(administration.Group.Color):null,
-                            Angle = (int)administration.Angle,
+                            Angle = administration.Angle,
                             HasAngle = deviceOnline,
                             InfoWindowAnchor = new Point(0.5, 0),
                             ZIndex = deviceOnline ? 6 : zIndex,
@@ -189,7 +189,7 @@ namespace EvdeVik.Views
                             // Update existing marker properties
                             administrationPin.PinColor = deviceOnline ? _lightPrimaryColor: _grayColor;
                             administrationPin.GroupColor = (administration.Group?.Color is not null && _viewModel.ShowPinGroupColor)?Color.FromArgb(administration.Group.Color):null;
-                            administrationPin.Angle = (int)administration.Angle;
+                            administrationPin.Angle = administration.Angle;
                             administrationPin.HasAngle = deviceOnline;
                             administrationPin.Position = new Position(administration.Location.LatitudeDouble, administration.Location.LongitudeDouble);
 

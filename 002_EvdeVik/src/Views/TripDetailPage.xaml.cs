@@ -168,7 +168,7 @@ namespace EvdeVik.Views
 
             if (DeviceInfo.Current.Platform == DevicePlatform.Android)
             {
-				RootLayout.Margin = new Thickness(RootLayout.Margin.Left, RootLayout.Margin.Top, RootLayout.Margin.Right, (double)ServiceLocator.Resolve<IPlatformSpecificsService>().GetStatusBarHeight());
+				RootLayout.Margin = new Thickness(RootLayout.Margin.Left, RootLayout.Margin.Top, RootLayout.Margin.Right, ServiceLocator.Resolve<IPlatformSpecificsService>().GetStatusBarHeight());
 			}
 		}
 

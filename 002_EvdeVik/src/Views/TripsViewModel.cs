@@ -1027,11 +1027,11 @@ namespace EvdeVik.Views
                 param.IsSelected = !param.IsSelected;
                 if (!SelectedTrips.Contains(param) && param.IsSelected)
                 {
-                    SelectedTrips.Add((RideDTO)param);
+                    SelectedTrips.Add(param);
                 }
                 else if (!param.IsSelected)
                 {
-                    SelectedTrips.Remove((RideDTO)param);
+                    SelectedTrips.Remove(param);
                 }
 
                 IsAnyTripSelected = SelectedTrips.Any();

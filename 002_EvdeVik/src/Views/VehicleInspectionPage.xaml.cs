@@ -41,13 +41,13 @@ public partial class VehicleInspectionPage : BaseContentPage
         base.OnAppearing();
         MainThread.BeginInvokeOnMainThread(async () =>
         {
-            var signatureView = ((Layout)CarouselProgressView)
+            var signatureView = CarouselProgressView
                 .Children
                 .SingleOrDefault(x => x is Border { ClassId: "SignatureView" });
 
             if (signatureView is null && DeviceInfo.Current.Platform == DevicePlatform.iOS || DeviceInfo.Current.Platform == DevicePlatform.Android)
             {
-                ((Layout)CarouselProgressView).Remove(signatureView); // clear old signature view
+                CarouselProgressView.Remove(signatureView); // clear old signature view
 
                 Border SignatureContainer = new()
                 {
@@ -128,7 +128,7 @@ public partial class VehicleInspectionPage : BaseContentPage
 
                 SignatureContainer.Content = grid;
 
-                ((Layout)CarouselProgressView).Add(SignatureContainer);
+                CarouselProgressView.Add(SignatureContainer);
 
                 if (DeviceInfo.Current.Platform == DevicePlatform.Android)
                 {
@@ -144,7 +144,7 @@ public partial class VehicleInspectionPage : BaseContentPage
     {
         if (e.PropertyName == "IsOnSignSendPage")
         {
-            var signatureView = ((Layout)CarouselProgressView)
+            var signatureView = CarouselProgressView
                 .Children
                 .SingleOrDefault(x => x is Border { ClassId: "SignatureView" });
 

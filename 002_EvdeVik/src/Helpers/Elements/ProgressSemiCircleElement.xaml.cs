@@ -12,9 +12,9 @@ namespace EvdeVik.Helpers.Elements
       get => (FontImageSource) this.GetValue(ProgressSemiCircleElement.FontIconProperty);
       set
       {
-        if (Equals((object) this.FontIcon, (object) value))
+        if (Equals(this.FontIcon, value))
           return;
-        this.SetValue(ProgressSemiCircleElement.FontIconProperty, (object) value);
+        this.SetValue(ProgressSemiCircleElement.FontIconProperty, value);
         this.OnPropertyChanged(nameof (FontIcon));
       }
     }
@@ -24,9 +24,9 @@ namespace EvdeVik.Helpers.Elements
       get => (ImageSource) this.GetValue(ProgressSemiCircleElement.IconProperty);
       set
       {
-        if (Equals((object) this.Icon, (object) value))
+        if (Equals(this.Icon, value))
           return;
-        this.SetValue(ProgressSemiCircleElement.IconProperty, (object) value);
+        this.SetValue(ProgressSemiCircleElement.IconProperty, value);
         this.OnPropertyChanged(nameof (Icon));
       }
     }
@@ -38,7 +38,7 @@ namespace EvdeVik.Helpers.Elements
       {
         if (this.Progress == value)
           return;
-        this.SetValue(ProgressSemiCircleElement.ProgressProperty, (object) value);
+        this.SetValue(ProgressSemiCircleElement.ProgressProperty, value);
         this.OnPropertyChanged(nameof (Progress));
       }
     }
@@ -50,7 +50,7 @@ namespace EvdeVik.Helpers.Elements
       {
         if (this.IsFullCircle == value)
           return;
-        this.SetValue(ProgressSemiCircleElement.IsFullCircleProperty, (object) value);
+        this.SetValue(ProgressSemiCircleElement.IsFullCircleProperty, value);
         this.OnPropertyChanged(nameof (IsFullCircle));
       }
     }
@@ -62,7 +62,7 @@ namespace EvdeVik.Helpers.Elements
       {
         if (this.MinValue == value)
           return;
-        this.SetValue(ProgressSemiCircleElement.MinValueProperty, (object) value);
+        this.SetValue(ProgressSemiCircleElement.MinValueProperty, value);
         this.OnPropertyChanged(nameof (MinValue));
       }
     }
@@ -74,7 +74,7 @@ namespace EvdeVik.Helpers.Elements
       {
         if (this.MaxValue == value)
           return;
-        this.SetValue(ProgressSemiCircleElement.MaxValueProperty, (object) value);
+        this.SetValue(ProgressSemiCircleElement.MaxValueProperty, value);
         this.OnPropertyChanged(nameof (MaxValue));
       }
     }
@@ -84,14 +84,14 @@ namespace EvdeVik.Helpers.Elements
       get => (Color) this.GetValue(ProgressSemiCircleElement.ProgressColorProperty);
       set
       {
-        if (Equals((object) this.ProgressColor, (object) value))
+        if (Equals(this.ProgressColor, value))
           return;
-        this.SetValue(ProgressSemiCircleElement.ProgressColorProperty, (object) value);
+        this.SetValue(ProgressSemiCircleElement.ProgressColorProperty, value);
         this.OnPropertyChanged(nameof (ProgressColor));
       }
     }
 
-    public static readonly BindableProperty FontIconProperty = BindableProperty.Create("FontIcon", typeof (FontImageSource), typeof (FontImageSource), (object) new FontImageSource()
+    public static readonly BindableProperty FontIconProperty = BindableProperty.Create("FontIcon", typeof (FontImageSource), typeof (FontImageSource), new FontImageSource()
     {
       Color = Colors.Purple,
       Glyph = "\uF7FC"
@@ -99,15 +99,15 @@ namespace EvdeVik.Helpers.Elements
 
     public static readonly BindableProperty IconProperty = BindableProperty.Create(nameof (Icon), typeof (ImageSource), typeof (ImageSource), propertyChanged: new BindableProperty.BindingPropertyChangedDelegate(ProgressSemiCircleElement.HandleIconChangedDelegate));
 
-    public static readonly BindableProperty ProgressProperty = BindableProperty.Create("Progress", typeof (double), typeof (double), (object) 0.0, propertyChanged: new BindableProperty.BindingPropertyChangedDelegate(ProgressSemiCircleElement.HandleProgressChangedDelegate));
+    public static readonly BindableProperty ProgressProperty = BindableProperty.Create("Progress", typeof (double), typeof (double), 0.0, propertyChanged: new BindableProperty.BindingPropertyChangedDelegate(ProgressSemiCircleElement.HandleProgressChangedDelegate));
 
-    public static readonly BindableProperty IsFullCircleProperty = BindableProperty.Create(nameof (IsFullCircle), typeof (bool), typeof (bool), (object) false, propertyChanged: new BindableProperty.BindingPropertyChangedDelegate(ProgressSemiCircleElement.HandleIsFullCircleChangedDelegate));
+    public static readonly BindableProperty IsFullCircleProperty = BindableProperty.Create(nameof (IsFullCircle), typeof (bool), typeof (bool), false, propertyChanged: new BindableProperty.BindingPropertyChangedDelegate(ProgressSemiCircleElement.HandleIsFullCircleChangedDelegate));
 
-    public static readonly BindableProperty MinValueProperty = BindableProperty.Create(nameof (MinValue), typeof (double), typeof (double), (object) -1.0, propertyChanged: new BindableProperty.BindingPropertyChangedDelegate(ProgressSemiCircleElement.HandleMinValueChangedDelegate));
+    public static readonly BindableProperty MinValueProperty = BindableProperty.Create(nameof (MinValue), typeof (double), typeof (double), -1.0, propertyChanged: new BindableProperty.BindingPropertyChangedDelegate(ProgressSemiCircleElement.HandleMinValueChangedDelegate));
 
-    public static readonly BindableProperty MaxValueProperty = BindableProperty.Create(nameof (MaxValue), typeof (double), typeof (double), (object) 0.0, propertyChanged: new BindableProperty.BindingPropertyChangedDelegate(ProgressSemiCircleElement.HandleMaxValueChangedDelegate));
+    public static readonly BindableProperty MaxValueProperty = BindableProperty.Create(nameof (MaxValue), typeof (double), typeof (double), 0.0, propertyChanged: new BindableProperty.BindingPropertyChangedDelegate(ProgressSemiCircleElement.HandleMaxValueChangedDelegate));
 
-    public static readonly BindableProperty ProgressColorProperty = BindableProperty.Create("ProgressColor", typeof (Color), typeof (Color), (object) Colors.Pink, propertyChanged: new BindableProperty.BindingPropertyChangedDelegate(ProgressSemiCircleElement.HandleProgressColorChangedDelegate));
+    public static readonly BindableProperty ProgressColorProperty = BindableProperty.Create("ProgressColor", typeof (Color), typeof (Color), Colors.Pink, propertyChanged: new BindableProperty.BindingPropertyChangedDelegate(ProgressSemiCircleElement.HandleProgressColorChangedDelegate));
 
     private static void HandleFontIconChangedDelegate(
       BindableObject bindable,
@@ -123,7 +123,7 @@ namespace EvdeVik.Helpers.Elements
       if (obj != null)
         fontImageSource.FontFamily = (string) (obj as OnPlatform<string>);
       fontImageSource.FontFamily = fontImageSource.FontFamily;
-      semiCircleElement.FontIconImage.Source = (ImageSource) fontImageSource;
+      semiCircleElement.FontIconImage.Source = fontImageSource;
     }
 
     private static void HandleIconChangedDelegate(
@@ -134,7 +134,7 @@ namespace EvdeVik.Helpers.Elements
       ProgressSemiCircleElement semiCircleElement = bindable as ProgressSemiCircleElement;
       if (!((ImageSource) newValue is FontImageSource fontImageSource))
         return;
-      semiCircleElement.FontIconImage.Source = (ImageSource) fontImageSource;
+      semiCircleElement.FontIconImage.Source = fontImageSource;
     }
 
     private static void HandleProgressChangedDelegate(
