@@ -161,7 +161,7 @@ namespace EvdeVik.Views
                             Angle = administration.Angle,
                             HasAngle = deviceOnline,
                             InfoWindowAnchor = new Point(0.5, 0),
-                            ZIndex = deviceOnline ? 6 : zIndex,
+                            ZIndex = deviceOnline ? _maxZIndex : zIndex,
                             Tag = administration.Id,
                         };
 
@@ -170,7 +170,7 @@ namespace EvdeVik.Views
                             TrackingMap.Pins.Add(administrationPin);
                             if (_viewModel.SelectedAdministration?.Id == administration.Id)
                             {
-                                administrationPin.ZIndex = 6;
+                                administrationPin.ZIndex = _maxZIndex;
                                 await TrackingMap.AnimateCamera(CameraUpdateFactory.NewPosition(administrationPin.Position));
                             }
                         });
@@ -195,7 +195,7 @@ namespace EvdeVik.Views
 
                             if (_viewModel.SelectedAdministration?.Id == administration.Id)
                             {
-                                administrationPin.ZIndex = 6;
+                                administrationPin.ZIndex = _maxZIndex;
                                 if (_mapPageIsActive)
                                 {
                                     await TrackingMap.AnimateCamera(CameraUpdateFactory.NewPosition(administrationPin.Position));

@@ -73,7 +73,7 @@ public static class ConvertExtensions
         while (num >= 0x20)
         {
             encodeString.Append((char)((0x20 | (num & 0x1f)) + minASCII));
-            num >>= 5;
+            num >>= binaryChunkSize;
         }
         encodeString.Append((char)(num + minASCII));
         return encodeString.ToString();
@@ -118,7 +118,7 @@ public static class ConvertExtensions
             {
                 nextChunk = data[currDecodingPosition++] - minASCII;
                 result |= ((nextChunk & 0x1f) << shift);
-                shift += 5;
+                shift += binaryChunkSize;
             }
             while (nextChunk >= 0x20);
 
