@@ -431,9 +431,9 @@ namespace EvdeVik.Views
                 return null;
 
             var groups = new List<RideGroup>();
-            foreach (var gg in rides.OrderByDescending(x => x.GetAnySortDate()).GroupBy(x => x.GetAnySortDate().Date))
+            foreach (var dayGroup in rides.OrderByDescending(x => x.GetAnySortDate()).GroupBy(x => x.GetAnySortDate().Date))
             {
-                groups.Add(new RideGroup(new ObservableCollection<RideDTO>(gg.ToList())));
+                groups.Add(new RideGroup(new ObservableCollection<RideDTO>(dayGroup.ToList())));
             }
 
             return groups;
