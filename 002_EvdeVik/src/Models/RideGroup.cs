@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using CommunityToolkit.Mvvm.ComponentModel;
 using EvdeVik.ApiService.Dto;
+using EvdeVik.Helpers.Extensions;
 
 namespace EvdeVik.Models
 {
@@ -70,7 +71,7 @@ namespace EvdeVik.Models
             // Calculate total distance
             var KMAverage = trips.Sum(x => x.Distance);
 
-            FooterText = $"{trips.Count} {(trips.Count == 1 ? Resx.AppResources.Trip : Resx.AppResources.Trips)} · {trips.Sum(x => x.Distance):0.##} km · {string.Format(System.Globalization.CultureInfo.CurrentCulture, "{0:00}:{1:mm}", (int)timeTotal.TotalHours, timeTotal)} {Resx.AppResources.Hour}{(FuelSaved != 0 ? " · " + string.Format("{0:0.##}", ((double)KMAverage / FuelSaved)) + " km/l" : "")}";
+            FooterText = $"{trips.Count} {(trips.Count == 1 ? Resx.AppResources.Trip : Resx.AppResources.Trips)} · {trips.Sum(x => x.Distance):0.##} km · {timeTotal.ToHoursAndMinutes()} {Resx.AppResources.Hour}{(FuelSaved != 0 ? " · " + string.Format("{0:0.##}", ((double)KMAverage / FuelSaved)) + " km/l" : "")}";
         }
 
         public string HeaderText

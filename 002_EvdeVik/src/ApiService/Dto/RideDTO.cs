@@ -969,7 +969,7 @@ namespace EvdeVik.ApiService.Dto
             {
                 return !this.From.DateTime.HasValue || !this.To.DateTime.HasValue || this.From.DateTime.Value > this.To.DateTime.Value
                     ? "?"
-                     : string.Format(System.Globalization.CultureInfo.CurrentCulture, "{0:00}:{1:mm}", (int)(this.To.DateTime.Value - this.From.DateTime.Value).TotalHours, this.To.DateTime.Value - this.From.DateTime.Value);
+                     : (this.To.DateTime.Value - this.From.DateTime.Value).ToHoursAndMinutes();
             }
         }
 

@@ -196,4 +196,10 @@ public static class ConvertExtensions
 
     public static double ConvertLiterToGallon(this double liters) => liters / 4.54609;
     public static double ConvertLiKmToGalMile(this double litersPerKm) => litersPerKm / 2.82481;
+
+    /// <summary>
+    /// Whole hours and minutes, with no wrap at a day: 25.5 hours gives "25:30".
+    /// </summary>
+    public static string ToHoursAndMinutes(this TimeSpan duration) =>
+        string.Format(System.Globalization.CultureInfo.CurrentCulture, "{0:00}:{1:mm}", (int)duration.TotalHours, duration);
 }
