@@ -258,28 +258,33 @@ namespace EvdeVik.Views
             _ = Task.Run(async () =>
             {
                 await _semaphoreUpdateAdministrations.WaitAsync();
-                foreach (SignalDataDTO signal in signalData.Where(x => x.AdministrationId == CurrentEquipment?.Id))
+                try
                 {
-                    if (signal.SignalId <= -500 && signal.SignalId > -700)
-                        continue;
-
-                    var newData = signal.Data.OrderByDescending(x => x.DateTime).FirstOrDefault();
-
-                    var signalProgressData = SignalCollection.FirstOrDefault(x => x.SignalDefinition.Id == signal.SignalId);
-                    if (signalProgressData is null)
+                    foreach (SignalDataDTO signal in signalData.Where(x => x.AdministrationId == CurrentEquipment?.Id))
                     {
-                        var signalDefinition = (await _signalsSubscribeService.GetSignalDefinitions()).Select(x => x.SignalDefinition).FirstOrDefault(x => x.Id == signal.SignalId);
-                        if (signalDefinition is not null)
+                        if (signal.SignalId <= -500 && signal.SignalId > -700)
+                            continue;
+
+                        var newData = signal.Data.OrderByDescending(x => x.DateTime).FirstOrDefault();
+
+                        var signalProgressData = SignalCollection.FirstOrDefault(x => x.SignalDefinition.Id == signal.SignalId);
+                        if (signalProgressData is null)
                         {
-                            signalProgressData = new SignalProgressData(signalDefinition, _sessionService.CurrentUser?.MeasurementSystem ?? SystemOfMeasurement.Metric, CurrentEquipment?.Id ?? 0);
-                            SignalCollection.Add(signalProgressData);
+                            var signalDefinition = (await _signalsSubscribeService.GetSignalDefinitions()).Select(x => x.SignalDefinition).FirstOrDefault(x => x.Id == signal.SignalId);
+                            if (signalDefinition is not null)
+                            {
+                                signalProgressData = new SignalProgressData(signalDefinition, _sessionService.CurrentUser?.MeasurementSystem ?? SystemOfMeasurement.Metric, CurrentEquipment?.Id ?? 0);
+                                await MainThread.InvokeOnMainThreadAsync(() => SignalCollection.Add(signalProgressData));
+                            }
                         }
+
+                        signalProgressData?.AddData(newData, signal.AdministrationId);
                     }
-
-                    signalProgressData?.AddData(newData, signal.AdministrationId);
                 }
-
-                _semaphoreUpdateAdministrations.Release();
+                finally
+                {
+                    _semaphoreUpdateAdministrations.Release();
+                }
             });
 
         }
