@@ -785,7 +785,7 @@ namespace EvdeVik.Views
             _loadUsersTaskCancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(5));
 
             var currentUserPage = 1;
-            DriverSearchItems.Clear();
+            MainThread.BeginInvokeOnMainThread(DriverSearchItems.Clear);
 
             loadUsersTask = Task.Run(async () =>
             {
@@ -842,10 +842,16 @@ namespace EvdeVik.Views
             {
                 if (task.Result is not null)
                 {
-                    foreach (var item in task.Result)
+                    // Added on the main thread, where a newer load clears the list after it has cancelled this one.
+                    await MainThread.InvokeOnMainThreadAsync(() =>
                     {
-                        DriverSearchItems.Add(item);
-                    }
+                        if (token.IsCancellationRequested)
+                            return;
+                        foreach (var item in task.Result)
+                        {
+                            DriverSearchItems.Add(item);
+                        }
+                    });
                 }
                 else
                 {

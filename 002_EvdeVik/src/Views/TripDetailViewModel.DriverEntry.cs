@@ -167,7 +167,7 @@ public partial class TripDetailViewModel
 
         _currentUserPage = 1;
 
-        DriverSearchItems.Clear();
+        MainThread.BeginInvokeOnMainThread(DriverSearchItems.Clear);
 
         _loadUsersTask = Task.Run(async () =>
         {
@@ -221,7 +221,12 @@ public partial class TripDetailViewModel
         {
             if (userPolicyResult.Result != null)
             {
-                DriverSearchItems.AddRange(userPolicyResult.Result);
+                // Added on the main thread, where a newer load clears the list after it has cancelled this one.
+                await MainThread.InvokeOnMainThreadAsync(() =>
+                {
+                    if (!token.IsCancellationRequested)
+                        DriverSearchItems.AddRange(userPolicyResult.Result);
+                });
             }
             else
             {
