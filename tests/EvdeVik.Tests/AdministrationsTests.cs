@@ -213,6 +213,26 @@ public class AdministrationsTests
         Assert.Equal("Volkswagen", list.AdministrationsList.Single(x => x.Id == 11).EquipmentHeader.Make);
     }
 
+    // A save the server refuses (here it no longer accepts the session) shows an error and keeps the page and its edit.
+    [Fact]
+    public async Task Detail_SaveFailure_ShowsTheError_AndKeepsTheEdit()
+    {
+        await using var app = await AppWithServer.StartLoggedInAsync();
+        var (_, list) = await OpenAdministrationsTab(app);
+        var (page, vm) = await OpenDetail(app, list, 11);
+        await AppWithServer.Until(() => vm.CanEdit);
+        await AppWithServer.OnMain(() => vm.Make = "Changed");
+
+        app.Server.Tokens.UtcNow = () => DateTime.UtcNow.AddYears(1);
+        var save = AppWithServer.OnMain(() => vm.SaveCommand.ExecuteAsync());
+        var error = await WaitForAlert(app);
+        Assert.Equal(AppResources.ResourceManager.GetString("Error"), error.Title);
+        await AppWithServer.OnMain(() => error.SetResult(true));
+        await save;
+        Assert.Same(page, app.CurrentPage);
+        Assert.Equal("Changed", vm.Make);
+    }
+
     // The inspection's "add a vehicle" opens the create dialog; the new vehicle comes from CreateVehicleWithoutDevice.
     [Fact]
     public async Task Inspection_CreateVehicleWithoutDevice_AddsAndSelectsTheNewVehicle()

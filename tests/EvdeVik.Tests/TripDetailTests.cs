@@ -139,6 +139,24 @@ public class TripDetailTests
         Assert.Equal(1, (await app.Get<IApiManager>().GetTrip(104, false)).DriverId);
     }
 
+    // A save the server refuses (here it no longer accepts the session) shows an error and keeps the page and its change.
+    [Fact]
+    public async Task SaveFailure_ShowsTheError_AndKeepsTheChange()
+    {
+        await using var app = await AppWithServer.StartLoggedInAsync();
+        var (page, vm) = await OpenTrip(app, 104);
+        await AppWithServer.OnMain(() => page.FindByName<Button>("DriverClearButton").Command.Execute(null));
+
+        app.Server.Tokens.UtcNow = () => DateTime.UtcNow.AddYears(1);
+        var save = AppWithServer.OnMain(() => vm.SaveCommand.ExecuteAsync());
+        var error = await WaitForAlert<AlertArguments>(app);
+        Assert.Equal(AppResources.ResourceManager.GetString("Error"), error.Title);
+        await AppWithServer.OnMain(() => error.SetResult(true));
+        await save;
+        Assert.Same(page, app.CurrentPage);
+        Assert.True(vm.SaveCommand.CanExecute(null));
+    }
+
     // New correction trip: pick the vehicle, date, time, mileage and comment on the page; Save sends what was typed.
     [Fact]
     public async Task NewCorrectionTrip_SendsThePickedVehicleDateTime_AndTheTypedMileage()

@@ -685,14 +685,13 @@ namespace EvdeVik.Views
                     await _apiManager.SaveAdministration(administration);
 
                     _administrationClone = CurrentEquipment;
+                    await CloseAndDispose();
                 }
                 catch (Exception ex)
                 {
+                    // The page stays open with the edits, to try again or discard.
                     _loggingService.LogError(ex, "LoadUsers Task generated exception.");
-                }
-                finally
-                {
-                    await CloseAndDispose();
+                    await _dialogService.ShowOkDialog(AppResources.Error, AppResources.PleaseTryAgain);
                 }
             }
             else
@@ -912,7 +911,7 @@ namespace EvdeVik.Views
 
             try
             {
-                // A discarded or failed edit puts the list's vehicle back as the clone holds it (after a save the clone is the vehicle).
+                // A discarded edit puts the list's vehicle back as the clone holds it (after a save the clone is the vehicle).
                 if (_administrationClone is not null)
                 {
                     CurrentEquipment.EquipmentHeader.SerialNumber = _administrationClone.EquipmentHeader.SerialNumber;

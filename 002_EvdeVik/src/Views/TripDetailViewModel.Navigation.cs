@@ -66,7 +66,12 @@ public partial class TripDetailViewModel
         {
             if (!Trip.Equals(_tripClone))
             {
-                await _apiManager.UpdateTrip(Trip);
+                // A refused or failed update keeps the page open with the edits, to try again or discard.
+                if ((await _apiManager.UpdateTrip(Trip))?.IsSuccessStatusCode != true)
+                {
+                    await _dialogService.ShowOkDialog(AppResources.Error, AppResources.PleaseTryAgain);
+                    return;
+                }
 
                 if (_tripClone.Remarks != Trip.Remarks)
                 {
