@@ -97,6 +97,26 @@ public class InspectionTests
         Assert.Equal(lights.Images, lights.UploadedImages);
     }
 
+    // A start the server refuses (here it no longer accepts the session) leaves the page ready to start again.
+    [Fact]
+    public async Task Start_WhenTheServerRefuses_LeavesThePageReadyToStartAgain()
+    {
+        await using var app = await AppWithServer.StartLoggedInAsync();
+        var (vm, _, start) = await OpenInspectionTab(app);
+        await Choose(app, vm.FocusedAdministrationSearchCommand, Truck);
+        await AppWithServer.Until(() => start.SelectedAdministration?.LicensePlate == Truck && start.Mileage > 0
+            && start.SelectedInspectionSheet?.Name == "Daily truck and trailer check" && !vm.IsBusy);
+        await AppWithServer.OnMain(() => start.CustomFieldValue = 18000);
+        await AppWithServer.Until(() => vm.StartCommand.CanExecute(start));
+        var wasBusy = false;
+        vm.PropertyChanged += (_, e) => wasBusy |= e.PropertyName == nameof(vm.IsBusy) && vm.IsBusy;
+
+        app.Server.Tokens.UtcNow = () => DateTime.UtcNow.AddYears(1);
+        await AppWithServer.OnMain(() => vm.StartCommand.Execute(start));
+        await AppWithServer.Until(() => wasBusy && !vm.IsBusy && vm.StartCommand.CanExecute(start));
+        Assert.Single(vm.ChecklistItems);
+    }
+
     // Sign on the drawing view and send: the server closes the inspection with the signature, the
     // success dialog is shown and the page goes back to its start.
     [Fact]

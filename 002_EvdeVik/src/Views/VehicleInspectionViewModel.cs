@@ -493,11 +493,11 @@ namespace EvdeVik.Views
                         inspectionItems.RemoveAll(x => x.Applicability == VehicleInspectionItemApplicability.Trailer);
                     }
 
-                    ChecklistItems.AddRange(inspectionItems.AsParallel()
+                    await MainThread.InvokeOnMainThreadAsync(() => ChecklistItems.AddRange(inspectionItems.AsParallel()
                                                            .OrderBy(x => x.Ordinal)
                                                            .Select(x => new VehicleInspectionSubitemsItem(x, administrationItem.SelectedInspectionSheet.FailedItemsAttachmentRequired, administrationItem.SelectedInspectionSheet.FailedItemsCommentRequired))
                                                            .ToList(),
-                                            NotifyCollectionChangedAction.Add);
+                                            NotifyCollectionChangedAction.Add));
 
                     MainThread.BeginInvokeOnMainThread(() =>
                     {
@@ -533,6 +533,7 @@ namespace EvdeVik.Views
                 }
             }
 
+            SetBusy(false);
         }
 
         private ObservableRangeCollection<VehicleInspectionCommentItem> _checklistItems = new ObservableRangeCollection<VehicleInspectionCommentItem>();
@@ -543,7 +544,9 @@ namespace EvdeVik.Views
             {
                 if (Equals(_checklistItems, value))
                     return;
+                _checklistItems.CollectionChanged -= ChecklistItems_CollectionChanged;
                 _checklistItems = value;
+                _checklistItems.CollectionChanged += ChecklistItems_CollectionChanged;
                 RaisePropertyChanged(nameof(BackwardCommand));
                 RaisePropertyChanged(nameof(FocusedAdministrationSearchCommand));
                 RaisePropertyChanged(nameof(FocusedTrailerSearchCommand));
