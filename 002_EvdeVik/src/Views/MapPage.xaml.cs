@@ -220,11 +220,11 @@ public partial class MapPage : BaseContentPage
             {
                 if (TrackingMap.SelectedPin != null && (long)TrackingMap.SelectedPin.Tag != _viewModel.SelectedAdministration.Id)
                 {
-                    SelectMarker(TrackingMap.Pins.FirstOrDefault(x => (long)x.Tag == _viewModel.SelectedAdministration.Id), zoom: true);
+                    await MainThread.InvokeOnMainThreadAsync(() => SelectMarker(TrackingMap.Pins.FirstOrDefault(x => (long)x.Tag == _viewModel.SelectedAdministration.Id), zoom: true));
                 }
                 else
                 {
-                    SelectMarker(TrackingMap.Pins.FirstOrDefault(x => (long)x.Tag == _viewModel.SelectedAdministration.Id), zoom: false);
+                    await MainThread.InvokeOnMainThreadAsync(() => SelectMarker(TrackingMap.Pins.FirstOrDefault(x => (long)x.Tag == _viewModel.SelectedAdministration.Id), zoom: false));
                 }
             }
             else
