@@ -1,3 +1,4 @@
+using EvdeVik.Models;
 using EvdeVik.ViewModels;
 using CommunityToolkit.Maui.Converters;
 using CommunityToolkit.Mvvm.DependencyInjection;
@@ -64,13 +65,36 @@ public partial class AdministrationsPage : BaseContentPage
         var groupDialogHeader = new Label();
         groupDialogHeader.SetBinding(Label.TextProperty, nameof(AdministrationsViewModel.SelectedSortingType));
 
-        var groupList = new CollectionView();
+        var groupList = new CollectionView
+        {
+            // A tap on a group toggles it, and its check mark shows whether it is chosen.
+            ItemTemplate = new DataTemplate(() =>
+            {
+                var groupName = new Label();
+                groupName.SetBinding(Label.TextProperty, nameof(GroupDTO.Name));
+                var groupCheck = new Label { Text = "✓" };
+                groupCheck.SetBinding(IsVisibleProperty, nameof(GroupDTO.IsSelected));
+                var groupTap = new TapGestureRecognizer();
+                groupTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(nameof(AdministrationsViewModel.SelectGroupCommand),
+                    source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(AdministrationsViewModel))));
+                groupTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
+                var groupRow = new HorizontalStackLayout { Spacing = 8, Padding = 8 };
+                groupRow.Add(groupName);
+                groupRow.Add(groupCheck);
+                groupRow.GestureRecognizers.Add(groupTap);
+                return groupRow;
+            })
+        };
         groupList.SetBinding(ItemsView.ItemsSourceProperty, nameof(AdministrationsViewModel.GroupCollection));
+
+        var closeGroupDialogButton = new Button { Text = "Close" };
+        closeGroupDialogButton.Clicked += (_, _) => ((AdministrationsViewModel)BindingContext).IsGroupDialogVisible = false;
 
         var groupDialog = new VerticalStackLayout { BackgroundColor = Colors.White, Padding = 12 };
         groupDialog.SetBinding(IsVisibleProperty, nameof(AdministrationsViewModel.IsGroupDialogVisible));
         groupDialog.Add(groupDialogHeader);
         groupDialog.Add(groupList);
+        groupDialog.Add(closeGroupDialogButton);
 
         var menuOverlay = new BoxView { Color = Colors.Black, Opacity = 0.3 };
         menuOverlay.SetBinding(IsVisibleProperty, nameof(AdministrationsViewModel.IsMenuVisible));
