@@ -20,7 +20,7 @@ namespace EvdeVik.ApiService.Dto
         [XmlAttribute("SignalId")]
         public long SignalId { get; set; }
 
-        [XmlAttribute("Data")]
+        [XmlElement("Data")]
         public List<SignalValue> Data { get; set; }
 
         public bool HasValues => Data != null && Data.Count > 0;
