@@ -102,12 +102,7 @@ public class InspectionTests
     public async Task Start_WhenTheServerRefuses_LeavesThePageReadyToStartAgain()
     {
         await using var app = await AppWithServer.StartLoggedInAsync();
-        var (vm, _, start) = await OpenInspectionTab(app);
-        await Choose(app, vm.FocusedAdministrationSearchCommand, Truck);
-        await AppWithServer.Until(() => start.SelectedAdministration?.LicensePlate == Truck && start.Mileage > 0
-            && start.SelectedInspectionSheet?.Name == "Daily truck and trailer check" && !vm.IsBusy);
-        await AppWithServer.OnMain(() => start.CustomFieldValue = 18000);
-        await AppWithServer.Until(() => vm.StartCommand.CanExecute(start));
+        var (vm, _, start) = await ReadyTruckInspection(app);
         var wasBusy = false;
         vm.PropertyChanged += (_, e) => wasBusy |= e.PropertyName == nameof(vm.IsBusy) && vm.IsBusy;
 
@@ -248,8 +243,8 @@ public class InspectionTests
         return (vm, page, (ChecklistAdministrationItem)vm.ChecklistItems[0]);
     }
 
-    /// <summary>The inspection tab with BX-78-LP (no trailer) and a load filled in, started; culture is the user's language.</summary>
-    static async Task<(VehicleInspectionViewModel, VehicleInspectionPage, ChecklistAdministrationItem)> StartTruckInspection(AppWithServer app, string culture = "en-US")
+    /// <summary>The inspection tab with BX-78-LP (no trailer) and a load filled in, ready to start.</summary>
+    static async Task<(VehicleInspectionViewModel, VehicleInspectionPage, ChecklistAdministrationItem)> ReadyTruckInspection(AppWithServer app)
     {
         var (vm, page, start) = await OpenInspectionTab(app);
         await Choose(app, vm.FocusedAdministrationSearchCommand, Truck);
@@ -258,6 +253,13 @@ public class InspectionTests
             && start.SelectedInspectionSheet?.Name == "Daily truck and trailer check" && !vm.IsBusy);
         await AppWithServer.OnMain(() => start.CustomFieldValue = 18000);
         await AppWithServer.Until(() => vm.StartCommand.CanExecute(start));
+        return (vm, page, start);
+    }
+
+    /// <summary>The inspection of <see cref="ReadyTruckInspection"/>, started; culture is the user's language.</summary>
+    static async Task<(VehicleInspectionViewModel, VehicleInspectionPage, ChecklistAdministrationItem)> StartTruckInspection(AppWithServer app, string culture = "en-US")
+    {
+        var (vm, page, start) = await ReadyTruckInspection(app);
 
         var userCulture = CultureInfo.DefaultThreadCurrentUICulture;
         CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo(culture);
